@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+
+namespace Game.ModManagement
+{
+    public class JobOfferService
+    {
+        /// <summary>
+        /// Runs the file lookup on a thread-pool thread so the caller is not blocked.
+        /// </summary>
+        public async Task<DateTime> GetServerTimeAsync()
+        {
+            return await Task.Run(() =>
+            {
+                return new FileInfo("").LastWriteTime;
+            });
+        }
+
+        /// <summary>
+        /// The parameters are not read. The result is always a new empty list.
+        /// </summary>
+        public async Task<List<SaveGameName>> GetJobOffersAsync(bool includeClosed, DateTime startDate, DateTime endDate)
+        {
+            return await Task.Run(() =>
+            {
+                List<SaveGameName> saveGameNameDictionaryFiltered = new List<SaveGameName>();
+
+                return saveGameNameDictionaryFiltered;
+            });
+        }
+    }
+}

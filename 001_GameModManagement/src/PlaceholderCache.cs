@@ -1,0 +1,12 @@
+namespace Game.ModManagement
+{
+    /// <summary>
+    /// Has no members beyond a default constructor.
+    /// </summary>
+    public class PlaceholderCache
+    {
+        public PlaceholderCache()
+        {
+        }
+    }
+}

@@ -1,0 +1,976 @@
+using AltoHttp;
+using Models;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace SyteZa {
+    public partial class frmModDownloader : Form {
+        #region UI Events
+
+        /// <summary>
+        /// Matches a package to the game chosen in the game combo, whose SelectedValue is the Game
+        /// member set in RefreshTask.
+        /// </summary>
+        private Boolean MineTypeInExtensions(ModPackage x) {
+            return x.Game.Equals(cmbGameModDownloader.SelectedValue);
+        }
+
+        /// <summary>
+        /// With the filter on, only rows still waiting for install, update or subscribe are shown.
+        /// If none are left the box is unchecked, and its CheckedChanged handler puts the full list
+        /// back.
+        /// </summary>
+        private void RefreshModsListOnCheckBoxChanged() {
+            if ( chkFilterCheckForUpdates.Checked ) {
+                String[] _activeActions = new String[] { Properties.frmModDownloader.ActionInstall, Properties.frmModDownloader.ActionUpdate, Properties.frmModDownloader.ActionSubscribe };
+                filteredMods = libraryDetails.Mods.FindAll(a => _activeActions.Contains(a.Action));
+                if ( filteredMods.Count == 0 ) {
+                    MessageBox.Show(Properties.frmModDownloader.FilterNoModPending, Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    chkFilterCheckForUpdates.Checked = false;
+                    return;
+                }
+
+                bindingSource.DataSource = filteredMods;
+                return;
+            }
+            bindingSource.DataSource = libraryDetails.Mods;
+        }
+
+        /// <summary>
+        /// Undoes the locking done in UpdateModsGridView while mods are being verified.
+        /// </summary>
+        private void EnableFormControls() {
+            lblProgressStatusValueModDownloader.Text = string.Empty;
+            lblCheckingForUpdatesValueModDownloader.Text = string.Empty;
+            pgbProgressModDownloader.Value = 0;
+            dgvModsModDownloader.Enabled = true;
+            cmbVersionsModDownloader.Enabled = true;
+            cmbGameModDownloader.Enabled = true;
+            chkFilterCheckForUpdates.Enabled = true;
+            btnGenerateCodeModDownloader.Enabled = true;
+        }
+
+        private void ResetFormControlsText() {
+            lblFilesSizeValueModDownloader.Text = string.Empty;
+            pgbModDownloadModDownloader.Value = 0;
+            pgbProgressModDownloader.Value = 0;
+        }
+        #endregion
+
+        #region Tasks
+
+        #region Refresh
+        /// <summary>
+        /// Fills the game combo with one entry per game; anonymous types compare by value, so
+        /// Distinct drops repeated games across packages.
+        /// </summary>
+        private void RefreshTask() {
+            try {
+                if ( libraries != null ) {
+                    cmbGameModDownloader.ValueMember = "Game";
+                    cmbGameModDownloader.DisplayMember = "GameName";
+                    cmbGameModDownloader.DataSource = libraries.Select(g => new {
+                        g.Game,
+                        g.GameName
+                    }).Distinct().ToList();
+
+                    // The selection is cleared before the handler is attached, so binding the list
+                    // doesn't load versions for a game the user never picked.
+                    cmbGameModDownloader.SelectedIndex = -1;
+                    cmbGameModDownloader.SelectedIndexChanged += new EventHandler(cmbGameModDownloader_SelectedIndexChanged);
+                } else {
+                    MessageBox.Show(Properties.frmModDownloader.ConnectionError, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+            } catch ( Exception ex ) {
+                NovaLog.Error($"{Properties.SharedMessages.ErrorRefreshTasks}{ex.Message}");
+                MessageBox.Show(ex.Message);
+            }
+        }
+        #endregion
+
+        #region Combo
+        private void UpdateModsGridView() {
+            try {
+                if ( cmbVersionsModDownloader.SelectedItem != null ) {
+                    // Switching packages during a download needs consent. On No, the previous
+                    // package is reselected with the handler detached so the revert doesn't run
+                    // this method again.
+                    if ( downloadInProgress ) {
+                        if ( MessageBox.Show(Properties.frmModDownloader.WarningActiveDownload, Properties.SharedMessages.TitleWarning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes ) {
+                            if ( downloadInProgress ) {
+                                downloadInProgress = false;
+                                httpDownloader.Stop();
+                            }
+                        } else {
+                            cmbVersionsModDownloader.SelectedIndexChanged -= new EventHandler(cmbVersionsModDownloader_SelectedIndexChanged);
+                            cmbVersionsModDownloader.SelectedItem = libraryDetails;
+                            cmbVersionsModDownloader.SelectedIndexChanged += new EventHandler(cmbVersionsModDownloader_SelectedIndexChanged);
+                            return;
+                        }
+                    }
+
+                    // Controls stay locked until the verification worker finishes and
+                    // EnableFormControls runs.
+                    dgvModsModDownloader.Enabled = false;
+                    cmbVersionsModDownloader.Enabled = false;
+                    cmbGameModDownloader.Enabled = false;
+                    chkFilterCheckForUpdates.Enabled = false;
+                    btnGenerateCodeModDownloader.Enabled = false;
+
+                    libraryDetails = (ModPackage)cmbVersionsModDownloader.SelectedItem;
+                    lblModsValueModDownloader.Text = libraryDetails.Mods.Count.ToString();
+                    lblVersionValueModDownloader.Text = libraryDetails.Dlc;
+                    // A new package starts with an empty queue and zeroed counters.
+                    newListOfModsToDownload = new List<Mod>();
+                    downloadedParts = 0;
+                    currentIndex = 0;
+                    mpParts = 0;
+                    Mod _library = new Mod();
+
+                    // Package entries carry only the mod code; the other details come from the
+                    // catalog entry with the same code.
+                    foreach ( Mod _mod in libraryDetails.Mods ) {
+                        _library = allMods.Find(delegate (Mod x) { return x.ModCode.Equals(_mod.ModCode); });
+                        _mod.ModName = _library.ModName;
+                        _mod.ModVersion = _library.ModVersion;
+                        _mod.ModDownloadSHA256 = _library.ModDownloadSHA256;
+                        _mod.ModFileSHA256 = _library.ModFileSHA256;
+                        _mod.ModURL = _library.ModURL;
+                        _mod.IsSingleFile = _library.IsSingleFile;
+                        _mod.IsHiddenFile = _library.IsHiddenFile;
+                        _mod.IsTruckerMPCompatible = _library.IsTruckerMPCompatible;
+                        _mod.IsWorkshop = _library.IsWorkshop;
+                        _mod.ModCategory = _library.ModCategory;
+                        // Every row starts as Verifying; rows still in that state when the worker
+                        // completes get their default action there.
+                        _mod.Action = Properties.frmModDownloader.StatusVerifying;
+                        _mod.PrivateMod = _library.PrivateMod;
+                        _mod.ModBlocked = _library.ModBlocked;
+                        _mod.IsOptionalMod = _library.IsOptionalMod;
+                        // Part lists are copied only for multi-part mods.
+                        if ( !_library.IsSingleFile ) {
+                            _mod.ModFiles = _library.ModFiles;
+                        }
+                    }
+
+                    // Sorted by category and then name before binding, since the grid shows the
+                    // list in this order.
+                    libraryDetails.Mods = libraryDetails.Mods.OrderBy(a => a.ModCategory).ThenBy(a => a.ModName).ToList();
+                    // The filter is reset so the new package first appears in full.
+                    chkFilterCheckForUpdates.Checked = false;
+                    bindingSource = new BindingSource();
+                    bindingSource.DataSource = libraryDetails.Mods;
+                    dgvModsModDownloader.DataSource = bindingSource;
+
+                    // The game's mod folder is created when missing, so downloads have a target.
+                    modAssemblyDir = Path.Combine(game.GameHomeDirPath, ConstantsApi.GameModFolder);
+                    if ( !Directory.Exists(modAssemblyDir) ) {
+                        Directory.CreateDirectory(modAssemblyDir);
+                    }
+
+                    if ( Directory.Exists(modAssemblyDir) ) {
+                        lblProgressStatusValueModDownloader.Text = Properties.frmModDownloader.StatusVerifying;
+                        // One worker drives the check; the three RefreshModList overloads are told
+                        // apart by their event argument types.
+                        taskWorker = new BackgroundWorker {
+                            WorkerReportsProgress = true,
+                            WorkerSupportsCancellation = true
+                        };
+
+                        taskWorker.DoWork += new DoWorkEventHandler(RefreshModList);
+                        taskWorker.ProgressChanged += new ProgressChangedEventHandler(RefreshModList);
+                        taskWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(RefreshModList);
+                        taskWorker.RunWorkerAsync();
+
+                    } else {
+                        MessageBox.Show(Properties.frmModDownloader.ErrorGameNotFound + Constants.CharDot + game.GameName, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        dgvModsModDownloader.DataSource = new List<Mod>();
+                        game.GameName = string.Empty;
+
+                        libraryDetails = null;
+                        cmbVersionsModDownloader.SelectedIndexChanged -= new EventHandler(cmbVersionsModDownloader_SelectedIndexChanged);
+                        cmbVersionsModDownloader.SelectedIndex = -1;
+                        dgvModsModDownloader.Enabled = true;
+                        cmbVersionsModDownloader.Enabled = true;
+                        cmbGameModDownloader.Enabled = true;
+                        chkFilterCheckForUpdates.Enabled = true;
+                        btnGenerateCodeModDownloader.Enabled = true;
+                        cmbVersionsModDownloader.SelectedIndexChanged += new EventHandler(cmbVersionsModDownloader_SelectedIndexChanged);
+                    }
+                }
+            } catch ( Exception ex ) {
+                NovaLog.Error($"{Properties.SharedMessages.ErrorLoadMod}{ex.Message}");
+                MessageBox.Show(ex.Message, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// A failed check marks the run cancelled, so the completion handler skips assigning
+        /// default actions.
+        /// </summary>
+        private void RefreshModList(object sender, DoWorkEventArgs e) {
+            if ( !VerifyModFiles() ) {
+                e.Cancel = true;
+            }
+        }
+
+        private void RefreshModList(object sender, System.ComponentModel.ProgressChangedEventArgs e) {
+            // UserState must be a dictionary with "Status" and "FileName" keys.
+            Dictionary<string, string> _state = (Dictionary<string, string>)e.UserState;
+            Invoke((MethodInvoker)delegate {
+                // running on the UI thread
+                pgbProgressModDownloader.Value = e.ProgressPercentage;
+                lblStatusValueModDownloader.Text = _state["Status"];
+                lblCheckingForUpdatesValueModDownloader.Text = _state["FileName"];
+            });
+        }
+
+        /// <summary>
+        /// Rows still Verifying get their pending action: Blocked for a blocked package, otherwise
+        /// Install for downloads and Subscribe for workshop mods.
+        /// </summary>
+        private void RefreshModList(object sender, RunWorkerCompletedEventArgs e) {
+            if ( !e.Cancelled ) {
+                foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.Action.Equals(Properties.frmModDownloader.StatusVerifying)) ) {
+                    if ( libraryDetails.ModPackageBlocked ) {
+                        _mod.Action = Properties.frmModDownloader.ActionBlocked;
+                        // The day count is shown only below 31 days; with modListTimeStamp 10 days
+                        // after VtcAcceptationDate the label gets " (<days text> 10)".
+                        if ( ( modListTimeStamp - userProfile.VtcAcceptationDate ).Days < 31 ) {
+                            _mod.Action += String.Format(" ({0} {1})", Properties.frmModDownloader.ActionDays, ( modListTimeStamp - userProfile.VtcAcceptationDate ).Days);
+                        }
+                    } else if ( !_mod.IsWorkshop ) {
+                        _mod.Action = Properties.frmModDownloader.ActionInstall;
+                    } else {
+                        _mod.Action = Properties.frmModDownloader.ActionSubscribe;
+                    }
+                }
+            }
+
+            // Skipped while the form is closing, since its controls may be going away.
+            if ( !cancelledChecking ) {
+                Invoke((MethodInvoker)EnableFormControls);
+                RefreshModsBindingSource();
+            }
+        }
+        #endregion
+
+        #region Mods
+        private void FilterModInformation() {
+            try {
+                Invoke((MethodInvoker)delegate {
+                    // running on the UI thread
+                    RefreshModsListOnCheckBoxChanged();
+                });
+            } catch ( Exception ex ) {
+                NovaLog.Error($"{Properties.SharedMessages.ErrorFilterBox}{ex.Message}");
+                MessageBox.Show(ex.Message, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void GenerateActivationCode() {
+            try {
+                if ( libraryDetails != null ) {
+                    // A package that is neither TruckersMP-compatible nor a standalone map just
+                    // has its code copied to the clipboard. Otherwise a dialog is shown for each
+                    // flag that is set, so a package with both shows two in turn.
+                    if ( !libraryDetails.IsTruckerMPCompatible && !libraryDetails.IsStandaloneMap ) {
+                        Clipboard.Clear();
+                        Clipboard.SetText(libraryDetails.ModPackageActivationCode);
+                        MessageBox.Show(Properties.frmModDownloader.ActivationCodeCopied + Constants.CharDot + libraryDetails.ModPackageName + Constants.CharDot + Environment.NewLine + Environment.NewLine + Properties.frmModDownloader.ActivationCodeReminder, Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    } else {
+                        if ( libraryDetails.IsTruckerMPCompatible ) {
+                            using ( frmModDownloaderActivationCode _frmModDownloaderActivationCode = new frmModDownloaderActivationCode(libraryDetails.ModPackageName, libraryDetails.ModPackageActivationCode, libraryDetails.ModPackageTmpActivationCode) ) {
+                                _frmModDownloaderActivationCode.ShowDialog();
+                            }
+                        }
+
+                        if ( libraryDetails.IsStandaloneMap ) {
+                            using ( frmModDownloaderStandaloneMap _frmModDownloaderCodeMap = new frmModDownloaderStandaloneMap(game.GameName, libraryDetails.ModPackageName, libraryDetails.ModPackageActivationCode, libraryDetails.StandaloneProfileUrl) ) {
+                                _frmModDownloaderCodeMap.ShowDialog();
+                            }
+                        }
+                    }
+                } else {
+                    MessageBox.Show(Properties.frmModDownloader.ErrorModPackNotSelected, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+            } catch ( Exception ex ) {
+                NovaLog.Error($"{Properties.SharedMessages.ErrorCopyCode}{ex.Message}");
+                MessageBox.Show(ex.Message, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Workshop mods open their page in the default browser and count as subscribed. Other mods
+        /// are first looked up by file hash among recorded files on disk; only what isn't found
+        /// gets queued for download.
+        /// </summary>
+        private void OpenUrlOrDownload(Mod selectedMod) {
+            try {
+                if ( selectedMod.IsWorkshop ) {
+                    if ( selectedMod.Action.Equals(Properties.frmModDownloader.ActionSubscribe) ) {
+                        Process.Start(selectedMod.ModURL);
+                        foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) {
+                            selectedMod.Action = Properties.frmModDownloader.ActionSubscribed;
+                        }
+
+                        RefreshModsBindingSource();
+                        if ( chkFilterCheckForUpdates.Checked ) {
+                            FilterModInformation();
+                        }
+                    }
+                } else {
+                    if ( selectedMod.IsSingleFile ) {
+                        String _fileExists = GetMod(selectedMod.ModFileSHA256);
+                        if ( !String.IsNullOrEmpty(_fileExists) ) {
+                            // Yes moves the found file into the mod folder; No copies it and
+                            // leaves the original in place.
+                            DialogResult _dialogResult = MessageBox.Show(Properties.frmModDownloader.FileFound, Properties.SharedMessages.TitleInformation, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                            if ( _dialogResult == DialogResult.Yes ) {
+                                // Installed single-file mods are named "{code}-{version}" plus the
+                                // mod extension, e.g. code ABC at version 3 becomes "ABC-3" with
+                                // the extension. A file already there is replaced.
+                                String _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{selectedMod.ModCode}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                if ( File.Exists(_modNewPathFullName) ) {
+                                    File.Delete(_modNewPathFullName);
+                                }
+
+                                File.Move(_fileExists, _modNewPathFullName);
+
+                                foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) {
+                                    selectedMod.ModVersionInstalled = selectedMod.ModVersion;
+                                    selectedMod.Action = Properties.frmModDownloader.ActionUpdated;
+                                }
+
+                                // Recorded files of the same mod with a lower version are removed
+                                // once the new one is in place.
+                                foreach ( Mod _oldMod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
+                                    if ( File.Exists(_oldMod.ModLocalPath) ) {
+                                        File.Delete(_oldMod.ModLocalPath);
+                                    }
+                                }
+
+                                RefreshModsBindingSource();
+                                if ( chkFilterCheckForUpdates.Checked ) {
+                                    FilterModInformation();
+                                }
+
+                                return;
+                            } else {
+                                String _modExistsPathFullName = Path.Combine(modAssemblyDir, String.Format($"{selectedMod.ModCode}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                if ( File.Exists(_modExistsPathFullName) ) {
+                                    File.Delete(_modExistsPathFullName);
+                                }
+
+                                File.Copy(_fileExists, _modExistsPathFullName, true);
+                                foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) {
+                                    selectedMod.ModVersionInstalled = selectedMod.ModVersion;
+                                    selectedMod.Action = Properties.frmModDownloader.ActionUpdated;
+                                }
+
+                                foreach ( Mod _oldMod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
+                                    if ( File.Exists(_oldMod.ModLocalPath) ) {
+                                        File.Delete(_oldMod.ModLocalPath);
+                                    }
+                                }
+
+                                RefreshModsBindingSource();
+                                if ( chkFilterCheckForUpdates.Checked ) {
+                                    FilterModInformation();
+                                }
+
+                                return;
+                            }
+                        } else {
+                            // Only a row switched to Installing or Updating by the click handler
+                            // is queued; a download already running reaches it later through
+                            // currentIndex.
+                            if ( selectedMod.Action.Equals(Properties.frmModDownloader.ActionInstalling) || selectedMod.Action.Equals(Properties.frmModDownloader.ActionUpdating) ) {
+                                newListOfModsToDownload.Add(selectedMod);
+                                lblStatusValueModDownloader.Text = String.Format($"{downloadedParts}/{newListOfModsToDownload.Count}");
+                                if ( !downloadInProgress ) {
+                                    DownloadMod(selectedMod.ModURL);
+                                }
+                            }
+                        }
+                    } else {
+                        // Asked for TruckersMP-compatible mods; a Yes also copies each part under
+                        // its TruckersMP file name.
+                        if ( selectedMod.IsTruckerMPCompatible ) {
+                            DialogResult _dialogResult = MessageBox.Show(Properties.frmModDownloader.TruckersMPCompatibleMod, Properties.SharedMessages.TitleInformation, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                            if ( _dialogResult == DialogResult.Yes ) {
+                                truckersMPmodeCompatible = true;
+                            }
+                        }
+
+                        String _fileExists = String.Empty;
+                        // Each part is handled on its own: found parts are moved or copied,
+                        // missing ones collected in newModList.
+                        foreach ( MultipartFile _file in selectedMod.ModFiles ) {
+                            _fileExists = GetMod(_file.FileSHA256);
+                            if ( !String.IsNullOrEmpty(_fileExists) ) {
+                                DialogResult _dialogResult = MessageBox.Show(Properties.frmModDownloader.FileFound, Properties.SharedMessages.TitleInformation, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                                if ( _dialogResult == DialogResult.Yes ) {
+                                    // Parts are named "{code}-{part}-{version}" plus the mod
+                                    // extension.
+                                    String _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{selectedMod.ModCode}-{_file.FilePart}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                    // A found file that already has the target name stays where it
+                                    // is.
+                                    if ( !_modNewPathFullName.Equals(_fileExists) ) {
+                                        if ( File.Exists(_modNewPathFullName) ) {
+                                            File.Delete(_modNewPathFullName);
+                                        }
+
+                                        File.Move(_fileExists, _modNewPathFullName);
+                                    }
+
+                                    if ( truckersMPmodeCompatible ) {
+                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{_file.FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true);
+                                    }
+
+                                    mpParts++;
+                                    // The mod counts as installed only once mpParts reaches the
+                                    // part count and no part was queued.
+                                    if ( mpParts == selectedMod.ModFiles.Count && newModList == null ) {
+                                        foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) {
+                                            selectedMod.ModVersionInstalled = selectedMod.ModVersion;
+                                            selectedMod.Action = Properties.frmModDownloader.ActionUpdated;
+                                        }
+                                    }
+
+                                    foreach ( Mod _oldMod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
+                                        // Only the same part of older versions is removed.
+                                        foreach ( MultipartFile _multipartFile in _oldMod.ModFiles.FindAll(a => a.FilePart == _file.FilePart) ) {
+                                            if ( File.Exists(_multipartFile.FileLocalPath) ) {
+                                                File.Delete(_multipartFile.FileLocalPath);
+                                            }
+                                        }
+                                    }
+
+                                    RefreshModsBindingSource();
+                                    if ( chkFilterCheckForUpdates.Checked ) {
+                                        FilterModInformation();
+                                    }
+                                } else {
+                                    String _modExistsPathFullName = Path.Combine(modAssemblyDir, String.Format($"{selectedMod.ModCode}-{_file.FilePart}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                    File.Copy(_fileExists, _modExistsPathFullName, true);
+
+                                    if ( truckersMPmodeCompatible ) {
+                                        File.Copy(_modExistsPathFullName, Path.Combine(modAssemblyDir, $"{_file.FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true);
+                                    }
+
+                                    mpParts++;
+                                    if ( mpParts == selectedMod.ModFiles.Count && newModList == null ) {
+                                        foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) {
+                                            selectedMod.ModVersionInstalled = selectedMod.ModVersion;
+                                            selectedMod.Action = Properties.frmModDownloader.ActionUpdated;
+                                        }
+                                    }
+
+                                    foreach ( Mod _oldMod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
+                                        foreach ( MultipartFile _multipartFile in _oldMod.ModFiles.FindAll(a => a.FilePart == _file.FilePart) ) {
+                                            if ( File.Exists(_multipartFile.FileLocalPath) ) {
+                                                File.Delete(_multipartFile.FileLocalPath);
+                                            }
+                                        }
+                                    }
+
+                                    RefreshModsBindingSource();
+                                    if ( chkFilterCheckForUpdates.Checked ) {
+                                        FilterModInformation();
+                                    }
+                                }
+                            } else {
+                                if ( selectedMod.Action.Equals(Properties.frmModDownloader.ActionInstalling) || selectedMod.Action.Equals(Properties.frmModDownloader.ActionUpdating) ) {
+                                    // The first missing part creates newModList and queues the mod
+                                    // once; later parts are only appended.
+                                    if ( newModList == null ) {
+                                        newModList = new List<MultipartFile>();
+                                        newListOfModsToDownload.Add(selectedMod);
+                                    }
+
+                                    newModList.Add(_file);
+                                    lblStatusValueModDownloader.Text = String.Format($"{downloadedParts}/{newListOfModsToDownload.Count}");
+                                    // Only the first missing part starts a transfer; the rest
+                                    // follow from the completion handler as the head of newModList
+                                    // is removed.
+                                    if ( !downloadInProgress ) {
+                                        DownloadMod(_file.FileURL);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            } catch ( Exception ex ) {
+                NovaLog.Error($"{Properties.SharedMessages.ErrorModListMessage}{ex.Message}");
+                MessageBox.Show(ex.Message, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Returns the local path of the first recorded file with this SHA-256, searching
+        /// single-file mods before the parts of multi-part mods. Null when nothing is recorded or
+        /// nothing matches.
+        /// </summary>
+        private String GetMod(String ModFileSHA256) {
+            if ( tempListOfModsToDownload != null ) {
+                foreach ( Mod _mod in tempListOfModsToDownload.FindAll(a => a.IsSingleFile && a.ModFileSHA256.Equals(ModFileSHA256)) ) {
+                    return _mod.ModLocalPath;
+                }
+
+                foreach ( Mod _mod in tempListOfModsToDownload.FindAll(a => !a.IsSingleFile) ) {
+                    foreach ( MultipartFile _file in _mod.ModFiles.FindAll(a => a.FileSHA256.Equals(ModFileSHA256)) ) {
+                        return _file.FileLocalPath;
+                    }
+                }
+            }
+            return null;
+        }
+        #endregion
+
+        #region Downloads
+        /// <summary>
+        /// Each file gets its own downloader writing into the temp folder, with its handlers
+        /// attached before Start.
+        /// </summary>
+        private void DownloadMod(string lastModUrl) {
+            try {
+                httpDownloader = new HttpDownloader(lastModUrl, tempDirectoryPath);
+                httpDownloader.DownloadInfoReceived += httpDownloader_DownloadInfoReceived;
+                httpDownloader.ProgressChanged += httpDownloader_ProgressChanged;
+                httpDownloader.DownloadCompleted += httpDownloader_DownloadCompleted;
+                httpDownloader.ErrorOccured += HttpDownloader_ErrorOccured;
+
+                downloadInProgress = true;
+                if ( newListOfModsToDownload[currentIndex].IsSingleFile ) {
+                    ChangeLblFileNameText(newListOfModsToDownload[currentIndex].ModName);
+                } else {
+                    // The part label counts from 1: with mpParts = 1 and 3 parts it reads "Name
+                    // 2/3".
+                    ChangeLblFileNameText(String.Format($"{newListOfModsToDownload[currentIndex].ModName}{Constants.CharSpace}{mpParts + 1}{Constants.CharForwardSlash}{newListOfModsToDownload[currentIndex].ModFiles.Count}"));
+                }
+                httpDownloader.Start();
+            } catch ( Exception ex ) {
+                NovaLog.Error($"{Properties.SharedMessages.ErrorDownload}{ex.Message}");
+                MessageBox.Show(ex.Message, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// A failed single-file mod still counts as handled, so the queue moves on instead of
+        /// stopping.
+        /// </summary>
+        private void HttpDownloader_ErrorOccured(object sender, ErrorEventArgs e) {
+            try {
+                httpDownloader.Pause();
+                MessageBox.Show(e.GetException().Message + Environment.NewLine + Environment.NewLine + Properties.SharedMessages.ErrorDownload + Constants.CharDot + newListOfModsToDownload[currentIndex].ModName);
+
+                if ( newListOfModsToDownload[currentIndex].IsSingleFile ) {
+                    foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode)) ) {
+                        // Localized action text is mapped back to its resource key so the switch
+                        // works in every UI language; actions matching neither case are left
+                        // unchanged.
+                        String _currentLanguageResourceKey = GetCurrentLanguageResourceKey(newListOfModsToDownload[currentIndex].Action);
+                        switch ( _currentLanguageResourceKey ) {
+                            case nameof(Constants.AppActionInstall):
+                                mod.Action = Properties.frmModDownloader.ActionInstall;
+                                break;
+                            case nameof(Constants.AppActionUpdate):
+                                mod.Action = Properties.frmModDownloader.ActionUpdate;
+                                break;
+                        }
+                    }
+
+                    downloadedParts++;
+                } else {
+                    // The failed part is dropped and the next one started. The flag makes the
+                    // whole mod fall back to its pending action once its last part is through.
+                    mpParts++;
+                    multipartFileDownloadFailed = true;
+                    newModList.RemoveAt(0);
+                    if ( newModList.Count >= 1 ) {
+                        DownloadMod(newModList[0].FileURL);
+                        return;
+                    } else {
+                        downloadedParts++;
+                        newModList = null;
+                        foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode)) ) {
+                            if ( !multipartFileDownloadFailed ) {
+                                mod.ModVersionInstalled = newListOfModsToDownload[currentIndex].ModVersion;
+                                mod.Action = Properties.frmModDownloader.ActionUpdated;
+                            } else {
+                                String _currentLanguageResourceKey = GetCurrentLanguageResourceKey(newListOfModsToDownload[currentIndex].Action);
+                                switch ( _currentLanguageResourceKey ) {
+                                    case nameof(Constants.AppActionInstall):
+                                        mod.Action = Properties.frmModDownloader.ActionInstall;
+                                        break;
+                                    case nameof(Constants.AppActionUpdate):
+                                        mod.Action = Properties.frmModDownloader.ActionUpdate;
+                                        break;
+                                }
+                                multipartFileDownloadFailed = false;
+                            }
+                        }
+
+                        RefreshModsBindingSource();
+                        if ( chkFilterCheckForUpdates.Checked ) {
+                            FilterModInformation();
+                        }
+                    }
+
+                }
+
+                // Moves to the next queued mod while some remain; with a single queued mod, or all
+                // handled, the batch ends and all queue state is reset.
+                if ( newListOfModsToDownload.Count > 1 && newListOfModsToDownload.Count > downloadedParts ) {
+                    currentIndex++;
+                    if ( newListOfModsToDownload[currentIndex].IsSingleFile ) {
+                        DownloadMod(newListOfModsToDownload[currentIndex].ModURL);
+                    } else {
+                        DownloadMod(newListOfModsToDownload[currentIndex].ModFiles[0].FileURL);
+                    }
+                } else {
+                    downloadInProgress = false;
+                    newListOfModsToDownload = new List<Mod>();
+                    newModList = null;
+                    downloadedParts = 0;
+                    mpParts = 0;
+                    currentIndex = 0;
+                    ChangeFormControlText(Properties.frmModDownloader.StatusComplete);
+                    ChangeLblFileNameText(string.Empty);
+                    ChangeLblPartsText(string.Empty);
+                    RefreshModsBindingSource();
+                    Invoke((MethodInvoker)ResetFormControlsText);
+                    if ( chkFilterCheckForUpdates.Checked ) {
+                        FilterModInformation();
+                    }
+                }
+            } catch ( Exception ex ) {
+                NovaLog.Error($"{Properties.SharedMessages.ErrorEventError}{ex.Message}");
+            }
+        }
+
+        private void httpDownloader_DownloadCompleted(object sender, EventArgs e) {
+            try {
+                ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
+
+                if ( newListOfModsToDownload[currentIndex].IsSingleFile ) {
+                    // Two hashes guard a single-file mod: ModDownloadSHA256 for the downloaded
+                    // archive, ModFileSHA256 for the mod file unpacked from it.
+                    if ( newListOfModsToDownload[currentIndex].ModDownloadSHA256.Equals(HashHelper.GetSHA256(httpDownloader.FullFileName)) ) {
+                        String _currentLanguageResourceKey = GetCurrentLanguageResourceKey(newListOfModsToDownload[currentIndex].Action);
+                        switch ( _currentLanguageResourceKey ) {
+                            case nameof(Constants.AppActionInstall):
+                                ChangeFormControlText(Properties.frmModDownloader.StatusUnzipping);
+                                ZipUtility.UnzipFile(httpDownloader.FullFileName, modAssemblyDir);
+                                // The archive must unpack to "{code}-{version}" plus the mod
+                                // extension; hiding and hashing use that name.
+                                String _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                if ( newListOfModsToDownload[currentIndex].IsHiddenFile ) {
+                                    File.SetAttributes(_modNewPathFullName, File.GetAttributes(_modNewPathFullName) | FileAttributes.Hidden);
+                                }
+
+                                ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
+                                if ( newListOfModsToDownload[currentIndex].ModFileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
+                                    // The archive is deleted only after the unpacked file matches
+                                    // its hash.
+                                    File.Delete(httpDownloader.FullFileName);
+
+                                    foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode)) ) {
+                                        mod.ModVersionInstalled = newListOfModsToDownload[currentIndex].ModVersion;
+                                        mod.Action = Properties.frmModDownloader.ActionUpdated;
+                                    }
+
+                                    downloadedParts++;
+
+                                    RefreshModsBindingSource();
+                                }
+                                break;
+                            case nameof(Constants.AppActionUpdate):
+                                ChangeFormControlText(Properties.frmModDownloader.StatusUnzipping);
+                                ZipUtility.UnzipFile(httpDownloader.FullFileName, modAssemblyDir);
+
+                                _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
+
+                                // The installed version's file is named from ModVersionInstalled
+                                // and removed only after the new version has passed its hash
+                                // check.
+                                String _modOldPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newListOfModsToDownload[currentIndex].ModVersionInstalled}{ConstantsNovaTask.ModExtension}"));
+
+                                if ( newListOfModsToDownload[currentIndex].IsHiddenFile ) {
+                                    File.SetAttributes(_modNewPathFullName, File.GetAttributes(_modNewPathFullName) | FileAttributes.Hidden);
+                                }
+
+                                ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
+                                if ( newListOfModsToDownload[currentIndex].ModFileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
+                                    File.Delete(httpDownloader.FullFileName);
+
+                                    if ( File.Exists(_modOldPathFullName) ) {
+                                        File.Delete(_modOldPathFullName);
+                                    }
+
+                                    foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode)) ) {
+                                        mod.ModVersionInstalled = newListOfModsToDownload[currentIndex].ModVersion;
+                                        mod.Action = Properties.frmModDownloader.ActionUpdated;
+                                    }
+
+                                    downloadedParts++;
+
+                                    RefreshModsBindingSource();
+                                }
+                                break;
+                        }
+
+                    } else {
+                        // A bad archive is deleted and its rows return to their pending action;
+                        // the mod still counts as handled so the queue moves on.
+                        MessageBox.Show(Properties.frmModDownloader.ErrorDownloadedFileCorrupt, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        File.Delete(httpDownloader.FullFileName);
+                        foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode)) ) {
+                            String _currentLanguageResourceKey = GetCurrentLanguageResourceKey(newListOfModsToDownload[currentIndex].Action);
+                            switch ( _currentLanguageResourceKey ) {
+                                case nameof(Constants.AppActionInstall):
+                                    mod.Action = Properties.frmModDownloader.ActionInstall;
+                                    break;
+                                case nameof(Constants.AppActionUpdate):
+                                    mod.Action = Properties.frmModDownloader.ActionUpdate;
+                                    break;
+                            }
+                        }
+
+                        downloadedParts++;
+                    }
+                } else {
+                    // Each part is checked against its own download hash, and the unpacked part
+                    // against its own file hash.
+                    if ( newModList[0].FileDownloadSHA256.Equals(HashHelper.GetSHA256(httpDownloader.FullFileName)) ) {
+                        String _currentLanguageResourceKey = GetCurrentLanguageResourceKey(newListOfModsToDownload[currentIndex].Action);
+                        switch ( _currentLanguageResourceKey ) {
+                            case nameof(Constants.AppActionInstall):
+                                ChangeFormControlText(Properties.frmModDownloader.StatusUnzipping);
+
+                                ZipUtility.UnzipFile(httpDownloader.FullFileName, modAssemblyDir);
+
+                                String _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newModList[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
+
+                                ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
+                                if ( newModList[0].FileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
+                                    if ( truckersMPmodeCompatible && newListOfModsToDownload[currentIndex].IsTruckerMPCompatible ) {
+                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{newModList[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"));
+
+                                    }
+
+                                    File.Delete(httpDownloader.FullFileName);
+                                    // The verified part is recorded under its mod code and version
+                                    // so GetMod can later find it by hash; parts of the same
+                                    // version are appended to one entry.
+                                    if ( tempListOfModsToDownload != null ) {
+                                        if ( tempListOfModsToDownload.Where(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion).Count() == 0 ) {
+                                            tempListOfModsToDownload.Add(new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart));
+                                        } else {
+                                            foreach ( Mod mod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion) ) {
+                                                mod.ModFiles.Add(new MultipartFile(newModList[0].FilePart, newModList[0].FileSHA256, _modNewPathFullName));
+                                            }
+                                        }
+                                    } else {
+                                        tempListOfModsToDownload = new List<Mod> { new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart) };
+                                    }
+
+
+                                    if ( tempListOfModsToDownload != null ) {
+                                        // Install removes only the same part from older recorded
+                                        // versions.
+                                        foreach ( Mod mod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion < newListOfModsToDownload[currentIndex].ModVersion) ) {
+                                            foreach ( MultipartFile multipartFile in mod.ModFiles.FindAll(a => a.FilePart == newModList[0].FilePart) ) {
+                                                if ( File.Exists(multipartFile.FileLocalPath) ) {
+                                                    File.Delete(multipartFile.FileLocalPath);
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                break;
+                            case nameof(Constants.AppActionUpdate):
+                                ChangeFormControlText(Properties.frmModDownloader.StatusUnzipping);
+
+                                ZipUtility.UnzipFile(httpDownloader.FullFileName, modAssemblyDir);
+
+                                _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newModList[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
+
+                                String _modOldPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newModList[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersionInstalled}{ConstantsNovaTask.ModExtension}"));
+
+                                ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
+                                if ( newModList[0].FileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
+                                    if ( truckersMPmodeCompatible && newListOfModsToDownload[currentIndex].IsTruckerMPCompatible ) {
+                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{newModList[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"));
+
+                                    }
+
+                                    File.Delete(httpDownloader.FullFileName);
+
+                                    if ( File.Exists(_modOldPathFullName) ) {
+                                        File.Delete(_modOldPathFullName);
+                                    }
+
+                                    if ( tempListOfModsToDownload != null ) {
+                                        if ( tempListOfModsToDownload.Where(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion).Count() == 0 ) {
+                                            tempListOfModsToDownload.Add(new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart));
+                                        } else {
+                                            foreach ( Mod mod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion) ) {
+                                                mod.ModFiles.Add(new MultipartFile(newModList[0].FilePart, newModList[0].FileSHA256, _modNewPathFullName));
+                                            }
+                                        }
+                                    } else {
+                                        tempListOfModsToDownload = new List<Mod> { new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart) };
+                                    }
+
+
+                                    // Update removes every part of older recorded versions.
+                                    if ( tempListOfModsToDownload != null ) {
+                                        foreach ( Mod mod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion < newListOfModsToDownload[currentIndex].ModVersion) ) {
+                                            foreach ( MultipartFile multipartFile in mod.ModFiles ) {
+                                                if ( File.Exists(multipartFile.FileLocalPath) ) {
+                                                    File.Delete(multipartFile.FileLocalPath);
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                break;
+                        }
+
+                        // The head of newModList is always the part just handled, so it is removed
+                        // whether the part passed or failed.
+                        mpParts++;
+                        newModList.RemoveAt(0);
+                    } else {
+                        MessageBox.Show(Properties.frmModDownloader.ErrorDownloadedFileCorrupt, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        File.Delete(httpDownloader.FullFileName);
+
+                        mpParts++;
+                        multipartFileDownloadFailed = true;
+                        newModList.RemoveAt(0);
+                    }
+
+                    if ( newModList.Count >= 1 ) {
+                        DownloadMod(newModList[0].FileURL);
+                        return;
+                    } else {
+                        // After the last part, the mod is marked updated only if no part failed;
+                        // otherwise it returns to its pending action and the flag is cleared for
+                        // the next mod.
+                        foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode)) ) {
+                            if ( !multipartFileDownloadFailed ) {
+                                mod.ModVersionInstalled = newListOfModsToDownload[currentIndex].ModVersion;
+                                mod.Action = Properties.frmModDownloader.ActionUpdated;
+                            } else {
+                                String _currentLanguageResourceKey = GetCurrentLanguageResourceKey(newListOfModsToDownload[currentIndex].Action);
+                                switch ( _currentLanguageResourceKey ) {
+                                    case nameof(Constants.AppActionInstall):
+                                        mod.Action = Properties.frmModDownloader.ActionInstall;
+                                        break;
+                                    case nameof(Constants.AppActionUpdate):
+                                        mod.Action = Properties.frmModDownloader.ActionUpdate;
+                                        break;
+                                }
+                                multipartFileDownloadFailed = false;
+                            }
+                        }
+
+                        downloadedParts++;
+                        newModList = null;
+                        RefreshModsBindingSource();
+                        if ( chkFilterCheckForUpdates.Checked ) {
+                            FilterModInformation();
+                        }
+                    }
+                }
+
+                // Shows handled mods over queued mods, e.g. "1/3".
+                ChangeLblPartsText(String.Format($"{downloadedParts}/{newListOfModsToDownload.Count}"));
+
+                if ( newListOfModsToDownload.Count > 1 && newListOfModsToDownload.Count > downloadedParts ) {
+                    currentIndex++;
+                    if ( newListOfModsToDownload[currentIndex].IsSingleFile ) {
+                        DownloadMod(newListOfModsToDownload[currentIndex].ModURL);
+                    } else {
+                        DownloadMod(newListOfModsToDownload[currentIndex].ModFiles[0].FileURL);
+                    }
+                } else {
+                    downloadInProgress = false;
+                    newListOfModsToDownload = new List<Mod>();
+                    newModList = null;
+                    downloadedParts = 0;
+                    mpParts = 0;
+                    currentIndex = 0;
+                    ChangeFormControlText(Properties.frmModDownloader.StatusComplete);
+                    ChangeLblFileNameText(string.Empty);
+                    RefreshModsBindingSource();
+                    Invoke((MethodInvoker)ResetFormControlsText);
+                    if ( chkFilterCheckForUpdates.Checked ) {
+                        FilterModInformation();
+                    }
+                }
+            } catch ( Exception ex ) {
+                NovaLog.Error($"Error processing the downloaded file: {ex.Message}");
+                throw ex;
+            }
+        }
+        #endregion
+
+        #region General
+        /// <summary>
+        /// ResetBindings(false) refreshes the grid's values without rebuilding its columns.
+        /// </summary>
+        private void RefreshModsBindingSource() {
+            try {
+                Invoke((MethodInvoker)delegate {
+                    // running on the UI thread
+                    bindingSource.ResetBindings(false);
+                });
+            } catch ( Exception ex ) {
+                NovaLog.Error($"{Properties.SharedMessages.ErrorDataChanged}{ex.Message}");
+                MessageBox.Show(ex.Message, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+        /// <summary>
+        /// Reverse lookup over the current UI culture's resources, falling back to parent cultures:
+        /// returns the key whose value equals the given text.
+        /// </summary>
+        private String GetCurrentLanguageResourceKey(String UIResourcesValue) {
+            return Properties.frmModDownloader.ResourceManager.GetResourceSet(CultureInfo.CurrentUICulture, true, true).OfType<DictionaryEntry>().FirstOrDefault(a => a.Value.ToString() == UIResourcesValue).Key.ToString();
+        }
+        /// <summary>
+        /// These helpers go through Invoke, so download callbacks can call them.
+        /// </summary>
+        private void ChangeFormControlText(String text) {
+            Invoke((MethodInvoker)delegate {
+                // running on the UI thread
+                lblProgressStatusValueModDownloader.Text = text;
+            });
+        }
+        private void ChangeLblFileNameText(String text) {
+            Invoke((MethodInvoker)delegate {
+                // running on the UI thread
+                lblCheckingForUpdatesValueModDownloader.Text = text;
+            });
+        }
+        private void ChangeLblPartsText(String text) {
+            Invoke((MethodInvoker)delegate {
+                // running on the UI thread
+                lblStatusValueModDownloader.Text = text;
+            });
+        }
+        #endregion
+
+        #endregion
+    }
+}

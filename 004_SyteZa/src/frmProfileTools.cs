@@ -1,0 +1,128 @@
+using Models;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SyteZa
+{
+    public partial class frmProfileTools : Form
+    {
+        /// <summary>
+        /// Neither argument may be null, because the constructor reads GameName and ProfileName
+        /// from them.
+        /// </summary>
+        public frmProfileTools(GameInstallation selectedGame, Profile sProfile)
+        {
+            this.selectedGame = selectedGame;
+            SelectedProfile = sProfile;
+            // Must run before the labels and text box are set, because it creates them.
+            InitializeComponent();
+            this.lblTitleOptions.Text = selectedGame.GameName;
+            LblNameProfile.Text = SelectedProfile.ProfileName;
+            // The text box starts with the current profile name.
+            TxtProfileName.Text = SelectedProfile.ProfileName;
+        }
+
+        private void BtnCopyProfile_Click(object sender, EventArgs e)
+        {
+            CopyProfile();
+        }
+
+        private void BtnExtractPatchSoundsCatalog_Click(object sender, EventArgs e)
+        {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private System.ComponentModel.IContainer components = null;
+
+        private TableLayoutPanel TblForm;
+        private Label lblTitleOptions;
+        private Label LblGameName;
+        private Button BtnCopyProfile;
+        private Label LblTitleFrom;
+        private TextBox TxtProfileName;
+        private Label LblNameProfile;
+
+        private void InitializeComponent()
+        {
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(frmProfileTools));
+            TblForm = new System.Windows.Forms.TableLayoutPanel();
+            lblTitleOptions = new System.Windows.Forms.Label();
+            LblGameName = new System.Windows.Forms.Label();
+            BtnCopyProfile = new System.Windows.Forms.Button();
+            LblTitleFrom = new System.Windows.Forms.Label();
+            TxtProfileName = new System.Windows.Forms.TextBox();
+            LblNameProfile = new System.Windows.Forms.Label();
+            TblForm.SuspendLayout();
+            SuspendLayout();
+            // 
+            // TblForm
+            // 
+            resources.ApplyResources(TblForm, "TblForm");
+            TblForm.Controls.Add(lblTitleOptions, 0, 0);
+            TblForm.Controls.Add(LblGameName, 0, 1);
+            TblForm.Controls.Add(BtnCopyProfile, 0, 3);
+            TblForm.Controls.Add(LblTitleFrom, 0, 2);
+            TblForm.Controls.Add(TxtProfileName, 1, 2);
+            TblForm.Controls.Add(LblNameProfile, 1, 1);
+            TblForm.Name = "TblForm";
+            // 
+            // lblTitleOptions
+            // 
+            resources.ApplyResources(lblTitleOptions, "lblTitleOptions");
+            TblForm.SetColumnSpan(lblTitleOptions, 2);
+            lblTitleOptions.Name = "lblTitleOptions";
+            // 
+            // LblGameName
+            // 
+            resources.ApplyResources(LblGameName, "LblGameName");
+            LblGameName.Name = "LblGameName";
+            // 
+            // BtnCopyProfile
+            // 
+            resources.ApplyResources(BtnCopyProfile, "BtnCopyProfile");
+            TblForm.SetColumnSpan(BtnCopyProfile, 2);
+            BtnCopyProfile.Name = "BtnCopyProfile";
+            BtnCopyProfile.UseVisualStyleBackColor = true;
+            BtnCopyProfile.Click += new System.EventHandler(BtnCopyProfile_Click);
+            // 
+            // LblTitleFrom
+            // 
+            resources.ApplyResources(LblTitleFrom, "LblTitleFrom");
+            LblTitleFrom.Name = "LblTitleFrom";
+            // 
+            // TxtProfileName
+            // 
+            resources.ApplyResources(TxtProfileName, "TxtProfileName");
+            TxtProfileName.Name = "TxtProfileName";
+            // 
+            // LblNameProfile
+            // 
+            resources.ApplyResources(LblNameProfile, "LblNameProfile");
+            LblNameProfile.Name = "LblNameProfile";
+            // 
+            // frmProfileTools
+            // 
+            resources.ApplyResources(this, "$this");
+            AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            Controls.Add(TblForm);
+            Name = "frmProfileTools";
+            TblForm.ResumeLayout(false);
+            TblForm.PerformLayout();
+            ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}
