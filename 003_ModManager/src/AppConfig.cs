@@ -1,4 +1,4 @@
-namespace ModManager {
+namespace Models {
     /// <summary>
     /// Error flags the account lookup; Response may be null, so read it only after checking.
     /// </summary>

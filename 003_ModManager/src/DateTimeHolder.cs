@@ -1,4 +1,4 @@
-namespace ModManager
+namespace Models
 {
     using System;
 

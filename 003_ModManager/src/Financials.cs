@@ -1,4 +1,4 @@
-namespace ModManager {
+namespace Models {
     /// <summary>
     /// Profit is stored, not computed, so it need not equal Income minus Expense.
     /// </summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace ModManager {
+namespace Models {
     /// <summary>
     /// Settings for one installed game; ConsoleOpts may be null, so check before adding options.
     /// </summary>

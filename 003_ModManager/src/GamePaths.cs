@@ -1,4 +1,4 @@
-namespace ModManager {
+namespace Models {
     /// <summary>
     /// Holds one configuration per game; either may be null when that game is not set up.
     /// </summary>

@@ -1,4 +1,4 @@
-namespace ModManager
+namespace Models
 {
     /// <summary>
     /// Version strings start empty rather than null, so they can be compared or displayed without a

@@ -1,6 +1,6 @@
 using System;
 
-namespace ModManager {
+namespace Models {
     /// <summary>
     /// Property names keep underscores, matching the field names of the data they are filled from.
     /// </summary>

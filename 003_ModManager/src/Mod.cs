@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace ModManager
+namespace Models
 {
     /// <summary>
     /// Catalog entry for one mod. Single-file mods use ModFileSHA256, ModLocalPath and

@@ -1,4 +1,4 @@
-namespace ModManager
+namespace Models
 {
     /// <summary>
     /// One donation record; the date is kept as the raw string received and is not parsed here.

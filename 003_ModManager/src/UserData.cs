@@ -1,4 +1,4 @@
-namespace ModManager
+namespace Models
 {
     /// <summary>
     /// Root of the per-user state; every part except the user information is created empty up

@@ -1,4 +1,4 @@
-namespace ModManager {
+namespace Models {
     /// <summary>
     /// Player account fields; DiscordSnowflake and BannedUntil are typed object, so callers must
     /// check the runtime type before use.

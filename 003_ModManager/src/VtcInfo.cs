@@ -1,4 +1,4 @@
-namespace ModManager {
+namespace Models {
     /// <summary>
     /// InVtc says whether the player belongs to a company; VtcId and MemberID stay zero when unset.
     /// </summary>
