@@ -62,6 +62,12 @@ namespace Game.ModManagement
         {
             Control controlFound = null;
 
+            // The root itself is the first control of the depth-first order.
+            if (rootControl.Name.Equals(controlToSearchName))
+            {
+                return rootControl;
+            }
+
             foreach (Control control in rootControl.Controls)
             {
                 // Recursion happens only when the parent has more than one child. With a single

@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using App.Resources;
+using Models;
 
 namespace Game.ModManagement
 {

@@ -84,9 +84,9 @@ namespace ContentSync
                 command.ExecuteNonQuery();
                 command.CommandText = Strings.qInitTable31;
                 command.ExecuteNonQuery();
-                // The steam row is built by appending the parameter list to a fixed prefix, and
-                // the three values are bound as parameters.
-                command.CommandText = Strings.qInitSteam + "(@code, @version, @servname";
+                // The steam row is built by appending the closed parameter list to a fixed prefix,
+                // and the three values are bound as parameters.
+                command.CommandText = Strings.qInitSteam + "(@code, @version, @servname)";
                 command.Parameters.AddWithValue("@code", code);
                 command.Parameters.AddWithValue("@version", Convert.ToString(version));
                 command.Parameters.AddWithValue("@servname", servname);

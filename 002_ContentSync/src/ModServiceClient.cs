@@ -53,8 +53,7 @@ namespace ContentSync
         { try { return await DeployPackageParams(asPackaged, workState, onPack, onUnpack); } catch (Exception e) { throw e; } }
 
         /// <summary>
-        /// Unlike the other requests, this one does not create the shared client, so it needs
-        /// ApiClient to be set first.
+        /// Like the other requests, this one creates the shared client when it does not exist yet.
         /// </summary>
         async Task<List<Mod>> DeployModParams(bool workState, DateTime onWork, DateTime onMalevolent)
         {
@@ -79,6 +78,7 @@ namespace ContentSync
                     requestUrl = Config.varMods(workState.ToString(), bombToWork, bombToLose, bombToDanger, bombToBlock);
                 }
 
+                if (ApiClient == null) InitializeApiClient();
                 using HttpResponseMessage response = await ApiClient.GetAsync(requestUrl);
                 if (response.IsSuccessStatusCode)
                 {
@@ -93,8 +93,8 @@ namespace ContentSync
         }
 
         /// <summary>
-        /// Dates are formatted and replaced the same way as for mods, and the shared client must
-        /// already exist.
+        /// Dates are formatted and replaced the same way as for mods, and the shared client is
+        /// created when needed.
         /// </summary>
         async Task<List<Package>> DeployPackageParams(string asPackaged, bool workState, DateTime onPack, DateTime onUnpack)
         {
@@ -119,6 +119,7 @@ namespace ContentSync
                         bombToWork, bombToWork, bombToWork, bombToWork);
                 }
 
+                if (ApiClient == null) InitializeApiClient();
                 using HttpResponseMessage response = await ApiClient.GetAsync(requestUrl);
 
                 if (response.IsSuccessStatusCode)

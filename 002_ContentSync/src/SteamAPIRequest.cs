@@ -91,7 +91,8 @@ namespace ContentSync
             ProfileResponse result;
             try
             {
-                using HttpResponseMessage response = await ApiSession.ApiClient.GetAsync(steamId);
+                if (ApiSession.ApiClient == null) ApiSession.InitializeApiClient();
+                using HttpResponseMessage response = await ApiSession.ApiClient.GetAsync(baseUrl + steamId);
                 if (response.IsSuccessStatusCode)
                 {
                     string json = await response.Content.ReadAsStringAsync();

@@ -4,7 +4,7 @@ namespace Models
     /// Version strings start empty rather than null, so they can be compared or displayed without a
     /// null check.
     /// </summary>
-    public class InstallationConfig
+    public partial class InstallationConfig
     {
         private string steamClientInstallPath = string.Empty;
 
@@ -28,6 +28,14 @@ namespace Models
         public bool IsEts2Found;
         public bool IsAtsFound;
         public bool IsGameRunning;
+
+        /// <summary>
+        /// Set while map or player data files are imported; the settings dialog refuses a factory
+        /// reset meanwhile and sets CopyFilesPuddle.
+        /// </summary>
+        public bool MapFilesImported { get; set; }
+        public bool PlayerDataFilesImported { get; set; }
+        public bool CopyFilesPuddle { get; set; }
 
         /// <summary>
         /// Gets or sets the SteamClientInstallPath.

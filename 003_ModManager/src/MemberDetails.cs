@@ -41,7 +41,7 @@ namespace Models {
             get;
             set;
         }
-        public int VtcId {
+        public int Vtc_id {
             get;
             set;
         }

@@ -41,7 +41,7 @@ namespace Models
         /// Gets or sets the SteamId.
         /// </summary>
         /// <value> The SteamId. </value>
-        public object Steam_id { get; set; }
+        public string Steam_id { get; set; }
 
         /// <summary>
         /// Gets or sets the assigned vtc Id.

@@ -259,6 +259,8 @@ namespace Models
 
         #region Constructors
 
+        public ModFile() { }
+
         //Constructor Single File (Verification x part)
         public ModFile(Byte ModFilePart, string ModFileSHA256, string ModFileLocalPath)
         {

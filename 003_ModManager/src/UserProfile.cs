@@ -4,7 +4,7 @@ namespace Models {
     /// check the runtime type before use.
     /// </summary>
     public class UserProfile {
-        public int UserId {
+        public int Id {
             get;
             set;
         }
@@ -75,7 +75,7 @@ namespace Models {
         /// <summary>
         /// May be null when no membership data was supplied.
         /// </summary>
-        public VtcInfo VtcMembership {
+        public VtcInfo Vtc {
             get;
             set;
         }

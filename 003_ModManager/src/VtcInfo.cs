@@ -1,9 +1,9 @@
 namespace Models {
     /// <summary>
-    /// InVtc says whether the player belongs to a company; VtcId and MemberID stay zero when unset.
+    /// InVTC says whether the player belongs to a company; Id and MemberID stay zero when unset.
     /// </summary>
     public class VtcInfo {
-        public int VtcId {
+        public int Id {
             get;
             set;
         }
@@ -15,7 +15,7 @@ namespace Models {
             get;
             set;
         }
-        public bool InVtc {
+        public bool InVTC {
             get;
             set;
         }

@@ -7,12 +7,7 @@ using System.Windows.Forms;
 using IOExtensions;
 using Models;
 
-using static Models.SharedModel;
-using static Models.TruckersMPModel;
-using static Models.ModsModel;
 using static Utils.LogUtils;
-using static Utils.FormUtils;
-using static Utils.StringUtils;
 using static Utils.DirectoryUtils;
 using static Models.ApplicationConfigModel;
 
@@ -357,8 +352,10 @@ namespace SyteZa
                 else
                 {
                     // The separate copy is deleted before the game install path is registered
-                    // again, so the registered directory and the files on disk agree.
-                    DeleteDirectory(_oldInstallPath);
+                    // again, so the registered directory and the files on disk agree. Only a copy
+                    // made here is deleted, never the game install itself.
+                    if (!_oldInstallPath.Equals(_gameConfig.GameInstallPath) && _oldInstallPath.Contains(Properties.frmDeveloperToolsMessages.forTempFolderFinal))
+                        DeleteDirectory(_oldInstallPath);
 
                     // Registering the main install path makes the next
                     // VerifyGameInstallationUnlocked call read it back into _oldInstallPath.
@@ -414,7 +411,7 @@ namespace SyteZa
                 }
                 else if (string.IsNullOrEmpty(_steam.TmpAtsVersion) && string.IsNullOrEmpty(_steam.TmpEts2Version))
                 {
-                    MessageBox.Show(Properties.frmDeveloperToolsMessages.TruckersMPCompatibilityEnabled,
+                    MessageBox.Show(Properties.frmDeveloperToolsMessages.TruckersMPVersionsUnknown,
                         Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     groupTruckersMP.Enabled = false;
                 }
@@ -445,6 +442,7 @@ namespace SyteZa
         /// </summary>
         public void SaveFile()
         {
+            SetGameOptions();
             // Values other than 2 ask the user whether to reopen this dialog modally to change the
             // format.
             if (_gameConfig.GameConfigFile.G_save_format != 2)
@@ -454,7 +452,7 @@ namespace SyteZa
                         $"{Properties.SharedMessages.TitleWarning}",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                 {
-                    ShowDialog();
+                    if (!Visible) ShowDialog();
                 }
             }
             else if (_gameConfig.GameConfigFile.G_save_format == 2)
@@ -512,7 +510,7 @@ namespace SyteZa
                         Properties.SharedMessages.TitleError, MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
 
-                    Directory.Delete(pathTmp, true);
+                    if (!pathTmp.Equals(_gameConfig.GameInstallPath) && Directory.Exists(pathTmp)) Directory.Delete(pathTmp, true);
                 }
             }
             catch (Exception ex)
@@ -611,11 +609,21 @@ namespace SyteZa
 
                 VerifyGameInstallationUnlocked();
 
+                if (!_newFolderTruckersMpTmp.Equals(_oldInstallPath)) { chkTruckersMp.Checked = false; return; }
                 _isTruckersMpBeta = true;
 
                 lblTruckersMpModPath.Visible = true;
                 lblTruckersMpModPathValue.Text = SetDataTmp();
                 lblTruckersMpModPathValue.Visible = true;
+            }
+            else
+            {
+                // A failed copy is removed and the toggle goes back off (the handlers are detached
+                // by ShowCopyProgress), so switching back cannot delete the game install.
+                chkTruckersMp.Checked = false;
+                if (Directory.Exists(_newFolderTruckersMpTmp)) DeleteDirectory(_newFolderTruckersMpTmp);
+                MessageBox.Show(Properties.frmDeveloperToolsMessages.TruckersMPCompatibilityError,
+                    Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -812,6 +820,12 @@ namespace SyteZa
             chkPhysicalMirrors.CheckedChanged -= new EventHandler(TglValues_CheckedChanged);
 
             chkCargoOnRest.CheckedChanged -= new EventHandler(TglValues_CheckedChanged);
+
+            chkSaveFileFormat.CheckedChanged -= new EventHandler(TglValues_CheckedChanged);
+
+            chkSuspensionInAutoReset_Dev.CheckedChanged -= new EventHandler(TglValues_CheckedChanged);
+
+            chkPageSize.CheckedChanged -= new EventHandler(TglValues_CheckedChanged);
 
             if (_modTruckersMp)
             {

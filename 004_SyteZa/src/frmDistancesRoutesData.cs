@@ -29,6 +29,8 @@ namespace SyteZa
         int currentProgress;
         int filesProcessed;
         bool hideForm, watching, processRunning, stopRequested;
+        /// <summary>Saves waiting to be patched; the head entry is the one being patched.</summary>
+        List<SaveFileWatched> savedFilesWatched;
 
         public frmDistancesRoutesData(string ingameName, string fileName, List<string> routesFiles, string folder, bool hideForm = false)
         {
@@ -180,7 +182,7 @@ namespace SyteZa
         /// </summary>
         private void StartProcess()
         {
-            if (savedFilesWatched.Count == 1)
+            if (!processRunning && savedFilesWatched.Count > 0)
             {
                 BackgroundWorker worker = new BackgroundWorker();
                 worker.WorkerSupportsCancellation = true; 
@@ -192,6 +194,57 @@ namespace SyteZa
                 worker.RunWorkerAsync();
             }
         }
+        /// <summary>
+        /// Runs when the worker's loop ends: the process is free again, a stop asked for meanwhile
+        /// is finished, a save queued after the loop ended is patched, and the status shows whether
+        /// the patch failed.
+        /// </summary>
+        private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            processRunning = false;
+            bool succeeded = e.Error == null && (bool)e.Result;
+            if (!succeeded && savedFilesWatched.Count > 0)
+            {
+                // The save that failed is dropped, so it is not patched again and again.
+                savedFilesWatched.RemoveAt(0);
+            }
+            Action finish = () =>
+            {
+                LblStatus.Text = succeeded ? Properties.frmRoutesDataMessages.PatchDone : Properties.frmRoutesDataMessages.PatchFailed;
+                if (stopRequested)
+                {
+                    stopRequested = false;
+                    BtnStartOrStop_Click(sender, e);
+                }
+            };
+            if (InvokeRequired)
+            {
+                Invoke(finish);
+            }
+            else
+            {
+                finish();
+            }
+            if (watching && !stopRequested)
+            {
+                StartProcess();
+            }
+        }
+
+        /// <summary>
+        /// Shows the watched folders; a form opened hidden starts watching at once.
+        /// </summary>
+        private void FrmDistancesRoutesData_Load(object sender, EventArgs e)
+        {
+            BtnStartOrStop.Text = Properties.frmRoutesDataMessages.btn_routesDataStart;
+            LblPath.Text = string.Join("; ", routesFolders);
+            if (hideForm)
+            {
+                BtnStartOrStop_Click(sender, e);
+                WindowState = FormWindowState.Minimized;
+            }
+        }
+
         private void Worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             UpdateProgress(e.ProgressPercentage);

@@ -577,6 +577,12 @@ namespace SyteZa
                 // so it keeps drawing while the main form loads.
                 this.ok = new Thread(new ThreadStart(this.RunSplashScreen));
                 this.ok.Start();
+
+                // Waits until the splash window exists, so CloseSplashScreen always finds it.
+                while ((this.ol == null || this.ol.IsHandleCreated == false) && this.ok.IsAlive)
+                {
+                    Thread.Sleep(10);
+                }
             }
             catch (Exception ex)
             {

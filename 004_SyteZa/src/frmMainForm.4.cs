@@ -64,7 +64,7 @@ namespace SyteZa
                     }
                     else
                     {
-                        UserData.UserInformation.IsVTLogVtcMember = false;
+                        UserData.UserInformation.IsTmpVtcMember = false;
 
                         string logFolder = AppSettings.LogFolderName;
 
@@ -92,7 +92,7 @@ namespace SyteZa
 
                         messageboxColoredString = String.Concat(messageboxColoredString, frmUserAccountInfoMessages.TruckersMpUserApplication);
 
-                        AutoClosingMessageBox AutoClosingMessageBoxMain = AutoClosingMessageBox.Factory(IsUserTruckersMPValidAsync, SharedMessages.TitleWarning);
+                        AutoClosingMessageBox AutoClosingMessageBoxMain = AutoClosingMessageBox.Factory((title, buttons) => MessageBox.Show(this, messageboxColoredString, title, buttons, MessageBoxIcon.Warning), SharedMessages.TitleWarning);
 
                         void DoVTCUserActions()
                         {

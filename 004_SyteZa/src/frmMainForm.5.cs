@@ -1,28 +1,19 @@
 using Models;
-using SyteZa.BusinessLogic.Win32;
+using ContentSync;
 using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using SyteZa.Controls;
 using System.Threading.Tasks;
-using VTLog_API.Models;
-using VTLog_API;
 using SyteZa.Properties;
-using Models.PopupWindows;
 using SyteZa.BusinessLogic.ExceptionHelpers;
 using IOExtensions;
 using AltoHttp;
 using SyteZa.BusinessLogic;
-using Microsoft.Web.WebView2.Core;
-using Windows.UI.Notifications;
-using Windows.Data.Xml.Dom;
-using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json;
 using System.Xml.XPath;
 using System.Net;
 using System.Security.Policy;
-using Cookie = CefSharp.Cookie;
 using Microsoft.Win32;
 
 namespace SyteZa
@@ -41,7 +32,7 @@ namespace SyteZa
             try
             {
                 UserInformationJson localSteamUser = UserInformation;
-                localSteamUser.VtLogUser = await VTLogClient.GetUserAsync(UserInformation.SteamId);
+                localSteamUser.VtLogUser = await GroupMemberScraper.FetchMemberAsync(UserInformation.SteamId);
 
                 if (UserInformation.VtLogUser != null)
                 {
@@ -131,7 +122,7 @@ namespace SyteZa
                                     ConstantValues.LogFileExceptionSpacerSeperator + 
                                     UserInformation.SteamId + 
                                     ConstantValues.LogFileExceptionSeperator +
-                                    UserInformation.SteamApiPlayer.PersonaName +
+                                    UserInformation.SteamApiPlayer?.PersonaName +
                                     ConstantValues.VTLogLoadFailedExceptionMessage);
                             }
                             // Not awaited. Loading carries on at once, and an exception from the
@@ -166,7 +157,7 @@ namespace SyteZa
                                     ConstantValues.LogFileExceptionSpacerSeperator +
                                     UserInformation.SteamId +
                                     ConstantValues.LogFileExceptionSeperator +
-                                    UserInformation.SteamApiPlayer.PersonaName +
+                                    UserInformation.SteamApiPlayer?.PersonaName +
                                     ConstantValues.VTLogLoadFailedExceptionMessage);
                             }
 
@@ -195,7 +186,7 @@ namespace SyteZa
                             ConstantValues.LogFileExceptionSpacerSeperator +
                             UserInformation.SteamId +
                             ConstantValues.LogFileExceptionSeperator +
-                            UserInformation.SteamApiPlayer.PersonaName +
+                            UserInformation.SteamApiPlayer?.PersonaName +
                             ConstantValues.VTLogLoadFailedExceptionMessage);
                     }
 
@@ -280,12 +271,17 @@ namespace SyteZa
                             ConstantValues.LogFileExceptionSpacerSeperator +
                             UserInformation.SteamId +
                             ConstantValues.LogFileExceptionSeperator +
-                            UserInformation.SteamApiPlayer.PersonaName +
+                            UserInformation.SteamApiPlayer?.PersonaName +
                             ConstantValues.VTLogLoadFailedExceptionMessage);
                     }
 
                     Task.Run(exceptionData.WriteAndUploadLogFileComments);
                 }
+            }
+            finally
+            {
+                // The rest of the start-up (Shown) waits for this check.
+                this.membershipChecked.TrySetResult(true);
             }
         }
 

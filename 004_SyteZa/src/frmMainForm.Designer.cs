@@ -826,6 +826,7 @@ namespace SyteZa
             lbcWorkspace.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             lbcWorkspace.FormattingEnabled = true;
             lbcWorkspace.Name = StringDecoder.GetString343();
+            lbcWorkspace.ContextMenuStrip = cmsFiles;
             lbcWorkspace.DrawItem += lbcWorkspace_DrawItem;
             lbcWorkspace.MeasureItem += lbcWorkspace_DrawItem;
             // 
@@ -1027,6 +1028,7 @@ namespace SyteZa
             cmbLabelActionsFile.DropDownWidth = 241;
             cmbLabelActionsFile.FormattingEnabled = true;
             cmbLabelActionsFile.Name = StringDecoder.GetString367();
+            cmbLabelActionsFile.ContextMenuStrip = cmsSwitchFile;
             cmbLabelActionsFile.DrawItem += frmMainForm_DrawItem;
             cmbLabelActionsFile.DropDown += cmbLabelActionsFile_DropDown;
             cmbLabelActionsFile.MeasureItem += frmMainForm_DrawItem;
@@ -1119,6 +1121,7 @@ namespace SyteZa
             resources.ApplyResources(txbLabelActionsPath, StringDecoder.GetString379());
             tlpLabelActions.SetColumnSpan(txbLabelActionsPath, 5);
             txbLabelActionsPath.Name = StringDecoder.GetString379();
+            txbLabelActionsPath.ContextMenuStrip = cmsSwitchFile;
             txbLabelActionsPath.ReadOnly = true;
             // 
             // lblLabelActionsEncoding
@@ -1392,36 +1395,42 @@ namespace SyteZa
             // 
             resources.ApplyResources(pbFlag1, StringDecoder.GetString415());
             pbFlag1.Name = StringDecoder.GetString415();
+            pbFlag1.Click += pbFlag_Click;
             pbFlag1.TabStop = false;
             // 
             // pbFlag2
             // 
             resources.ApplyResources(pbFlag2, StringDecoder.GetString416());
             pbFlag2.Name = StringDecoder.GetString416();
+            pbFlag2.Click += pbFlag_Click;
             pbFlag2.TabStop = false;
             // 
             // pbFlag3
             // 
             resources.ApplyResources(pbFlag3, StringDecoder.GetString417());
             pbFlag3.Name = StringDecoder.GetString417();
+            pbFlag3.Click += pbFlag_Click;
             pbFlag3.TabStop = false;
             // 
             // pbFlag4
             // 
             resources.ApplyResources(pbFlag4, StringDecoder.GetString418());
             pbFlag4.Name = StringDecoder.GetString418();
+            pbFlag4.Click += pbFlag_Click;
             pbFlag4.TabStop = false;
             // 
             // pbFlag5
             // 
             resources.ApplyResources(pbFlag5, StringDecoder.GetString419());
             pbFlag5.Name = StringDecoder.GetString419();
+            pbFlag5.Click += pbFlag_Click;
             pbFlag5.TabStop = false;
             // 
             // pbFlag6
             // 
             resources.ApplyResources(pbFlag6, StringDecoder.GetString420());
             pbFlag6.Name = StringDecoder.GetString420();
+            pbFlag6.Click += pbFlag_Click;
             pbFlag6.TabStop = false;
             // 
             // tbpTestingStation
@@ -1527,12 +1536,14 @@ namespace SyteZa
             // 
             resources.ApplyResources(btnDarkMode, StringDecoder.GetString435());
             btnDarkMode.Name = StringDecoder.GetString435();
+            btnDarkMode.CheckedChanged += btnDarkMode_CheckedChanged;
             btnDarkMode.UseVisualStyleBackColor = true;
             // 
             // btnLightMode
             // 
             resources.ApplyResources(btnLightMode, StringDecoder.GetString436());
             btnLightMode.Name = StringDecoder.GetString436();
+            btnLightMode.CheckedChanged += btnLightMode_CheckedChanged;
             btnLightMode.UseVisualStyleBackColor = true;
             // 
             // btnResetConfigs
@@ -1540,12 +1551,14 @@ namespace SyteZa
             tlpMenuColor.SetColumnSpan(btnResetConfigs, 3);
             resources.ApplyResources(btnResetConfigs, StringDecoder.GetString437());
             btnResetConfigs.Name = StringDecoder.GetString437();
+            btnResetConfigs.Click += btnResetConfigs_Click;
             btnResetConfigs.UseVisualStyleBackColor = true;
             // 
             // btnThemeSwitch
             // 
             resources.ApplyResources(btnThemeSwitch, StringDecoder.GetString438());
             btnThemeSwitch.Name = StringDecoder.GetString438();
+            btnThemeSwitch.Click += btnThemeSwitch_Click;
             btnThemeSwitch.UseVisualStyleBackColor = true;
             // 
             // grpProjectOverview
@@ -1641,6 +1654,7 @@ namespace SyteZa
             // 
             resources.ApplyResources(btnProjectOverviewToggle, StringDecoder.GetString450());
             btnProjectOverviewToggle.Name = StringDecoder.GetString450();
+            btnProjectOverviewToggle.Click += btnProjectOverviewToggle_Click;
             btnProjectOverviewToggle.UseVisualStyleBackColor = true;
             // 
             // lblProjectOverviewToggle
@@ -1812,5 +1826,202 @@ namespace SyteZa
             cmsFiles.ResumeLayout(false);
             ResumeLayout(false);
         }
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.TableLayoutPanel tlpMain;
+        private System.Windows.Forms.ProgressBar pbProjectProgress;
+        private System.Windows.Forms.Label lblProjectProgress;
+        private System.Windows.Forms.MenuStrip msMenu;
+        private System.Windows.Forms.ToolStripMenuItem mnuFile;
+        private System.Windows.Forms.ToolStripMenuItem mnuFileNew;
+        private System.Windows.Forms.ToolStripMenuItem ofdLoadProject;
+        private System.Windows.Forms.ToolStripMenuItem sdrSaveProject;
+        private System.Windows.Forms.ToolStripMenuItem sdrSaveProjectAs;
+        private System.Windows.Forms.ToolStripMenuItem mnuFileImport;
+        private System.Windows.Forms.ToolStripMenuItem mnuFileExport;
+        private System.Windows.Forms.ToolStripMenuItem mnuFileExportFirst;
+        private System.Windows.Forms.ToolStripMenuItem mnuFileExportSecond;
+        private System.Windows.Forms.ToolStripMenuItem xliXLS;
+        private System.Windows.Forms.ToolStripMenuItem xliXLSExcelFile;
+        private System.Windows.Forms.ToolStripMenuItem xliXLSGoogleSheets;
+        private System.Windows.Forms.ToolStripMenuItem xliRPY;
+        private System.Windows.Forms.ToolStripMenuItem xliRPYAllDialogue;
+        private System.Windows.Forms.ToolStripMenuItem xliRPYDialogueInSelectedFile;
+        private System.Windows.Forms.ToolStripMenuItem xliRPYOnlyUntranslatedDialogue;
+        private System.Windows.Forms.ToolStripMenuItem mnuHelp;
+        private System.Windows.Forms.ToolStripMenuItem mnutRenPyEnvironment;
+        private System.Windows.Forms.ToolStripMenuItem mnuHelpOther;
+        private System.Windows.Forms.ToolStripMenuItem mnuEditorHelp;
+        private System.Windows.Forms.TableLayoutPanel tlpProgressBar;
+        private System.Windows.Forms.TabControl tbcMain;
+        private System.Windows.Forms.TabPage tbpProjectStartup;
+        private System.Windows.Forms.TableLayoutPanel tlpProjectStartup;
+        private System.Windows.Forms.GroupBox grpProjectManagement;
+        private System.Windows.Forms.TableLayoutPanel tlpProjectManagement;
+        private System.Windows.Forms.Label lblProjectGame;
+        private System.Windows.Forms.Label lblProjectOutputFolder;
+        private System.Windows.Forms.Label lblProjectLanguage;
+        private System.Windows.Forms.ComboBox cmbProjectGame;
+        private System.Windows.Forms.ComboBox cmbProjectLanguage;
+        private System.Windows.Forms.GroupBox grpFileManagement;
+        private System.Windows.Forms.TableLayoutPanel tlpFileManagement;
+        private System.Windows.Forms.Label lblFileType;
+        private System.Windows.Forms.Label lblFilter;
+        private System.Windows.Forms.Label lblSort;
+        private System.Windows.Forms.ComboBox cmbFileType;
+        private System.Windows.Forms.ComboBox cmbFilter;
+        private System.Windows.Forms.Label lblFileSearch;
+        private System.Windows.Forms.ComboBox cmbFileSearch;
+        private System.Windows.Forms.ComboBox cmbSort;
+        private System.Windows.Forms.Button btnCollapseAll;
+        private System.Windows.Forms.Button btnExpandAll;
+        private System.Windows.Forms.GroupBox grpFileEditToolTray;
+        private System.Windows.Forms.TableLayoutPanel tlpFileEditToolTray;
+        private System.Windows.Forms.Label lblFileEditExport;
+        private System.Windows.Forms.ComboBox cmbFileEditExport;
+        private System.Windows.Forms.Label lblFileEditImport;
+        private System.Windows.Forms.ComboBox cmbFileEditReload;
+        private System.Windows.Forms.ComboBox cmbFileEditImport;
+        private System.Windows.Forms.Label lblFileEditLanguage;
+        private System.Windows.Forms.Button btnFileEditReload;
+        private System.Windows.Forms.Button btnFileEditSave;
+        private System.Windows.Forms.Button btnFileEditSaveAll;
+        private System.Windows.Forms.Button btnFileEditDelete;
+        private System.Windows.Forms.PictureBox pbFileEditToolTrayTooltip;
+        private System.Windows.Forms.Label lblFileEditEncoding;
+        private System.Windows.Forms.ComboBox cmbFileEditEncoding;
+        private System.Windows.Forms.GroupBox grpFileEditGlobalEditorSettings;
+        private System.Windows.Forms.TableLayoutPanel tlpFileEditGlobalEditorSettings;
+        private System.Windows.Forms.CheckBox chkFileEditGlobalEditorSettingsAutoSave;
+        private System.Windows.Forms.ComboBox cmbFileEditGlobalEditorSettingsAutoReload;
+        private System.Windows.Forms.TableLayoutPanel tlpFileEditGlobalEditorSettingsAutoWidth;
+        private System.Windows.Forms.CheckBox chkFileEditGlobalEditorSettingsAutoWidth;
+        private System.Windows.Forms.CheckBox chkFileEditGlobalEditorSettingsAutoHeight;
+        private System.Windows.Forms.CheckBox chkFileEditGlobalEditorSettingsAutoPositionX;
+        private System.Windows.Forms.CheckBox chkFileEditGlobalEditorSettingsAutoPositionY;
+        private System.Windows.Forms.CheckBox chkFileEditGlobalEditorSettingsCreateTranslationFiles;
+        private System.Windows.Forms.Button btnFileEditDetectLanguageEncoding;
+        private System.Windows.Forms.ComboBox cmbFileEditLanguageCodes;
+        private System.Windows.Forms.ListBox lbcWorkspace;
+        private System.Windows.Forms.TabPage tbpCodeEditor;
+        private System.Windows.Forms.TableLayoutPanel tlpEditorTabs;
+        private System.Windows.Forms.ListBox lbcDialogueEditor;
+        private System.Windows.Forms.GroupBox grpLabelManagement;
+        private System.Windows.Forms.TableLayoutPanel tlpLabelManagement;
+        private System.Windows.Forms.Label lblLabelsAmountRenPySL;
+        private System.Windows.Forms.Label lblLabelsAmountTL;
+        private System.Windows.Forms.Label lblLabelsRenPySL;
+        private System.Windows.Forms.ComboBox cmbLabelsAmountRenPySL;
+        private System.Windows.Forms.ComboBox cmbLabelsAmountTL;
+        private System.Windows.Forms.GroupBox grpLabelLineCount;
+        private System.Windows.Forms.TableLayoutPanel tlpLabelLineCount;
+        private System.Windows.Forms.Label lblLabelLinesRenPySL;
+        private System.Windows.Forms.Label lblLabelLinesTL;
+        private System.Windows.Forms.Label lblLabelLinesTLOfRenPySL;
+        private System.Windows.Forms.ComboBox cmbLabelLinesRenPySL;
+        private System.Windows.Forms.ComboBox cmbLabelLinesTL;
+        private System.Windows.Forms.Label lblLabelLinesSearch;
+        private System.Windows.Forms.ComboBox cmbLabelLinesSearch;
+        private System.Windows.Forms.ComboBox cmbLabelLinesTLOfRenPySL;
+        private System.Windows.Forms.GroupBox grpLabelActions;
+        private System.Windows.Forms.TableLayoutPanel tlpLabelActions;
+        private System.Windows.Forms.Label lblLabelActionsFile;
+        private System.Windows.Forms.ComboBox cmbLabelActionsFile;
+        private System.Windows.Forms.Label lblLabelActionsPath;
+        private System.Windows.Forms.Label lblLabelActionsLanguage;
+        private System.Windows.Forms.Button btnLabelActionsReload;
+        private System.Windows.Forms.Button btnLabelActionsSave;
+        private System.Windows.Forms.Button btnLabelActionsRevert;
+        private System.Windows.Forms.Button btnLabelActionsDelete;
+        private System.Windows.Forms.PictureBox pbLabelActionsTooltip;
+        private System.Windows.Forms.GroupBox grpLabelEditorSettings;
+        private System.Windows.Forms.CheckBox chkLabelSettingsManual;
+        private System.Windows.Forms.ComboBox cmbLabelFontName;
+        private System.Windows.Forms.ComboBox cmbLabelActionsLanguage;
+        private System.Windows.Forms.TextBox txbLabelActionsPath;
+        private System.Windows.Forms.Label lblLabelActionsEncoding;
+        private System.Windows.Forms.ComboBox cmbLabelActionsEncoding;
+        private System.Windows.Forms.TabPage tbpLineEditor;
+        private System.Windows.Forms.TableLayoutPanel tlpLineEditing;
+        private System.Windows.Forms.GroupBox grpLineManipulation;
+        private System.Windows.Forms.TableLayoutPanel tlpLineManipulation;
+        private System.Windows.Forms.Button btnLineAddNew;
+        private System.Windows.Forms.Button btnLineDelete;
+        private System.Windows.Forms.GroupBox grpLineTranslation;
+        private System.Windows.Forms.TableLayoutPanel tlpLineTranslation;
+        private System.Windows.Forms.Label lblLineTranslationRenPySL;
+        private System.Windows.Forms.ComboBox cmbLineTranslationRenPySL;
+        private System.Windows.Forms.Label lblLineTranslationTL;
+        private System.Windows.Forms.ComboBox cmbLineTranslationTL;
+        private System.Windows.Forms.Button btnLineSave;
+        private System.Windows.Forms.Label lblLineSpeakerRenPySL;
+        private System.Windows.Forms.ComboBox cmbLineSpeakerList;
+        private System.Windows.Forms.TabPage tbpSyteZaTools;
+        private System.Windows.Forms.TableLayoutPanel tlpSyteZaTools;
+        private System.Windows.Forms.GroupBox grpMassAction;
+        private System.Windows.Forms.TableLayoutPanel tlpMassAction;
+        private System.Windows.Forms.Button btnMassActionEditAdd;
+        private System.Windows.Forms.Button btnMassActionEditRemove;
+        private System.Windows.Forms.Label lblMassActionEditRemove;
+        private System.Windows.Forms.Label lblMassActionFileAdd;
+        private System.Windows.Forms.Button btnMassActionFileAdd;
+        private System.Windows.Forms.Button btnMassActionFileRemove;
+        private System.Windows.Forms.Label lblMassActionCountAdd;
+        private System.Windows.Forms.Button btnMassActionEditNamesToDialogue;
+        private System.Windows.Forms.Label lblMassActionFileRemove;
+        private System.Windows.Forms.Button btnMassActionFileNamesToDialogue;
+        private System.Windows.Forms.Label lblMassActionCountRemove;
+        private System.Windows.Forms.Label lblMassActionEditAdd;
+        private System.Windows.Forms.GroupBox grpEncodingLib;
+        private System.Windows.Forms.GroupBox grpFlags;
+        private System.Windows.Forms.TableLayoutPanel tlpFlags;
+        private System.Windows.Forms.PictureBox pbFlag1;
+        private System.Windows.Forms.PictureBox pbFlag2;
+        private System.Windows.Forms.PictureBox pbFlag3;
+        private System.Windows.Forms.PictureBox pbFlag4;
+        private System.Windows.Forms.PictureBox pbFlag5;
+        private System.Windows.Forms.PictureBox pbFlag6;
+        private System.Windows.Forms.TabPage tbpTestingStation;
+        private System.Windows.Forms.TableLayoutPanel tlpTestingStation;
+        private System.Windows.Forms.GroupBox grpLanguageCodes;
+        private System.Windows.Forms.TableLayoutPanel tlpLanguageCodes;
+        private System.Windows.Forms.Label lblLanguageCodesCode;
+        private System.Windows.Forms.TextBox txbLanguageCodesShortCode;
+        private System.Windows.Forms.Label lblLanguageCodesLanguage;
+        private System.Windows.Forms.Label lblLanguageCodesHint;
+        private System.Windows.Forms.TextBox txbLanguageCodesLanguage;
+        private System.Windows.Forms.PictureBox pbLanguageCodesFlag;
+        private System.Windows.Forms.TabPage tabPage1;
+        private System.Windows.Forms.TabPage tabPage2;
+        private System.Windows.Forms.TableLayoutPanel tlpSidePanel;
+        private System.Windows.Forms.TableLayoutPanel tlpMenuColor;
+        private System.Windows.Forms.RadioButton btnDarkMode;
+        private System.Windows.Forms.RadioButton btnLightMode;
+        private System.Windows.Forms.Button btnResetConfigs;
+        private CustomButton btnThemeSwitch;
+        private System.Windows.Forms.GroupBox grpProjectOverview;
+        private System.Windows.Forms.TableLayoutPanel tlpProjectOverview;
+        private System.Windows.Forms.PictureBox pbProjectOverviewImage;
+        private System.Windows.Forms.Button btnProjectOverviewImage;
+        private System.Windows.Forms.ComboBox cmbProjectOverview1;
+        private System.Windows.Forms.ComboBox cmbProjectOverview2;
+        private System.Windows.Forms.ComboBox cmbProjectOverview3;
+        private System.Windows.Forms.Button btnProjectOverviewAction2;
+        private System.Windows.Forms.Button btnProjectOverviewAction3;
+        private System.Windows.Forms.Button btnProjectOverviewAction1;
+        private System.Windows.Forms.TableLayoutPanel tlpProjectOverviewToggle;
+        private CustomButton btnProjectOverviewToggle;
+        private System.Windows.Forms.Label lblProjectOverviewToggle;
+        private System.Windows.Forms.TableLayoutPanel tlpSideButtons;
+        private System.Windows.Forms.Button btnSidePanel1;
+        private System.Windows.Forms.Button btnSidePanel2;
+        private System.Windows.Forms.Button btnSidePanel3;
+        private System.Windows.Forms.PictureBox pbLogo2020;
+        private System.Windows.Forms.ContextMenuStrip cmsSwitchFile;
+        private System.Windows.Forms.ToolStripMenuItem cmsSwitchFileItem;
+        private System.Windows.Forms.ContextMenuStrip cmsFiles;
+        private System.Windows.Forms.ToolStripMenuItem cmsFile_NFO;
+        private System.Windows.Forms.ToolStripMenuItem cmsFileOpenInVSC;
+        private System.Windows.Forms.ToolStripMenuItem cmsFileOpenInRenPy;
     }
 }

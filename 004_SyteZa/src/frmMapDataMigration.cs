@@ -28,6 +28,10 @@ namespace SyteZa
         private Panel _settingsPanel;
         private string _backgroundMessageToDisplay;
         private BackgroundWorker _loadingBackgroundWorker;
+        private Models.GamePaths _gameLocalization;
+        private Models.SelectedGame _getGameData;
+        /// <summary>The loaded saves, source and destination, with their map progress.</summary>
+        private Models.SaveGamesData _gameData = new Models.SaveGamesData { SaveFilesList = new List<Models.SaveFile>() };
 
         /// <summary>
         /// Form for <see cref="frmMapDataMigration"/>
@@ -35,7 +39,7 @@ namespace SyteZa
         /// <param name="gameLocalization">Game localization</param>
         /// <param name="getGameData">Game source</param>
         /// <param name="moddedGames">Modded games on the current location</param>
-        public frmMapDataMigration(Models.GameLocalization gameLocalization, Models.GetGameData getGameData, List<string> moddedGames)
+        public frmMapDataMigration(Models.GamePaths gameLocalization, Models.SelectedGame getGameData, List<string> moddedGames)
         {
             _sourceType = string.Empty;
             _sourcePath = string.Empty;
@@ -133,12 +137,38 @@ namespace SyteZa
         /// <param name="e"><see cref="EventArgs"/></param>
         private void LoadSourceData(object sender, System.EventArgs e)
         {
+            if (cmbSourceSource.SelectedValue == null || cmbSourceSaveFile.SelectedValue == null)
+            {
+                return;
+            }
+            _sourceType = cmbSourceSource.SelectedValue.ToString();
+            _sourcePath = cmbSourceSaveFile.SelectedValue.ToString();
+            SetSaveFileNames(_sourcePath);
+            ReadSaveFile(_sourcePath);
+            _saveFilesLoaded = true;
+            DisplaySourceSaveFileInfo();
+            btnMigrateDestination.Enabled = _destinationPath != string.Empty;
         }
 
         /// <param name="sender">Sender of the event</param>
         /// <param name="e"><see cref="EventArgs"/></param>
         private void LoadDestinationData(object sender, System.EventArgs e)
         {
+            if (cmbDestinationSource.SelectedValue == null || cmbDestinationSaveFile.SelectedValue == null)
+            {
+                return;
+            }
+            _destinationType = cmbDestinationSource.SelectedValue.ToString();
+            _destinationPath = cmbDestinationSaveFile.SelectedValue.ToString();
+            ReadSaveFile(_destinationPath);
+            _saveFilesLoaded = false;
+            DisplaySourceSaveFileInfo();
+            btnMigrateDestination.Enabled = _sourcePath != string.Empty;
+        }
+
+        private void CancelOnClick(object sender, System.EventArgs e)
+        {
+            Close();
         }
 
         /// <param name="sender">Sender of the event</param>
@@ -192,6 +222,7 @@ namespace SyteZa
                     btnLoadSource.Enabled = false;
                 }
             }
+            cmbSourceSaveFile.SelectedIndexChanged -= SourceSaveFileOnChange;
             cmbSourceSaveFile.SelectedIndexChanged += SourceSaveFileOnChange;
         }
 
@@ -219,6 +250,7 @@ namespace SyteZa
                     btnLoadDestination.Enabled = false;
                 }
             }
+            cmbDestinationSaveFile.SelectedIndexChanged -= DestinationSaveFileOnChange;
             cmbDestinationSaveFile.SelectedIndexChanged += DestinationSaveFileOnChange;
         }
 
@@ -388,15 +420,76 @@ namespace SyteZa
                 // The counts are written by DisplaySourceSaveFileInfo.
                 if (Convert.ToInt16(sourceNumberOfModsInstalledLabel.Text) > 0 || Convert.ToInt16(destinationNumberOfModsInstalledLabel.Text) > 0)
                 {
-                    MessageBox.Show(SyteZa.Properties.frmMapDataMigrationMessages.ActiveModsWarning, SyteZa.Properties.SharedMessages.TitleWarning,
-                        MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                    if (MessageBox.Show(SyteZa.Properties.frmMapDataMigrationMessages.ActiveModsWarning, SyteZa.Properties.SharedMessages.TitleWarning,
+                        MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+                    {
+                        return;
+                    }
                 }
+                CopyMapProgress();
             }
             else
             {
                 MessageBox.Show(SyteZa.Properties.frmMapDataMigrationMessages.SameSaveFileError, SyteZa.Properties.SharedMessages.TitleError,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        /// <summary>
+        /// Adds the source save's map progress to the destination save, writes the destination file
+        /// and shows its new counts.
+        /// </summary>
+        private void CopyMapProgress()
+        {
+            Models.SaveFile source = _gameData.SaveFilesList.Find(SourceSaveFileFilter);
+            Models.SaveFile destination = _gameData.SaveFilesList.Find(DestinationSaveFileFilter);
+            destination.SaveFileData.AddMapProgress(source.SaveFileData);
+            File.WriteAllLines(_destinationPath, destination.SaveFileData.WriteMapProgress(destination.SaveFileLines));
+            ReadSaveFile(_destinationPath);
+            _saveFilesLoaded = false;
+            DisplaySourceSaveFileInfo();
+            MessageBox.Show(SyteZa.Properties.frmMapDataMigrationMessages.MigrationCompleted, SyteZa.Properties.SharedMessages.TitleInformation,
+                MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// Reads a text save (game.sii, with the dependencies of the info.sii beside it) into the
+        /// loaded saves, replacing an earlier read of the same file.
+        /// </summary>
+        private void ReadSaveFile(string saveFilePath)
+        {
+            string infoFile = Path.Combine(Path.GetDirectoryName(saveFilePath), "info.sii");
+            string[] lines = File.ReadAllLines(saveFilePath);
+            IEnumerable<string> allLines = File.Exists(infoFile) ? lines.Concat(File.ReadAllLines(infoFile)) : lines;
+            _gameData.SaveFilesList.RemoveAll(f => f.SaveFilePath.Equals(saveFilePath));
+            _gameData.SaveFilesList.Add(new Models.SaveFile { SaveFilePath = saveFilePath, SaveFileLines = lines, SaveFileData = Models.SaveGame.ReadMapProgress(allLines) });
+        }
+
+        /// <summary>
+        /// Lists the locations (the profile folders) of the folder chosen as type.
+        /// </summary>
+        private static void BindLocations(ComboBox locations, ComboBox type)
+        {
+            string folder = type.SelectedValue?.ToString();
+            locations.DisplayMember = nameof(DirectoryInfo.Name);
+            locations.ValueMember = nameof(DirectoryInfo.FullName);
+            locations.DataSource = folder != null && Directory.Exists(folder) ? new DirectoryInfo(folder).GetDirectories().OrderBy(d => d.Name).ToList() : null;
+        }
+
+        private void SourceTypeOnChange()
+        {
+            cmbSourceSource.SelectedIndexChanged -= SourceSourceOnChange;
+            BindLocations(cmbSourceSource, cmbSourceType);
+            cmbSourceSource.SelectedIndexChanged += SourceSourceOnChange;
+            SourceSaveFileBinding();
+        }
+
+        private void DestinationTypeOnChange()
+        {
+            cmbDestinationSource.SelectedIndexChanged -= DestinationSourceOnChange;
+            BindLocations(cmbDestinationSource, cmbDestinationType);
+            cmbDestinationSource.SelectedIndexChanged += DestinationSourceOnChange;
+            DestinationSaveFileBinding();
         }
 
         /// <summary>
@@ -888,6 +981,7 @@ namespace SyteZa
             resources.ApplyResources(this.btnCancel, "btnCancel");
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.CancelOnClick);
             // 
             // loadingPanelTableLayoutPanel
             // 

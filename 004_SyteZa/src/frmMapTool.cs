@@ -23,8 +23,8 @@ namespace SyteZa
         List<CityModel> lCitiesOriginal = new List<CityModel>();
         Dictionary<string, string> dctCitiesVerification = new Dictionary<string, string>();
 
-        Models.Route selectedCompany;
-        Models.Profile selectedProfile;
+        SelectedGame selectedCompany;
+        ProfileData2 selectedProfile;
 
         private bool IsRunning = false;
 
@@ -32,7 +32,7 @@ namespace SyteZa
 
         #region Constructor and Dispose
 
-        public frmMapTool(Models.Route company, Profile profile)
+        public frmMapTool(SelectedGame company, Profile profile)
         {
             // Stored before InitializeComponent so that the Load handler can read them.
             selectedCompany = company;
@@ -51,6 +51,7 @@ namespace SyteZa
             {
                 lblCompanyName.Text = selectedCompany.GameName;
                 lblProfileName.Text = selectedProfile.ProfileName;
+                Common.GlobalSettings.glbDatabaseRoutes.DatabasePath = selectedProfile.ProfileDataBasePath;
             }
             else
             {
@@ -86,7 +87,7 @@ namespace SyteZa
         {
             List<string> lstExtensions = new List<string>() { Common.GlobalSettings.sgMapFileExtension };
 
-            if (!txtFolderRoute.Text.Trim().Equals(Common.GlobalSettings.sgEmptyString) || !txtFolderRoute.Text.Trim().Equals(string.Empty))
+            if (!txtFolderRoute.Text.Trim().Equals(Common.GlobalSettings.sgEmptyString) && !txtFolderRoute.Text.Trim().Equals(string.Empty) && Directory.Exists(txtFolderRoute.Text))
             {
                 //  Obtém o total de arquivos txt.
                 arrFiles = Directory.GetFiles(txtFolderRoute.Text).Where(file => lstExtensions.Contains(Path.GetExtension(file).TrimStart('.').ToLowerInvariant())).ToArray();
@@ -101,6 +102,7 @@ namespace SyteZa
                     {
                         // Disabled so a second run cannot start while one is in progress.
                         ToggleControl(false);
+                        pbAmount.Maximum = shTotalFiles;
 
                         // Created on the UI thread, so Progress captures its context and posts
                         // UpdateMessages there.
@@ -206,7 +208,7 @@ namespace SyteZa
             IsRunning = true;
 
             // Only cities of the selected company are kept.
-            List<CityModel> lCitiesTotal = Common.GlobalSettings.glbDatabaseRoutes.LoadCities().Where(p => p.CompanyCode.Equals(selectedCompany.CompanyCode)).ToList();
+            List<CityModel> lCitiesTotal = Common.GlobalSettings.glbDatabaseRoutes.LoadCities().Where(p => p.CompanyCode.Equals(selectedCompany.GameCode)).ToList();
 
 
             foreach (string arrFile in arrFiles)
@@ -217,6 +219,9 @@ namespace SyteZa
 
                 //  Current file
                 strCurrentProvince = Path.GetFileName(arrFile);
+
+                ImportProvince(arrFile, lCitiesTotal);
+                progress.Report(shCountFiles);
             }
 
             // Must be cleared before the Close below, or that close would be cancelled.
@@ -230,6 +235,38 @@ namespace SyteZa
             // lets this close go through. Closing after one run also means the counters never need
             // resetting.
             Invoke(new Action(() => Close()));
+        }
+
+        /// <summary>
+        /// Reads one map file (one line per city: "city" or "city;target city;km") and writes its
+        /// new cities and its routes into the routes database.
+        /// </summary>
+        private void ImportProvince(string arrFile, List<CityModel> lCitiesTotal)
+        {
+            if (dctCitiesVerification.Count == 0)
+            {
+                lCitiesTotal.ForEach(c => dctCitiesVerification[c.CityName] = c.Province);
+            }
+
+            List<CityModel> lCitiesNew = new List<CityModel>();
+            List<Tuple<string, string, int>> lRoutes = new List<Tuple<string, string, int>>();
+            foreach (string line in File.ReadAllLines(arrFile))
+            {
+                string[] fields = line.Split(';').Select(f => f.Trim()).ToArray();
+                for (int i = 0; i < Math.Min(fields.Length, 2); i++)
+                {
+                    if (fields[i].Length > 0 && !dctCitiesVerification.ContainsKey(fields[i]))
+                    {
+                        dctCitiesVerification[fields[i]] = strCurrentProvince;
+                        lCitiesNew.Add(new CityModel { CompanyCode = selectedCompany.GameCode, Province = strCurrentProvince, CityName = fields[i] });
+                    }
+                }
+                if (fields.Length > 2 && int.TryParse(fields[2], out int km))
+                {
+                    lRoutes.Add(Tuple.Create(fields[0], fields[1], km));
+                }
+            }
+            shTotalRegisters += (short)Common.GlobalSettings.glbDatabaseRoutes.SaveProvince(lCitiesNew, lRoutes, selectedCompany.GameCode);
         }
 
         #endregion

@@ -41,8 +41,8 @@ namespace SyteZa {
             this.lblVersionValueModDownloader = new System.Windows.Forms.Label();
             this.dgvModsModDownloader = new System.Windows.Forms.DataGridView();
             this.ModName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.ModVersion = new System.Windows.Forms.DataGridViewCheckBoxColumn();
-            this.ModVersionInstalled = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.ModVersion = new System.Windows.Forms.DataGridViewTextBoxColumn(); // Fix: a version is text, not a check box (DataError on every row).
+            this.ModVersionInstalled = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ModAction = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ModInformation = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ModCompatibility = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -517,8 +517,8 @@ namespace SyteZa {
         private System.Windows.Forms.Label lblStatusValueModDownloader;
         private System.Windows.Forms.ProgressBar pgbProgressModDownloader;
         private System.Windows.Forms.DataGridViewTextBoxColumn ModName;
-        private System.Windows.Forms.DataGridViewCheckBoxColumn ModVersion;
-        private System.Windows.Forms.DataGridViewCheckBoxColumn ModVersionInstalled;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ModVersion;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ModVersionInstalled;
         private System.Windows.Forms.DataGridViewTextBoxColumn ModAction;
         private System.Windows.Forms.DataGridViewTextBoxColumn ModInformation;
         private System.Windows.Forms.DataGridViewTextBoxColumn ModCompatibility;

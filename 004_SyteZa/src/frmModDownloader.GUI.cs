@@ -317,8 +317,8 @@ namespace SyteZa {
                 if ( selectedMod.IsWorkshop ) {
                     if ( selectedMod.Action.Equals(Properties.frmModDownloader.ActionSubscribe) ) {
                         Process.Start(selectedMod.ModURL);
-                        foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) {
-                            selectedMod.Action = Properties.frmModDownloader.ActionSubscribed;
+                        foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
+                            _mod.Action = Properties.frmModDownloader.ActionSubscribed;
                         }
 
                         RefreshModsBindingSource();
@@ -344,9 +344,9 @@ namespace SyteZa {
 
                                 File.Move(_fileExists, _modNewPathFullName);
 
-                                foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) {
-                                    selectedMod.ModVersionInstalled = selectedMod.ModVersion;
-                                    selectedMod.Action = Properties.frmModDownloader.ActionUpdated;
+                                foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
+                                    _mod.ModVersionInstalled = selectedMod.ModVersion;
+                                    _mod.Action = Properties.frmModDownloader.ActionUpdated;
                                 }
 
                                 // Recorded files of the same mod with a lower version are removed
@@ -370,9 +370,9 @@ namespace SyteZa {
                                 }
 
                                 File.Copy(_fileExists, _modExistsPathFullName, true);
-                                foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) {
-                                    selectedMod.ModVersionInstalled = selectedMod.ModVersion;
-                                    selectedMod.Action = Properties.frmModDownloader.ActionUpdated;
+                                foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
+                                    _mod.ModVersionInstalled = selectedMod.ModVersion;
+                                    _mod.Action = Properties.frmModDownloader.ActionUpdated;
                                 }
 
                                 foreach ( Mod _oldMod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
@@ -439,9 +439,9 @@ namespace SyteZa {
                                     // The mod counts as installed only once mpParts reaches the
                                     // part count and no part was queued.
                                     if ( mpParts == selectedMod.ModFiles.Count && newModList == null ) {
-                                        foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) {
-                                            selectedMod.ModVersionInstalled = selectedMod.ModVersion;
-                                            selectedMod.Action = Properties.frmModDownloader.ActionUpdated;
+                                        foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
+                                            _mod.ModVersionInstalled = selectedMod.ModVersion;
+                                            _mod.Action = Properties.frmModDownloader.ActionUpdated;
                                         }
                                     }
 
@@ -468,9 +468,9 @@ namespace SyteZa {
 
                                     mpParts++;
                                     if ( mpParts == selectedMod.ModFiles.Count && newModList == null ) {
-                                        foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) {
-                                            selectedMod.ModVersionInstalled = selectedMod.ModVersion;
-                                            selectedMod.Action = Properties.frmModDownloader.ActionUpdated;
+                                        foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
+                                            mod.ModVersionInstalled = selectedMod.ModVersion;
+                                            mod.Action = Properties.frmModDownloader.ActionUpdated;
                                         }
                                     }
 
@@ -764,7 +764,7 @@ namespace SyteZa {
                                 ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
                                 if ( newModList[0].FileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
                                     if ( truckersMPmodeCompatible && newListOfModsToDownload[currentIndex].IsTruckerMPCompatible ) {
-                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{newModList[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"));
+                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{newModList[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // Fix: the TruckersMP name has no version, so an earlier copy is replaced.
 
                                     }
 
@@ -810,7 +810,7 @@ namespace SyteZa {
                                 ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
                                 if ( newModList[0].FileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
                                     if ( truckersMPmodeCompatible && newListOfModsToDownload[currentIndex].IsTruckerMPCompatible ) {
-                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{newModList[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"));
+                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{newModList[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // Fix: the TruckersMP name has no version, so an earlier copy is replaced.
 
                                     }
 
@@ -946,7 +946,15 @@ namespace SyteZa {
         /// returns the key whose value equals the given text.
         /// </summary>
         private String GetCurrentLanguageResourceKey(String UIResourcesValue) {
-            return Properties.frmModDownloader.ResourceManager.GetResourceSet(CultureInfo.CurrentUICulture, true, true).OfType<DictionaryEntry>().FirstOrDefault(a => a.Value.ToString() == UIResourcesValue).Key.ToString();
+            // Fix: the keys are ActionInstall/ActionUpdate, and the download handlers pass the
+            // Installing/Updating texts; both forms of each map to the switches' nameof constant.
+            // A text with no key gives null instead of throwing.
+            String _key = Properties.frmModDownloader.ResourceManager.GetResourceSet(CultureInfo.CurrentUICulture, true, true).OfType<DictionaryEntry>().FirstOrDefault(a => a.Value.ToString() == UIResourcesValue).Key?.ToString();
+            if ( _key == nameof(Properties.frmModDownloader.ActionInstall) || _key == nameof(Properties.frmModDownloader.ActionInstalling) )
+                return nameof(Constants.AppActionInstall);
+            if ( _key == nameof(Properties.frmModDownloader.ActionUpdate) || _key == nameof(Properties.frmModDownloader.ActionUpdating) )
+                return nameof(Constants.AppActionUpdate);
+            return _key;
         }
         /// <summary>
         /// These helpers go through Invoke, so download callbacks can call them.

@@ -28,9 +28,9 @@ namespace SyteZa {
         private string cancelMessage = string.Empty;
         private string downloadProgressText = string.Empty;
 
-        private UserProfile userProfile;
+        private UserInformation userProfile;
         private AppConfiguration appConfiguration;
-        private Game game;
+        private SelectedGame game;
 
         /// <summary>
         /// Download queue; currentIndex points at the mod being fetched. newModList holds the parts
@@ -61,7 +61,7 @@ namespace SyteZa {
 
         #endregion
 
-        public frmModDownloader(UserProfile userProfile, AppConfiguration appConfiguration) {
+        public frmModDownloader(UserInformation userProfile, AppConfiguration appConfiguration) {
             tempDirectoryPath = Path.GetTempPath();
             this.userProfile = userProfile;
             this.appConfiguration = appConfiguration;
@@ -131,6 +131,10 @@ namespace SyteZa {
                                 // Action holds localized text, possibly with a suffix after a
                                 // space, so its first word is mapped back to a resource key to
                                 // compare it in any UI language.
+                                // GetCurrentLanguageResourceKey also maps the in-progress texts,
+                                // so a row already queued returns here instead of being queued again.
+                                if ( mod.Action.Equals(Properties.frmModDownloader.ActionInstalling) || mod.Action.Equals(Properties.frmModDownloader.ActionUpdating) )
+                                    return;
                                 string _currentLanguageResourceKey = GetCurrentLanguageResourceKey(mod.Action.Split(' ')[0]);
 
                                 switch ( _currentLanguageResourceKey ) {

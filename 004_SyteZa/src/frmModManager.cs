@@ -51,7 +51,7 @@ namespace SyteZa
 		private System.Windows.Forms.DataGridViewButtonColumn downActivationCode;
 		#endregion
 
-		public frmModManager(GameRelated.Game game, ModManagerProfiles.Profile modMgrProfile)
+		public frmModManager(Models.SelectedGame game, Models.ProfileData2 modMgrProfile)
 		{
 			this.game = game;
 			this.modMgrProfile = modMgrProfile;

@@ -2,12 +2,20 @@ using Models;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 
 namespace SyteZa
 {
     public partial class frmProfileTools : Form
     {
+        private readonly GameInstallation selectedGame;
+
+        /// <summary>The profile to copy; ProfileSelectedPath is its folder.</summary>
+        public Profile SelectedProfile { get; private set; }
+
         /// <summary>
         /// Neither argument may be null, because the constructor reads GameName and ProfileName
         /// from them.
@@ -27,6 +35,35 @@ namespace SyteZa
         private void BtnCopyProfile_Click(object sender, EventArgs e)
         {
             CopyProfile();
+        }
+
+        /// <summary>
+        /// Copies the profile's folder beside it under the name typed in TxtProfileName. The copy's
+        /// folder is named as the game names profiles (the name's UTF-8 bytes in hex) and its
+        /// profile.sii gets the new profile_name. Closes with OK once the copy is written.
+        /// </summary>
+        private void CopyProfile()
+        {
+            string newName = TxtProfileName.Text.Trim();
+            string source = SelectedProfile.ProfileSelectedPath.TrimEnd(Path.DirectorySeparatorChar);
+            string target = Path.Combine(Path.GetDirectoryName(source), string.Concat(Encoding.UTF8.GetBytes(newName).Select(b => b.ToString("X2"))));
+            if (newName.Length == 0 || newName == SelectedProfile.ProfileName || !Directory.Exists(source) || Directory.Exists(target))
+            {
+                MessageBox.Show(Properties.frmProfileToolsMessages.ProfileNameInvalid, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+            {
+                string copy = target + file.Substring(source.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            string profileFile = Path.Combine(target, "profile.sii");
+            if (File.Exists(profileFile))
+            {
+                File.WriteAllLines(profileFile, File.ReadAllLines(profileFile).Select(l => l.Trim().StartsWith("profile_name:") ? l.Substring(0, l.IndexOf('p')) + "profile_name: \"" + newName + "\"" : l));
+            }
+            DialogResult = DialogResult.OK;
         }
 
         private void BtnExtractPatchSoundsCatalog_Click(object sender, EventArgs e)

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Models.SQLite;
 
 namespace SyteZa
 {
@@ -19,6 +20,8 @@ namespace SyteZa
         /// selection.
         /// </summary>
         private float _oldFont = 0.0f;
+        /// <summary>Font size picked in the list; written to the settings only by Save.</summary>
+        private float _newFont = 0.0f;
         /// <summary>
         /// Outcome of the last backup or restore, written on a worker thread and read after the
         /// await.
@@ -29,7 +32,7 @@ namespace SyteZa
         /// <summary>
         /// Becomes true only after a factory reset has been saved.
         /// </summary>
-        public bool IsReset = false; //Opcion del restoreFactory
+        public bool IsProgramNeedsRestart = false; //Opcion del restoreFactory
 
         private IContainer components = null;
         private TableLayoutPanel tlpSettings;
@@ -93,12 +96,12 @@ namespace SyteZa
             // Both sides are rounded to whole numbers before comparing, e.g. 9.25 becomes 9 and
             // 10.25 becomes 10. Because the listed sizes are exactly 1 apart, this still tells
             // every entry apart.
-            if (Convert.ToInt32(fontDefault.SelectedValue) != Convert.ToInt32(_oldFont))
+            if (Convert.ToInt32(fontDefault.SelectedValue) != Convert.ToInt32(_newFont))
             {
                 // SelectedValue holds the boxed float key of the chosen pair, so it can only be
                 // unboxed as float. This changes the in-memory setting only; it is written to disk
                 // by a later Save().
-                Properties.Settings.Default.FontSize = (float)fontDefault.SelectedValue;
+                _newFont = (float)fontDefault.SelectedValue;
             }
         }
 
@@ -123,6 +126,7 @@ namespace SyteZa
             Properties.Settings.Default.BetaUpdate = checkBoxBetaUpdates.Checked;
             Properties.Settings.Default.RouteRealDistanceWarning = checkBoxWarning.Checked;
             Properties.Settings.Default.IsGameCustomPathEnabled = checkBoxGameCustomPath.Checked;
+            Properties.Settings.Default.FontSize = _newFont;
             // Custom paths are kept only while the option stays enabled. Unticking it erases both
             // paths when saving.
             if (!checkBoxGameCustomPath.Checked)
@@ -132,7 +136,7 @@ namespace SyteZa
             }
             Properties.Settings.Default.Save();
             /* Mensaje de notificación de guardado de cambios */
-            MessageBox.Show(Properties.SettingsFormMessages.SettingsSaved, this.Name.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(Properties.SettingsFormMessages.SettingsSaved, Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
             Close();
         }
 
@@ -153,7 +157,7 @@ namespace SyteZa
         /// <param name="e"></param>
         private void BackupDatabase_Click(object sender, EventArgs e)
         {
-            BackupDatabase(false, null);
+            CreateBackUp(false, null);
         }
 
         /// <summary>
@@ -277,6 +281,7 @@ namespace SyteZa
         {
             //Tamaños para el comboBox
             _oldFont = Properties.Settings.Default.FontSize;
+            _newFont = _oldFont;
             Dictionary<float, string> FontList = new Dictionary<float, string>
             {
                 { 8.25f, SharedData.SizeSmall },
@@ -318,6 +323,7 @@ namespace SyteZa
                     Properties.Settings.Default.Language = SharedData.ISO;
                     Properties.Settings.Default.IsFirstStart = true;
                     Properties.Settings.Default.IsSearchUpdateEnabled = false;
+                    Properties.Settings.Default.BetaUpdate = false;
                     Properties.Settings.Default.GameCodeSelected = SharedData.GameTernary.ETS2;
                     // 8.25 matches the smallest entry that FontFilling offers, so the combo box
                     // can select it on the next load.
@@ -338,7 +344,7 @@ namespace SyteZa
                     MessageBox.Show(Properties.SettingsFormMessages.RestoreFactorySuccess, Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK);
                     // IsReset tells the caller that a reset happened. When the form was opened
                     // with ShowDialog, assigning DialogResult closes it.
-                    IsReset = true;
+                    IsProgramNeedsRestart = true;
                     this.DialogResult = DialogResult.OK;
                 }
             }
@@ -351,7 +357,7 @@ namespace SyteZa
         /// <summary>
         /// De manera asíncrona copiara la base de datos en su respectiva ruta si el usuario lo pide
         /// </summary>
-        public async void BackupDatabase(bool automatic = false, IProgress<int> progress = null)
+        public async void CreateBackUp(bool automatic = false, IProgress<int> progress = null)
         {
             // This method is async void, so callers cannot await it or catch exceptions thrown
             // after the await.
@@ -422,7 +428,7 @@ namespace SyteZa
                         var folderPath = dialog.SelectedPath.Trim();
                         // A folder is accepted only if it contains a subdirectory named dirName
                         // followed by Messages.CONFIG_FILE_NAME.
-                        if (Directory.Exists(Path.Combine(folderPath, string.Concat(dirName, Messages.CONFIG_FILE_NAME))))
+                        if (File.Exists(Path.Combine(folderPath, string.Concat(dirName, Messages.CONFIG_FILE_NAME))))
                         {
                             return folderPath;
                         }
@@ -859,7 +865,7 @@ namespace SyteZa
         {
             // Callback passed to AutoClosingMessageBox.Factory. title is the title given to the
             // factory, and the text is always UploadingBackup.
-            return MessageBox.Show(this, Properties.frmMainMessages.UploadingBackup, title, btns, MessageBoxIcon.Warning);
+            return MessageBox.Show(this, Properties.SettingsFormMessages.ImportInProgress, title, btns, MessageBoxIcon.Warning);
         }
     }
 }

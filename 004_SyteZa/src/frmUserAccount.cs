@@ -1,4 +1,4 @@
-using BusinessLogic.Controllers;
+using Models;
 using SyteZa.Properties;
 using System;
 using System.ComponentModel;
@@ -56,7 +56,7 @@ namespace SyteZa
         /// CurrentGame is stored before the designer code runs. It is first read in the Load
         /// handler, which needs it to be non-null.
         /// </summary>
-        public frmUserAccount(GameConfig currentGame)
+        public frmUserAccount(UserInformation currentGame)
         {
             CurrentGame = currentGame;
             InitializeComponent();

@@ -25,6 +25,7 @@ namespace SyteZa
         private TextBox driverNameTextBox;
         private Label autoritiesLabel;
         private Button vtLogCloseButton;
+        private MyCheckBox.CheckBox enableMapCheckBox;
 
         private string _unitID = string.Empty;
         private string _driverName = string.Empty;

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace SyteZa
+{
+    /// <summary>
+    /// Check box of the settings dialog.
+    /// </summary>
+    public class CustomCheckBox : CheckBox
+    {
+    }
+}

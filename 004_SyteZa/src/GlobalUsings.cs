@@ -1,0 +1,23 @@
+// The four parts name the same classes differently; these aliases join each name to the one class.
+global using Mod = Models.ModInfo;
+global using MultipartFile = Models.ModFile;
+global using Package = Models.ModPackage;
+global using Rev = Models.DateTimeHolder;
+global using ModExtendedModel = Models.SaveFile;
+global using GroupMember = Models.MemberDetails;
+global using SteamPlayer = Models.SteamPlayer;
+global using PlayerListResponse = Models.SteamPlayersResponse;
+global using ProfileResponse = Models.AppConfig;
+global using ProfileInfo = Models.UserProfile;
+global using Steam = Models.NovaDonation;
+global using SteamUser = Models.NovaUser;
+global using AppConfiguration = Models.InstallationConfig;
+global using SteamAts = Models.InstallationConfig;
+global using GameEditing = Models.SelectedGame;
+global using GameInstallation = Models.SelectedGame;
+global using ProfileSettings = Models.SelectedGame;
+global using ProfileEditing = Models.ProfileData2;
+global using Profile = Models.ProfileData2;
+global using ProfileContext = Models.ProfileData2;
+global using UserConfigurationData = Models.UserData;
+global using UserInformationJson = Models.UserInformation;

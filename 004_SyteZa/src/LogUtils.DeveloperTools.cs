@@ -1,0 +1,12 @@
+namespace Utils
+{
+    // Log helper of the developer tools. Partial: others add their own members in their own files.
+    public static partial class LogUtils
+    {
+        /// <summary>Writes a warning to the program's error log.</summary>
+        public static void LogWarning(string message)
+        {
+            SyteZa.AppLog.Write("WARNING", message);
+        }
+    }
+}

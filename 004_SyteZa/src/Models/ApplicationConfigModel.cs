@@ -1,0 +1,70 @@
+using System.IO;
+using Microsoft.Win32;
+using SyteZa.Properties;
+
+namespace Models
+{
+    /// <summary>
+    /// The game folder that TruckersMP starts, kept in the registry per game.
+    /// </summary>
+    public class ApplicationConfigModel
+    {
+        private static string ValueName(string gameName)
+        {
+            return gameName == frmConfigurationMessages.AmericanTruckSimulator ? "InstallLocationATS" : "InstallLocationETS2";
+        }
+
+        /// <summary>
+        /// The game folder registered for TruckersMP; throws when none is registered.
+        /// </summary>
+        public string GetNameMpInstallDirectory(string gameName)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Settings.Default.TruckersMpRegistryKey))
+            {
+                string path = key?.GetValue(ValueName(gameName)) as string;
+                if (string.IsNullOrEmpty(path))
+                {
+                    throw new DirectoryNotFoundException(gameName);
+                }
+                return path;
+            }
+        }
+
+        /// <summary>
+        /// The registered game folder, checked to be <paramref name="path"/> and to exist.
+        /// </summary>
+        public string GetNameMpInstallDirectory(string gameName, string path)
+        {
+            string registered = GetNameMpInstallDirectory(gameName);
+            if (registered != path || !Directory.Exists(registered))
+            {
+                throw new DirectoryNotFoundException(registered);
+            }
+            return registered;
+        }
+
+        /// <summary>
+        /// Registers <paramref name="path"/> as the game folder TruckersMP starts; false when it
+        /// is not a folder or cannot be written.
+        /// </summary>
+        public bool CreateMpInstallDirectory(string gameName, string path)
+        {
+            if (!Directory.Exists(path))
+            {
+                return false;
+            }
+            try
+            {
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Settings.Default.TruckersMpRegistryKey))
+                {
+                    key.SetValue(ValueName(gameName), path);
+                }
+                return true;
+            }
+            catch (System.Exception)
+            {
+                return false;
+            }
+        }
+    }
+}

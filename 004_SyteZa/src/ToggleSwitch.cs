@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace SyteZa
+{
+    /// <summary>
+    /// On/off switch of the developer tools.
+    /// </summary>
+    public class ToggleSwitch : CheckBox
+    {
+    }
+}

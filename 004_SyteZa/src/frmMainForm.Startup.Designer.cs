@@ -1,0 +1,78 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using SyteZa.Properties;
+
+namespace SyteZa
+{
+    partial class frmMainForm
+    {
+        private TableLayoutPanel gp;
+        private TableLayoutPanel tlpStartupTools;
+        private PictureBox picUserAvatar;
+        private Label nc;
+        private ToolStrip tsUserTools;
+        private ToolStripLabel lblApplicationSteamIdentifiedIcon;
+        private ToolStripButton tsbAccount, tsbLogOut, tsbModDownloader, tsbRoutesData, tsbOpenGameFolder, tsbRefresh;
+        private ToolStripButton addTruckSpritesButton, ExportModFolderButton;
+        private Button fixEditedModelButton;
+
+        /// <summary>
+        /// Builds the user strip at the top of the save editor's page: avatar and name, the
+        /// account and tool launchers and the tools the checks unlock.
+        /// </summary>
+        private void InitializeStartupComponent()
+        {
+            // The splash shows until the start-up ends (frmMainForm_Shown closes it).
+            this.OpenSplashScreen();
+
+            this.gp = new TableLayoutPanel { Name = nameof(this.gp), Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, RowCount = 2 };
+            this.picUserAvatar = new PictureBox { Name = nameof(this.picUserAvatar), Size = new Size(48, 48), SizeMode = PictureBoxSizeMode.Zoom, BorderStyle = BorderStyle.FixedSingle };
+            this.nc = new Label { Name = nameof(this.nc), AutoSize = true, Anchor = AnchorStyles.Left, Font = new Font(this.Font, FontStyle.Bold), Text = StartupTexts.UserNotSignedIn };
+            this.lblApplicationSteamIdentifiedIcon = new ToolStripLabel(StartupTexts.SteamIdentified) { Name = nameof(this.lblApplicationSteamIdentifiedIcon) };
+            this.tsbAccount = StartupToolButton(nameof(this.tsbAccount), StartupTexts.Account, (s, e) => this.AccountSettings());
+            this.tsbLogOut = StartupToolButton(nameof(this.tsbLogOut), StartupTexts.LogOut, (s, e) => this.UserAccountLogOut());
+            this.tsbModDownloader = StartupToolButton(nameof(this.tsbModDownloader), StartupTexts.ModDownloader, (s, e) => this.DownloaderModsTabItemClick());
+            this.tsbRoutesData = StartupToolButton(nameof(this.tsbRoutesData), StartupTexts.RoutesData, (s, e) => this.ProfilesDataManagerDevToolsClick());
+            this.tsbOpenGameFolder = StartupToolButton(nameof(this.tsbOpenGameFolder), StartupTexts.OpenGameFolder, (s, e) => this.OpenGameExecutablePathDevToolsClick());
+            this.tsbRefresh = StartupToolButton(nameof(this.tsbRefresh), StartupTexts.Refresh, (s, e) => this.RefreshFormClick());
+            this.addTruckSpritesButton = StartupToolButton(nameof(this.addTruckSpritesButton), StartupTexts.AddTruckSprites, null);
+            this.ExportModFolderButton = StartupToolButton(nameof(this.ExportModFolderButton), StartupTexts.ExportModFolder, null);
+            this.tsUserTools = new ToolStrip { Name = nameof(this.tsUserTools), Dock = DockStyle.None, GripStyle = ToolStripGripStyle.Hidden, AutoSize = true };
+            this.tsUserTools.Items.AddRange(new ToolStripItem[]
+            {
+                this.lblApplicationSteamIdentifiedIcon, this.tsbAccount, this.tsbLogOut, new ToolStripSeparator(), this.tsbModDownloader,
+                this.tsbRoutesData, this.tsbOpenGameFolder, this.tsbRefresh, new ToolStripSeparator(), this.addTruckSpritesButton, this.ExportModFolderButton,
+            });
+            this.fixEditedModelButton = new Button { Name = nameof(this.fixEditedModelButton), Text = StartupTexts.FixEditedModel, AutoSize = true };
+
+            this.tlpStartupTools = new TableLayoutPanel { Name = nameof(this.tlpStartupTools), AutoSize = true, ColumnCount = 2, RowCount = 1, Dock = DockStyle.Fill };
+            this.tlpStartupTools.Controls.Add(this.tsUserTools, 0, 0);
+            this.tlpStartupTools.Controls.Add(this.fixEditedModelButton, 1, 0);
+
+            this.gp.Controls.Add(this.picUserAvatar, 0, 0);
+            this.gp.Controls.Add(this.nc, 1, 0);
+            this.gp.Controls.Add(this.tlpStartupTools, 0, 1);
+            this.gp.SetColumnSpan(this.tlpStartupTools, 2);
+
+            // Below the page's menu, above the editor: the menu keeps the top edge.
+            int menuIndex = this.tbpSaveEditor.Controls.GetChildIndex(this.mnsMainMenu);
+            this.tbpSaveEditor.Controls.Add(this.gp);
+            this.tbpSaveEditor.Controls.SetChildIndex(this.gp, menuIndex);
+
+            of.UserInformation = new UserInformationJson { SteamId = Settings.Default.SteamId };
+            this.PreloadForm();
+        }
+
+        private static ToolStripButton StartupToolButton(string name, string text, EventHandler click)
+        {
+            ToolStripButton button = new ToolStripButton(text) { Name = name, DisplayStyle = ToolStripItemDisplayStyle.Text };
+            if (click != null)
+            {
+                button.Click += click;
+            }
+
+            return button;
+        }
+    }
+}

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ContentSync;
+using SyteZa.Properties;
+
+namespace SyteZa
+{
+    /// <summary>
+    /// Members of the start-up, checks, updater and account half of the main window that no
+    /// other file declares.
+    /// </summary>
+    public partial class frmMainForm
+    {
+        // Image and control lists made by the static constructor in frmMainForm.3.cs.
+        private static Dictionary<string, Image> fx, fy, fz, ga, gb, gc, gd, gf, gg, gh, gi;
+        private static Dictionary<byte, Image> ge;
+        private static Panel[] gj, gk;
+        private static Dictionary<string, CheckBox> gl;
+        private static Dictionary<string, PictureBox> gm;
+
+        /// <summary>The user's state, shared by every part of the main window.</summary>
+        internal static UserConfigurationData of;
+
+        /// <summary>Overlay panel, its message, its worker; splash thread and splash form.</summary>
+        private Panel oh;
+        private string oi;
+        private BackgroundWorker oj;
+        private Thread ok;
+        private frmSplashScreen ol;
+
+        /// <summary>Set when the membership check of Load has ended, whatever its result.</summary>
+        private readonly TaskCompletionSource<bool> membershipChecked = new TaskCompletionSource<bool>();
+
+        /// <summary>The user's state under the name frmMainForm.4.cs uses.</summary>
+        private static UserConfigurationData UserData => of;
+
+        /// <summary>The user's identity and service replies under the name frmMainForm.5.cs uses.</summary>
+        private UserInformationJson UserInformation => of.UserInformation;
+
+        // One control under the names the start-up files use.
+        private ComboBox ka => this.cboProfiles;
+
+        private ComboBox kb => this.cboSaves;
+
+        private ComboBox GameProfilesComboBox => this.cboProfiles;
+
+        private ComboBox GameAutoSaveFilesGroupBox => this.cboSaves;
+
+        private RadioButton js => this.rbEts2;
+
+        private RadioButton jt => this.rbAts;
+
+        private Label gr => this.lblStatus;
+
+        private Button btnDecryptSaveFile => this.btnDecryptSave;
+
+        /// <summary>Status text and progress (frmMainForm.3.cs name of ReportProgress).</summary>
+        private void om(int progress = 0, string message = null) => this.ReportProgress(progress, message);
+
+        /// <summary>Backup progress (frmMainForm.3.cs name of ReportBackupProgress).</summary>
+        private void op(int progress) => this.ReportBackupProgress(progress);
+
+        // The refresh steps of RefreshFormClick: game data, status, profiles, saves.
+        private void qe() => this.LoadGameData();
+
+        private void qc() => this.ReportProgress(0, SharedStatusMessages.StatusReady);
+
+        private void ox(bool keepSelection) => this.LoadProfiles(keepSelection);
+
+        private void oy(bool keepSelection) => this.LoadSaveFiles(keepSelection);
+
+        /// <summary>Once the membership check of Load has ended, runs the rest of the start-up.</summary>
+        private async void frmMainForm_Shown(object sender, EventArgs e)
+        {
+            await this.membershipChecked.Task;
+            this.InitialiceFormLoad();
+        }
+
+        /// <summary>Menu: look for updates now.</summary>
+        private void CheckForUpdates()
+        {
+            Progress<int> progress = new Progress<int>(this.op);
+            Task.Run(() => this.ViewCheckForApplicationUpdate(progress, true));
+        }
+
+        /// <summary>Menu: the settings dialog.</summary>
+        private void ShowSettings()
+        {
+            this.SettingsTabItemClick();
+        }
+
+        /// <summary>The tools that need a check start locked until the checks unlock them.</summary>
+        private void LoadInitialControlsActions()
+        {
+            this.fixEditedModelButton.Enabled = false;
+            this.addTruckSpritesButton.Enabled = false;
+            this.lblApplicationSteamIdentifiedIcon.Enabled = false;
+        }
+
+        /// <summary>
+        /// Shows the signed-in user (Steam name and avatar) and runs the donation check.
+        /// </summary>
+        private async void ViewLoadPanelUserInformation()
+        {
+            try
+            {
+                if (of.UserInformation == null)
+                {
+                    of.UserInformation = new UserInformationJson();
+                }
+
+                of.UserInformation.SteamId = Settings.Default.SteamId;
+                of.UserInformation.SteamApiPlayer = null;
+                this.picUserAvatar.Image = null;
+
+                if (string.IsNullOrEmpty(of.UserInformation.SteamId) == true)
+                {
+                    this.nc.Text = StartupTexts.UserNotSignedIn;
+                    this.LoadInitialControlsActions();
+                    return;
+                }
+
+                this.nc.Text = of.UserInformation.SteamId;
+                of.UserInformation.SteamApiPlayer = await PlayerLookup.FindPlayerAsync(of.UserInformation.SteamId);
+
+                if (of.UserInformation.SteamApiPlayer != null)
+                {
+                    this.nc.Text = of.UserInformation.SteamApiPlayer.PersonaName + " (" + of.UserInformation.SteamId + ")";
+                    this.lblApplicationSteamIdentifiedIcon.Enabled = true;
+                    if (string.IsNullOrEmpty(of.UserInformation.SteamApiPlayer.AvatarFull) == false)
+                    {
+                        this.picUserAvatar.LoadAsync(of.UserInformation.SteamApiPlayer.AvatarFull);
+                    }
+                }
+
+                await this.UserIsTransportsDonor();
+            }
+            catch (Exception ex)
+            {
+                AppLog.Write("ERROR", ex.Message);
+            }
+        }
+
+        /// <summary>For VTLog members: the TruckersMP company and ban check.</summary>
+        private async void ry()
+        {
+            try
+            {
+                await this.UserHasTruckersMpAccount();
+            }
+            catch (Exception ex)
+            {
+                AppLog.Write("ERROR", ex.Message);
+            }
+        }
+
+        /// <summary>The VTLog client's folder exists under the user's application data.</summary>
+        private Task<bool> VTLogIsInstalled()
+        {
+            string clientFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ConstantValues.VTLogInstallationRelativePath);
+            return Task.FromResult(Directory.Exists(Path.GetDirectoryName(clientFile)));
+        }
+
+        /// <summary>Second check of a VTLog member: the user is in the company's member list.</summary>
+        private async Task<bool> VTLogApiClientIsValidVtLogUser()
+        {
+            List<GroupMember> members = await GroupMemberScraper.FetchMembersAsync();
+            return members != null && members.Any(m => m.Steam_id == this.UserInformation.SteamId);
+        }
+
+        /// <summary>Locks the control and shows the loading overlay over the start-up tools.</summary>
+        private void loadingAnimation(string message, Control control)
+        {
+            control.Enabled = false;
+            this.CreateProcessOverlay(message, this.tlpStartupTools);
+        }
+
+        /// <summary>Removes the loading overlay and unlocks the control.</summary>
+        private void loadingAnimation(Control control)
+        {
+            this.CloseLoadingPanel(this.tlpStartupTools);
+            control.Enabled = true;
+        }
+    }
+}

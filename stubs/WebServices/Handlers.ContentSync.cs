@@ -1,0 +1,120 @@
+// Endpoints called by 002_ContentSync: mod server (time, mods, packages, donations and donor users by
+// Steam id), Steam player summaries, player profiles, and the member API and page of a group.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using Newtonsoft.Json.Linq;
+
+namespace WebServices
+{
+    static partial class Program
+    {
+        [Route("GET", "^api/time$")]
+        static Reply ServerTime(Call call) => Json(new { dateTime = DateTime.Now.ToString("s") });
+
+        /// <summary>Dates come as DateTime.ToString() of the caller's culture with '/' sent as '-'.</summary>
+        static DateTime QueryDate(Call call, string key) => DateTime.Parse(call.Query[key].Replace('-', '/'), CultureInfo.CurrentCulture);
+
+        /// <summary>Mods changed on or before `work`; private ones only when workState is True. Each mod with a
+        /// file data/files/{ModCode}.scs gets the address and SHA-256 of that file.</summary>
+        [Route("GET", "^api/mods$")]
+        static Reply Mods(Call call)
+        {
+            DateTime work = QueryDate(call, "work");
+            bool all = call.Query["workState"] == bool.TrueString;
+            var mods = Rows("mods").Where(m => (DateTime)m["ModLastModified"] <= work && (all || !(bool)m["PrivateMod"])).Select(m => (JObject)m.DeepClone()).ToList();
+            foreach (JObject mod in mods)
+            {
+                string file = DataPath(Path.Combine("files", mod["ModCode"] + ".scs"));
+                if (!File.Exists(file)) continue;
+                mod["ModURL"] = call.BaseUrl + "files/" + Path.GetFileName(file);
+                using SHA256 sha = SHA256.Create();
+                mod["ModDownloadSHA256"] = BitConverter.ToString(sha.ComputeHash(File.ReadAllBytes(file))).Replace("-", "");
+            }
+            return Json(mods);
+        }
+
+        [Route("GET", "^files/(?<name>[^/]+)$")]
+        static Reply ModFile(Call call)
+        {
+            string file = DataPath(Path.Combine("files", Path.GetFileName(call.Match.Groups["name"].Value)));
+            return File.Exists(file) ? Bytes(File.ReadAllBytes(file), "application/octet-stream") : Status(404);
+        }
+
+        /// <summary>Packages of the asked game; private ones only when workState is True.</summary>
+        [Route("GET", "^api/packages$")]
+        static Reply Packages(Call call)
+        {
+            QueryDate(call, "work");
+            bool all = call.Query["workState"] == bool.TrueString;
+            return Json(Rows("packages").Where(p => (string)p["Game"] == call.Query["game"] && (all || !(bool)p["PrivatePackage"])));
+        }
+
+        /// <summary>Donations recorded for a Steam id (none unless a test adds one to `donations`).</summary>
+        [Route("GET", "^api/steam/byid/(?<id>[^/]+)$")]
+        static Reply DonationsById(Call call) => Json(Rows("donations").Where(d => (string)d["SteamId"] == call.Match.Groups["id"].Value));
+
+        /// <summary>Donor users whose Steam id or user name is the asked one (none unless a test adds one to `donor_users`).</summary>
+        [Route("GET", "^api/steam/byuname/(?<uid>[^/]+)$")]
+        static Reply DonorUsers(Call call)
+        {
+            string uid = Uri.UnescapeDataString(call.Match.Groups["uid"].Value);
+            return Json(Rows("donor_users").Where(u => (string)u["Steam_id"] == uid || (string)u["Username"] == uid));
+        }
+
+        /// <summary>Steam Web API player summaries: the players of data/steam_players.json listed in steamids.</summary>
+        [Route("GET", "^steam/ISteamUser/GetPlayerSummaries/v0002/?$")]
+        static Reply PlayerSummaries(Call call)
+        {
+            if (string.IsNullOrEmpty(call.Query["key"])) return Status(403);
+            string[] ids = (call.Query["steamids"] ?? "").Split(',');
+            return Json(new { response = new { players = Rows("steam_players").Where(p => ids.Contains((string)p["steamid"])) } });
+        }
+
+        /// <summary>TruckersMP-style player profile found by Steam id in `players`; 404 with error=true otherwise.</summary>
+        [Route("GET", "^api/player/(?<id>[^/]+)$")]
+        static Reply Player(Call call)
+        {
+            JObject player = Rows("players").FirstOrDefault(p => (string)p["steamID"] == call.Match.Groups["id"].Value);
+            return Json(new { error = player == null, response = player }, player == null ? 404 : 200);
+        }
+
+        static bool Authorized(Call call) => (call.Headers["Authorization"] ?? "").StartsWith("Bearer ") && call.Headers["Authorization"].Length > 7;
+
+        /// <summary>Member API, one member by Steam id: 404 (not a member) unless a test adds the member to `members`.</summary>
+        [Route("GET", "^vtlog/api/user/(?<id>[^/]+)$")]
+        static Reply Member(Call call)
+        {
+            if (!Authorized(call)) return Status(401);
+            JObject member = Rows("members").FirstOrDefault(m => (string)m["steam_id"] == call.Match.Groups["id"].Value);
+            return member == null ? Status(404) : Json(member);
+        }
+
+        [Route("GET", "^vtlog/api/vtc/(?<vtc>\\d+)/members$")]
+        static Reply Members(Call call)
+        {
+            if (!Authorized(call)) return Status(401);
+            return Json(Rows("members").Where(m => (string)m["vtc_id"] == call.Match.Groups["vtc"].Value));
+        }
+
+        /// <summary>Members page of a group: a table whose first row is the header, one row per member.</summary>
+        [Route("GET", "^vtlog/vtc/(?<vtc>\\d+)/members.html$")]
+        static Reply MembersPage(Call call)
+        {
+            StringBuilder html = new StringBuilder("<html><body><table class='menu'><tr><td>Home</td></tr></table>");
+            html.Append("<table class='members'><tr><td>Steam ID</td><td>Username</td><td>Role</td><td>Member since</td></tr>");
+            foreach (JObject m in Rows("members").Where(m => (string)m["vtc_id"] == call.Match.Groups["vtc"].Value))
+            {
+                string id = WebUtility.HtmlEncode((string)m["steam_id"]);
+                html.Append($"<tr><td><a href='https://steamcommunity.com/profiles/{id}'><img src='/profiles/{id}'/>{id}</a></td>")
+                    .Append($"<td>{WebUtility.HtmlEncode((string)m["username"])}</td><td>{WebUtility.HtmlEncode((string)m["role"])}</td>")
+                    .Append($"<td>{((DateTime)m["member_since"]).ToString("yyyy-MM-dd")}</td></tr>");
+            }
+            return Text(html.Append("</table></body></html>").ToString(), "text/html");
+        }
+    }
+}

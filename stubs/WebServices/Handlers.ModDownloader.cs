@@ -1,0 +1,84 @@
+// Downloads of the mod downloader (frmModDownloader, frmModManager, frmModDownloaderStandaloneMap): the mod
+// archives of data/mods/*.zip and the clean standalone-map profiles of data/profiles/*.zip, and the catalogue
+// fields computed from them (address, SHA-256 of the archive, SHA-256 of the file it unpacks to).
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Security.Cryptography;
+using Newtonsoft.Json.Linq;
+
+namespace WebServices
+{
+    static partial class Program
+    {
+        /// <summary>
+        /// Completes a catalogue row from the files served: a mod with "Archive" gets ModURL,
+        /// ModDownloadSHA256 and ModFileSHA256; each part with "Archive" gets FileURL, FileDownloadSHA256
+        /// and FileSHA256; a package with "StandaloneProfile" gets StandaloneProfileUrl.
+        /// </summary>
+        public static void CompleteDownloads(JObject row, Call call)
+        {
+            if (row["Archive"] != null)
+            {
+                string archive = (string)row["Archive"];
+                row["ModURL"] = call.BaseUrl + "mods/files/" + archive;
+                row["ModDownloadSHA256"] = Sha256(File.ReadAllBytes(DataPath(Path.Combine("mods", archive))));
+                row["ModFileSHA256"] = EntrySha256(archive);
+            }
+            foreach (JObject part in (row["ModFiles"] as JArray ?? new JArray()).OfType<JObject>().Where(p => p["Archive"] != null))
+            {
+                string archive = (string)part["Archive"];
+                part["FileURL"] = call.BaseUrl + "mods/files/" + archive;
+                part["FileDownloadSHA256"] = Sha256(File.ReadAllBytes(DataPath(Path.Combine("mods", archive))));
+                part["FileSHA256"] = EntrySha256(archive);
+            }
+            if (row["StandaloneProfile"] != null)
+            {
+                row["StandaloneProfileUrl"] = call.BaseUrl + "profiles/files/" + (string)row["StandaloneProfile"];
+            }
+        }
+
+        /// <summary>A mod archive; one named in the test list `corrupt_archives` ({"Archive": name}) comes with its last byte changed.</summary>
+        [Route("GET", "^mods/files/(?<name>[^/]+)$")]
+        static Reply ModArchive(Call call)
+        {
+            string name = Path.GetFileName(call.Match.Groups["name"].Value);
+            string file = DataPath(Path.Combine("mods", name));
+            if (!File.Exists(file)) return Status(404);
+            byte[] data = File.ReadAllBytes(file);
+            bool corrupt;
+            lock (gate) corrupt = List("corrupt_archives").Any(c => (string)c["Archive"] == name);
+            if (corrupt) data[data.Length - 1] ^= 0xFF;
+            return Bytes(data, "application/zip");
+        }
+
+        [Route("GET", "^profiles/files/(?<name>[^/]+)$")]
+        static Reply CleanProfile(Call call)
+        {
+            string file = DataPath(Path.Combine("profiles", Path.GetFileName(call.Match.Groups["name"].Value)));
+            return File.Exists(file) ? Bytes(File.ReadAllBytes(file), "application/zip") : Status(404);
+        }
+
+        static string Sha256(byte[] data)
+        {
+            using (SHA256 sha = SHA256.Create()) return BitConverter.ToString(sha.ComputeHash(data)).Replace("-", "");
+        }
+
+        /// <summary>SHA-256 of the first file the archive unpacks to, read from its local header (stored or deflated).</summary>
+        static string EntrySha256(string archive)
+        {
+            byte[] zip = File.ReadAllBytes(DataPath(Path.Combine("mods", archive)));
+            int method = BitConverter.ToUInt16(zip, 8);
+            int size = BitConverter.ToInt32(zip, 18);
+            int start = 30 + BitConverter.ToUInt16(zip, 26) + BitConverter.ToUInt16(zip, 28);
+            using (MemoryStream data = new MemoryStream(zip, start, size))
+            using (Stream entry = method == 8 ? new DeflateStream(data, CompressionMode.Decompress) : (Stream)data)
+            using (MemoryStream copy = new MemoryStream())
+            {
+                entry.CopyTo(copy);
+                return Sha256(copy.ToArray());
+            }
+        }
+    }
+}
