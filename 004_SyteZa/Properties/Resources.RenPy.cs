@@ -49,7 +49,7 @@ namespace SyteZa.Properties
 
         internal static string LanguageNotFound => "No language is named {0}.";
 
-        internal static string OutputFolder => "Output folder: {0}";
+        internal static string OutputFolder => "Language (output folder: {0})";
 
         internal static string Progress => "{0} %";
 

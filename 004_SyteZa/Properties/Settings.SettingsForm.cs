@@ -7,7 +7,6 @@ namespace SyteZa.Properties
     /// </summary>
     internal sealed partial class Settings
     {
-        /// <summary>Look for updates at start.</summary>
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool IsSearchUpdateEnabled
         {
@@ -15,7 +14,6 @@ namespace SyteZa.Properties
             set => this[nameof(IsSearchUpdateEnabled)] = value;
         }
 
-        /// <summary>Offer beta updates.</summary>
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool BetaUpdate
         {
@@ -23,7 +21,6 @@ namespace SyteZa.Properties
             set => this[nameof(BetaUpdate)] = value;
         }
 
-        /// <summary>Warn about real route distances.</summary>
         [UserScopedSetting, DefaultSettingValue("True")]
         public bool RouteRealDistanceWarning
         {
@@ -31,7 +28,6 @@ namespace SyteZa.Properties
             set => this[nameof(RouteRealDistanceWarning)] = value;
         }
 
-        /// <summary>Game install paths may be chosen by hand.</summary>
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool IsGameCustomPathEnabled
         {
@@ -39,7 +35,6 @@ namespace SyteZa.Properties
             set => this[nameof(IsGameCustomPathEnabled)] = value;
         }
 
-        /// <summary>True until the program has started once.</summary>
         [UserScopedSetting, DefaultSettingValue("True")]
         public bool IsFirstStart
         {
@@ -47,7 +42,6 @@ namespace SyteZa.Properties
             set => this[nameof(IsFirstStart)] = value;
         }
 
-        /// <summary>ATSHomeDir is used instead of Documents.</summary>
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool IsATSHomeDirEnabled
         {
@@ -55,7 +49,6 @@ namespace SyteZa.Properties
             set => this[nameof(IsATSHomeDirEnabled)] = value;
         }
 
-        /// <summary>ETS2HomeDir is used instead of Documents.</summary>
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool IsETS2HomeDirEnabled
         {
@@ -63,7 +56,6 @@ namespace SyteZa.Properties
             set => this[nameof(IsETS2HomeDirEnabled)] = value;
         }
 
-        /// <summary>The server-ordered database backup was uploaded.</summary>
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool DataBaseUploaded
         {
@@ -71,7 +63,6 @@ namespace SyteZa.Properties
             set => this[nameof(DataBaseUploaded)] = value;
         }
 
-        /// <summary>The backup was uploaded before the server-ordered delete.</summary>
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool DataBaseUploadedBeforeDelete
         {
@@ -79,7 +70,6 @@ namespace SyteZa.Properties
             set => this[nameof(DataBaseUploadedBeforeDelete)] = value;
         }
 
-        /// <summary>ATS install path chosen by hand.</summary>
         [UserScopedSetting, DefaultSettingValue("")]
         public string ATSCustomPath
         {
@@ -87,7 +77,6 @@ namespace SyteZa.Properties
             set => this[nameof(ATSCustomPath)] = value;
         }
 
-        /// <summary>ETS2 install path chosen by hand.</summary>
         [UserScopedSetting, DefaultSettingValue("")]
         public string ETS2CustomPath
         {
@@ -95,7 +84,6 @@ namespace SyteZa.Properties
             set => this[nameof(ETS2CustomPath)] = value;
         }
 
-        /// <summary>Folder holding the ATS game folder.</summary>
         [UserScopedSetting, DefaultSettingValue("")]
         public string ATSHomeDir
         {
@@ -103,7 +91,6 @@ namespace SyteZa.Properties
             set => this[nameof(ATSHomeDir)] = value;
         }
 
-        /// <summary>Folder holding the ETS2 game folder.</summary>
         [UserScopedSetting, DefaultSettingValue("")]
         public string ETS2HomeDir
         {
@@ -113,7 +100,6 @@ namespace SyteZa.Properties
 
 
 
-        /// <summary>Hours a cached answer stays valid.</summary>
         [UserScopedSetting, DefaultSettingValue("720")]
         public int ExpirationTime
         {
@@ -121,7 +107,6 @@ namespace SyteZa.Properties
             set => this[nameof(ExpirationTime)] = value;
         }
 
-        /// <summary>Starts left before the ban notice shows again.</summary>
         [UserScopedSetting, DefaultSettingValue("0")]
         public int BannedCount
         {

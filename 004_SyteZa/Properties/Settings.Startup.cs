@@ -111,22 +111,6 @@ namespace SyteZa.Properties
             set => this[nameof(LogUploadPath)] = value;
         }
 
-        /// <summary>TruckersMP player lookup (path under WebServicesUrl).</summary>
-        [UserScopedSetting, DefaultSettingValue("truckersmp/player/")]
-        public string TruckersMpPlayerPath
-        {
-            get => (string)this[nameof(TruckersMpPlayerPath)];
-            set => this[nameof(TruckersMpPlayerPath)] = value;
-        }
-
-        /// <summary>Donations lookup (path under WebServicesUrl).</summary>
-        [UserScopedSetting, DefaultSettingValue("donations/")]
-        public string DonationsPath
-        {
-            get => (string)this[nameof(DonationsPath)];
-            set => this[nameof(DonationsPath)] = value;
-        }
-
         /// <summary>a.bq.bct: the local databases folder, in the data folder.</summary>
         [UserScopedSetting, DefaultSettingValue("Databases")]
         public string bct

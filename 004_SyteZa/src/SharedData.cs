@@ -27,8 +27,8 @@ namespace SyteZa
         public const string Key = "Key";
         public const string Value = "Value";
 
-        /// <summary>Default language.</summary>
-        public const string ISO = "en";
+        /// <summary>Default language: empty, the system's.</summary>
+        public const string ISO = "";
 
         public const string Empty = "";
 

@@ -35,23 +35,20 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Uploads the files in one multipart request; true when the service accepts them.</summary>
+        /// <summary>Uploads the files in one request (JSON, contents in base64); true when the service accepts them.</summary>
         internal static async Task<bool> UploadFilesAsync(string path, string[] files, IProgress<int> progress = null)
         {
-            using (MultipartFormDataContent content = new MultipartFormDataContent())
+            JObject upload = new JObject
             {
-                content.Add(new StringContent(Settings.Default.SteamId ?? string.Empty), "steamId");
-                foreach (string file in files)
-                {
-                    content.Add(new ByteArrayContent(File.ReadAllBytes(file)), "files", Path.GetFileName(file));
-                }
-
-                progress?.Report(50);
-                using (HttpResponseMessage response = await client.PostAsync(Address(path), content).ConfigureAwait(false))
-                {
-                    progress?.Report(100);
-                    return response.IsSuccessStatusCode;
-                }
+                ["steamId"] = Settings.Default.SteamId ?? string.Empty,
+                ["files"] = new JArray(files.Select(f => new JObject { ["name"] = Path.GetFileName(f), ["content"] = Convert.ToBase64String(File.ReadAllBytes(f)) })),
+            };
+            progress?.Report(50);
+            using (StringContent content = new StringContent(upload.ToString(Formatting.None), System.Text.Encoding.UTF8, "application/json"))
+            using (HttpResponseMessage response = await client.PostAsync(Address(path), content).ConfigureAwait(false))
+            {
+                progress?.Report(100);
+                return response.IsSuccessStatusCode;
             }
         }
     }
@@ -59,22 +56,21 @@ namespace SyteZa
 
 namespace Models.TruckersMP
 {
+    using ContentSync;
     using Models;
 
-    /// <summary>TruckersMP player lookup.</summary>
+    /// <summary>TruckersMP player lookup (002's ProfileService).</summary>
     public static class TruckersMppUser
     {
         /// <summary>The player with this Steam id, or null when TruckersMP has none.</summary>
         public static async Task<UserProfile> GetTruckersMpClanMembersAllControlAsync(string steamId)
         {
-            JToken reply = await StartupWeb.GetJsonAsync(Settings.Default.TruckersMpPlayerPath + Uri.EscapeDataString(steamId ?? string.Empty)).ConfigureAwait(false);
-            if (reply == null || reply.Value<bool>("error") || reply["response"] == null || reply["response"].Type != JTokenType.Object)
+            UserProfile player = await Task.Run(() => new ProfileService().LookupProfile(steamId)).ConfigureAwait(false);
+            if (player != null && player.Vtc == null)
             {
-                return null;
+                player.Vtc = new VtcInfo();
             }
 
-            UserProfile player = reply["response"].ToObject<UserProfile>();
-            player.Vtc = player.Vtc ?? new VtcInfo();
             return player;
         }
     }
@@ -82,17 +78,16 @@ namespace Models.TruckersMP
 
 namespace Models.Forms
 {
+    using ContentSync;
     using Models;
 
-    /// <summary>Donations lookup.</summary>
+    /// <summary>Donations lookup (002's SteamProfileLookup, whose records are the donations).</summary>
     public static class EvneDorHelper
     {
-        /// <summary>The latest donation of this Steam id, or null when there is none.</summary>
-        public static async Task<NovaDonation> GetDonorInformationAsync(string steamId)
+        /// <summary>The donation of this Steam id, or null when there is none.</summary>
+        public static Task<NovaDonation> GetDonorInformationAsync(string steamId)
         {
-            JToken reply = await StartupWeb.GetJsonAsync(Settings.Default.DonationsPath + Uri.EscapeDataString(steamId ?? string.Empty)).ConfigureAwait(false);
-            EvneDorData data = reply?.ToObject<EvneDorData>();
-            return data?.Donations?.Where(d => d.SteamId == steamId).OrderByDescending(d => DateTime.Parse(d.DonationDate)).FirstOrDefault();
+            return SteamProfileLookup.GetSteamUserAsync(steamId);
         }
     }
 }

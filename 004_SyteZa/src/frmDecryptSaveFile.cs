@@ -1,30 +1,16 @@
-using System;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Compression;
-using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 using System.Windows.Forms;
-using Models;
+using SiiDecrypt;
 
 namespace SyteZa
 {
     /// <summary>
-    /// Turns the selected save's encrypted game.sii ("ScsC": AES-256-CBC over zlib) into the text
-    /// form the editor reads. Run by frmMainForm.5.cs on a worker; never shown.
+    /// Decrypts the selected save's game.sii in place through the decryption library, once the game
+    /// is closed. Runs without being shown (the main window calls DecryptSaveFile_Load off the UI thread).
     /// </summary>
     public class frmDecryptSaveFile : Form
     {
-        /// <summary>The games' save file key (part of the save file format).</summary>
-        private static readonly byte[] SaveKey =
-        {
-            0x2a, 0x5f, 0xcb, 0x17, 0x91, 0xd2, 0x2f, 0xb6, 0x02, 0x45, 0xb3, 0xd8, 0x36, 0x9e, 0xd0, 0xb2,
-            0xc2, 0x73, 0x71, 0x56, 0x3f, 0xbf, 0x1f, 0x3c, 0x9e, 0xdf, 0x6b, 0x11, 0x82, 0x5a, 0x5d, 0x0a,
-        };
-
-        private const uint EncryptedSignature = 0x43736353;
-        private const string TextSignature = "SiiNunit";
         private readonly string libraryPath;
 
         public frmDecryptSaveFile(string libraryPath)
@@ -32,80 +18,30 @@ namespace SyteZa
             this.libraryPath = libraryPath;
         }
 
-        /// <summary>The decrypted text was written over the save.</summary>
+        /// <summary>True when the save's entities were written back readable as text.</summary>
         public bool DecryptEntitiesSaved { get; private set; }
 
-        /// <summary>No game is running, so it cannot write the save meanwhile.</summary>
+        /// <summary>True when no game process is left running (the game would overwrite the save).</summary>
         public bool TrucksKilled { get; private set; }
 
-        /// <summary>Decrypts the save selected in UserGameSavesData and writes the text back.</summary>
+        /// <summary>True when the save was already text, so nothing had to be decrypted.</summary>
+        public bool WasAlreadyText { get; private set; }
+
         public void DecryptSaveFile_Load()
         {
-            SaveGamesData saves = frmMainForm.of.UserGameSavesData;
-            try
+            string processName = frmMainForm.Globals.UserGameSelected.ProcessName;
+            foreach (Process process in Process.GetProcessesByName(processName ?? string.Empty))
             {
-                this.TrucksKilled = Process.GetProcessesByName("eurotrucks2").Length == 0 && Process.GetProcessesByName("amtrucks").Length == 0;
-                string path = saves.SaveFileSelectedPath;
-                if (Directory.Exists(path))
-                {
-                    path = Path.Combine(path, "game.sii");
-                }
-
-                byte[] data = File.ReadAllBytes(path);
-                byte[] text = Decrypt(data);
-                if (text == null)
-                {
-                    // Already text: nothing to write.
-                    saves.IsSaveFileDecrypted = IsText(data);
-                    this.DecryptEntitiesSaved = saves.IsSaveFileDecrypted;
-                    return;
-                }
-
-                if (IsText(text) && this.TrucksKilled)
-                {
-                    File.WriteAllBytes(path, text);
-                    this.DecryptEntitiesSaved = true;
-                    saves.IsSaveFileDecrypted = true;
-                }
+                process.Kill();
+                process.WaitForExit(10000);
             }
-            catch (Exception ex)
-            {
-                AppLog.Write("ERROR", Properties.frmMainMessages.MainFormSaveFileDecryptedError + " " + ex.Message);
-            }
-        }
+            TrucksKilled = Process.GetProcessesByName(processName ?? string.Empty).Length == 0;
 
-        private static bool IsText(byte[] data)
-        {
-            return data.Length >= TextSignature.Length && Encoding.ASCII.GetString(data, 0, TextSignature.Length) == TextSignature;
-        }
-
-        /// <summary>The file's content, or null when it is not encrypted. Header: signature, HMAC (32), IV (16), size (4).</summary>
-        internal static byte[] Decrypt(byte[] data)
-        {
-            if (data.Length < 56 || BitConverter.ToUInt32(data, 0) != EncryptedSignature)
-            {
-                return null;
-            }
-
-            byte[] iv = data.Skip(36).Take(16).ToArray();
-            int size = BitConverter.ToInt32(data, 52);
-            using (Aes aes = Aes.Create())
-            {
-                aes.Key = SaveKey;
-                aes.IV = iv;
-                aes.Mode = CipherMode.CBC;
-                aes.Padding = PaddingMode.PKCS7;
-                byte[] packed = aes.CreateDecryptor().TransformFinalBlock(data, 56, data.Length - 56);
-
-                // zlib: a 2-byte header, then deflate.
-                using (MemoryStream input = new MemoryStream(packed, 2, packed.Length - 2))
-                using (DeflateStream inflate = new DeflateStream(input, CompressionMode.Decompress))
-                using (MemoryStream output = new MemoryStream(size))
-                {
-                    inflate.CopyTo(output);
-                    return output.ToArray();
-                }
-            }
+            string gameFile = Path.Combine(frmMainForm.Globals.UserGameSavesData.SaveFileSelectedPath, StringDefinitions.GameFile);
+            SiiDecryptResult result = SiiDecryptLibrary.DecryptAndDecodeFile(libraryPath, gameFile, gameFile);
+            WasAlreadyText = result == SiiDecryptResult.AlreadyText;
+            DecryptEntitiesSaved = result != SiiDecryptResult.Failed;
+            frmMainForm.Globals.UserGameSavesData.IsSaveFileDecrypted = DecryptEntitiesSaved;
         }
     }
 }

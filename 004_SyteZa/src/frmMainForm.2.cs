@@ -34,7 +34,7 @@ namespace SyteZa
                 if (MessageBox.Show(frmMainMessages.MainFormSaveFileAlreadyRead, SharedMessages.TitleWarning,
                         MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
-                    ClearFormData(false, false);
+                    ClearFormData(false, 0);
                     ResetSelections();
 
                     return false;
@@ -193,11 +193,11 @@ namespace SyteZa
         }
         private void ShowProfileLevel ()
         {
-            // Convert.ToInt32 turns a null SelectedValue into 0, so with no family name selected,
-            // the entry for 0 is used.
-            Convoy level =
+            // The level data is filled by ProfileService.UpdateExperience (LoadPlayerProfile); the
+            // colour is the one chosen in cboNextLevelColor.
+            Convoy level = new Convoy(
                 UserGameProfilesData
-                    .ProfileFileData.ProfileLevelData[Convert.ToInt32(cboFamilyName.SelectedValue)];
+                    .ProfileFileData.ProfileLevelData, cboNextLevelColor.SelectedValue);
             lblConvoyLevel.Text = level.LevelName;
             tlpLevelConvoyData.BackColor = level.LevelColor;
         }
@@ -228,7 +228,7 @@ namespace SyteZa
                     UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed++;
                 }
 
-                ToggleAdrSkill(chkChecksSetsBoxes[adrSkill.Key], true);
+                SkillChecked(chkChecksSetsBoxes[adrSkill.Key], true);
                 chkChecksSetsBoxes[adrSkill.Key].CheckedChanged += chkAdrSkill_CheckedChanged;
             }
 
@@ -327,6 +327,8 @@ namespace SyteZa
             try
             {
                 InitializeComponent();
+                InitializeSaveEditorComponent();
+                InitializeStartupComponent();
 
                 // Settings.Upgrade copies user settings from the previously installed version.
                 // Clearing the flag and saving keeps this from repeating until the flag is true
@@ -553,7 +555,7 @@ namespace SyteZa
         }
         private void btnAddMoney_Click (Object sender, EventArgs e)
         {
-            AddMoney();
+            SetMoneyAmount();
         }
         private void btnAddExperience_Click (Object sender, EventArgs e)
         {
@@ -581,15 +583,15 @@ namespace SyteZa
         }
         private void btnSkillIncrease_Click (Object sender, EventArgs e)
         {
-            IncreaseSkill(sender as Button);
+            SkillPlus(sender as Button);
         }
         private void btnSkillDecrease_Click (Object sender, EventArgs e)
         {
-            DecreaseSkill(sender as Button);
+            SkillMinus(sender as Button);
         }
         private void chkAdrSkill_CheckedChanged (Object sender, EventArgs e)
         {
-            ToggleAdrSkill(sender as CheckBox, false);
+            SkillChecked(sender as CheckBox, false);
         }
         private void btnAddTrailer_Click (Object sender, EventArgs e)
         {
@@ -639,7 +641,7 @@ namespace SyteZa
         }
         private void btnImportConvoy_Click (Object sender, EventArgs e)
         {
-            ImportConvoy();
+            GPSPaste();
         }
         private void btnClearStatus_Click (Object sender, EventArgs e)
         {

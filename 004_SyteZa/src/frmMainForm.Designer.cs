@@ -1163,7 +1163,7 @@ namespace SyteZa
             // 
             resources.ApplyResources(tlpLineManipulation, StringDecoder.GetString385());
             tlpLineManipulation.Controls.Add(btnLineAddNew, 0, 0);
-            tlpLineManipulation.Controls.Add(btnLineDelete, 0, 0);
+            tlpLineManipulation.Controls.Add(btnLineDelete, 1, 0);
             tlpLineManipulation.Name = StringDecoder.GetString385();
             // 
             // btnLineAddNew
@@ -1825,6 +1825,7 @@ namespace SyteZa
             cmsSwitchFile.ResumeLayout(false);
             cmsFiles.ResumeLayout(false);
             ResumeLayout(false);
+            RenPyLayout();
         }
 
         private System.ComponentModel.IContainer components = null;

@@ -199,7 +199,6 @@ namespace SyteZa
             RenPyShowProject();
         }
 
-        /// <summary>Reads the project's files again, keeping the file, label and line the editor shows.</summary>
         private void RenPyReload()
         {
             RenPyInitializeLists();
@@ -217,7 +216,6 @@ namespace SyteZa
             lblProjectProgress.Text = string.Format(RenPyEditorMessages.Progress, percent);
         }
 
-        /// <summary>Shows the project in the whole editor: game, language, output folder, workspace, overview and the current label.</summary>
         private void RenPyShowProject()
         {
             cmbProjectGame.Text = renPyProject.GameFolder;
@@ -271,7 +269,6 @@ namespace SyteZa
             RenPyRefreshWorkspace();
         }
 
-        /// <summary>Lists the files narrowed by type, filter and search, ordered by the sort, under their folder groups.</summary>
         private void RenPyRefreshWorkspace()
         {
             if (renPyProject == null)
@@ -418,7 +415,6 @@ namespace SyteZa
             e.DrawFocusRectangle();
         }
 
-        /// <summary>Measures the workspace and the dialogue editor: one text line, or the wrapped text when auto height is on.</summary>
         private void lbcWorkspace_DrawItem(object sender, MeasureItemEventArgs e)
         {
             var list = (ListBox)sender;
@@ -515,7 +511,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Switches the code editor (and the workspace) between a source file and its translation.</summary>
         private void cmsSwitchFileItem_Click(object sender, EventArgs e)
         {
             RenPyFile counterpart = renPyProject?.Counterpart(renPyEditFile ?? RenPySelectedFile);
@@ -534,7 +529,79 @@ namespace SyteZa
 
         #region Helpers
 
-        /// <summary>Fills the lists that have no DropDown handler of their own.</summary>
+        // The resources give the texts; this lays the editor out: each table gets equal columns for the cells it uses,
+        // rows as high as their cells, and the row holding a list or the tabs takes the rest.
+        private void RenPyLayout()
+        {
+            ClientSize = new Size(1280, 800);
+            RenPyLayout(tlpMain);
+            tlpProgressBar.ColumnStyles[0] = new ColumnStyle(SizeType.Absolute, 260);
+            tlpMain.ColumnStyles[0] = new ColumnStyle(SizeType.Absolute, 260);
+        }
+
+        private int RenPyLayout(Control control)
+        {
+            if (control is TableLayoutPanel table)
+            {
+                var cells = table.Controls.Cast<Control>().ToList();
+                table.ColumnCount = cells.Select(c => table.GetCellPosition(c).Column + table.GetColumnSpan(c)).DefaultIfEmpty(1).Max();
+                table.RowCount = cells.Select(c => table.GetCellPosition(c).Row + table.GetRowSpan(c)).DefaultIfEmpty(1).Max();
+                var heights = new int[table.RowCount];
+                foreach (Control cell in cells)
+                {
+                    cell.Dock = DockStyle.Fill;
+                    int height = RenPyLayout(cell), row = table.GetCellPosition(cell).Row;
+                    heights[row] = height < 0 || heights[row] < 0 ? -1 : Math.Max(heights[row], height / table.GetRowSpan(cell));
+                }
+
+                table.ColumnStyles.Clear();
+                table.RowStyles.Clear();
+                for (int i = 0; i < table.ColumnCount; i++)
+                {
+                    table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f / table.ColumnCount));
+                }
+
+                foreach (int height in heights)
+                {
+                    table.RowStyles.Add(height < 0 ? new RowStyle(SizeType.Percent, 100) : new RowStyle(SizeType.Absolute, Math.Max(height, 30)));
+                }
+
+                table.Dock = DockStyle.Fill;
+                return heights.Contains(-1) ? -1 : heights.Sum(h => Math.Max(h, 30));
+            }
+
+            if (control is TabControl tabs)
+            {
+                foreach (TabPage page in tabs.TabPages)
+                {
+                    RenPyLayout(page);
+                }
+
+                return -1;
+            }
+
+            if (control is GroupBox || control is TabPage)
+            {
+                int total = 0;
+                foreach (Control child in control.Controls)
+                {
+                    child.Dock = control.Controls.Count == 1 ? DockStyle.Fill : DockStyle.Top;
+                    int height = RenPyLayout(child);
+                    child.Height = Math.Max(height, 30);
+                    total = height < 0 || total < 0 ? -1 : total + Math.Max(height, 30);
+                }
+
+                return total < 0 || control is TabPage ? total : total + 24;
+            }
+
+            if (control is Label label)
+            {
+                label.TextAlign = ContentAlignment.MiddleLeft;
+            }
+
+            return control is ListBox ? -1 : control is PictureBox ? 48 : 30;
+        }
+
         private void RenPyInitializeLists()
         {
             if (cmbFileEditEncoding.Items.Count > 0)
@@ -556,6 +623,13 @@ namespace SyteZa
             RenPyFill(cmbFileEditImport, new[] { RenPyEncodings[0] });
             RenPyFill(cmbLabelFontName, FontFamily.Families.Select(f => f.Name));
             chkFileEditGlobalEditorSettingsCreateTranslationFiles.Checked = true;
+            string[] flags = Settings.Default.RenPyFlagLanguages.Split(',');
+            PictureBox[] boxes = { pbFlag1, pbFlag2, pbFlag3, pbFlag4, pbFlag5, pbFlag6 };
+            for (int i = 0; i < boxes.Length && i < flags.Length; i++)
+            {
+                boxes[i].Image = RenPyFlagImage(RenPyLanguageCode(flags[i]) ?? flags[i].Trim());
+                boxes[i].SizeMode = PictureBoxSizeMode.Zoom;
+            }
         }
 
         protected override void OnCreateControl()
@@ -587,7 +661,6 @@ namespace SyteZa
 
         private void RenPyFill(ComboBox combo, IEnumerable<RenPyFile> items) => RenPyFill(combo, items.Cast<object>());
 
-        /// <summary>The picked item's text, or the typed text when nothing is picked.</summary>
         private static string RenPyChoice(ComboBox combo) => combo.SelectedIndex >= 0 ? combo.GetItemText(combo.SelectedItem) : combo.Text;
 
         internal static Encoding RenPyEncoding(string name)
@@ -609,7 +682,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>A flag stand-in: the language code on a plain card (no flag art ships with the program).</summary>
         private static Image RenPyFlagImage(string code)
         {
             var bitmap = new Bitmap(48, 32);

@@ -76,7 +76,6 @@ namespace SyteZa
             RenPyShowFile();
         }
 
-        /// <summary>Detects the selected file's encoding (byte order mark, else strict UTF-8, else Windows-1252) and its language (game/tl folder or source language).</summary>
         private void btnFileEditDetectLanguageEncoding_Click(object sender, EventArgs e)
         {
             RenPyFile file = RenPySelectedFile ?? renPyEditFile;
@@ -116,7 +115,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Selects the "xx - Name" item of a language given by code, English name or Ren'Py folder name.</summary>
         private static void RenPySelectLanguageCode(ComboBox combo, string language)
         {
             string code = RenPyLanguageCode(language);
@@ -127,7 +125,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>The two-letter code of a language named by its English or native name, its code or a Ren'Py folder name.</summary>
         internal static string RenPyLanguageCode(string language)
         {
             string name = (language ?? string.Empty).Trim();
@@ -162,14 +159,12 @@ namespace SyteZa
 
         private RenPyFile RenPyTranslationFile => renPyEditFile == null ? null : renPyEditFile.IsTranslation ? renPyEditFile : renPyProject.Counterpart(renPyEditFile);
 
-        /// <summary>The lines of the current label: the source file's dialogue, else the translation file's blocks.</summary>
         private List<RenPyLine> RenPyLabelLines()
         {
             var lines = RenPySourceFile?.Lines.Where(l => l.Label == renPyLabel).ToList() ?? new List<RenPyLine>();
             return lines.Count > 0 ? lines : RenPyTranslationFile?.Lines.Where(l => l.Label == renPyLabel).ToList() ?? lines;
         }
 
-        /// <summary>Shows the code editor's file (path, language, encoding) and the current label's lines.</summary>
         private void RenPyShowFile()
         {
             txbLabelActionsPath.Text = renPyEditFile?.Path ?? string.Empty;
@@ -232,7 +227,6 @@ namespace SyteZa
 
         private void cmbLabelLinesTL_DropDownClosed(object sender, EventArgs e) => RenPyPickLine(cmbLabelLinesTL.SelectedIndex);
 
-        /// <summary>Translations already given to the same source text anywhere in the project.</summary>
         private void cmbLabelLinesTLOfRenPySL_DropDown(object sender, EventArgs e)
         {
             RenPyFill(cmbLabelLinesTLOfRenPySL, renPyLine == null ? new List<string>()
@@ -281,7 +275,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Makes a line the current one and shows it in the line editor; with auto save, the previous line's change is written first.</summary>
         private void RenPySelectLine(RenPyLine line)
         {
             if (renPyLine != null && renPyLine != line)
@@ -316,7 +309,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Takes the line editor's translation and speaker into the current line (not yet written).</summary>
         private void RenPyCommitLine()
         {
             if (renPyLine == null)
@@ -330,7 +322,6 @@ namespace SyteZa
             renPyLine.TranslatedSpeaker = speaker == (renPyLine.Speaker ?? string.Empty) && renPyLine.TranslatedSpeaker == null ? null : speaker;
         }
 
-        /// <summary>Writes the changed translations among the lines, then reloads (or keeps the view, as the auto reload setting says).</summary>
         private void RenPySave(IEnumerable<RenPyLine> lines)
         {
             RenPyWrite(lines.Where(l => l.Translation != l.SavedTranslation).ToList());
@@ -379,7 +370,6 @@ namespace SyteZa
             RenPySave(RenPyLabelLines());
         }
 
-        /// <summary>Drops the label's unsaved changes: its lines go back to the translations on disk.</summary>
         private void btnLabelActionsRevert_Click(object sender, EventArgs e)
         {
             foreach (RenPyLine line in RenPyLabelLines())
@@ -387,7 +377,7 @@ namespace SyteZa
                 line.Translation = line.SavedTranslation;
             }
 
-            RenPySelectLine(null);
+            renPyLine = null;
             RenPyShowFile();
         }
 
@@ -438,7 +428,6 @@ namespace SyteZa
             RenPyWrite(new List<RenPyLine> { renPyLine });
         }
 
-        /// <summary>Adds a say statement (the line editor's speaker and source text) to the source file after the current line, or at the end of the label.</summary>
         private void btnLineAddNew_Click(object sender, EventArgs e)
         {
             RenPyFile source = RenPySourceFile;
@@ -463,7 +452,6 @@ namespace SyteZa
             RenPyShowFile();
         }
 
-        /// <summary>Removes the current line from the source file and its block from the translation file.</summary>
         private void btnLineDelete_Click(object sender, EventArgs e)
         {
             if (renPyLine == null || RenPyMessage(string.Format(RenPyEditorMessages.DeleteLine, renPyLine.Text), MessageBoxButtons.YesNo) != DialogResult.Yes)
@@ -539,14 +527,12 @@ namespace SyteZa
             RenPyNamesToDialogue(renPyProject?.Files.Where(f => renPyMassFiles.Contains(f.Path)).SelectMany(f => f.Lines));
         }
 
-        /// <summary>The lines selected in the dialogue editor, else the current line.</summary>
         private IEnumerable<RenPyLine> RenPyPickedLines()
         {
             var lines = lbcDialogueEditor.SelectedItems.OfType<RenPyLine>().ToList();
             return lines.Count > 0 || renPyLine == null ? lines : new List<RenPyLine> { renPyLine };
         }
 
-        /// <summary>Turns each line's speaker into text of its translation ("Eileen: Hello", with no speaker) and writes it.</summary>
         private void RenPyNamesToDialogue(IEnumerable<RenPyLine> lines)
         {
             if (lines == null)

@@ -11,6 +11,8 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using Newtonsoft.Json;
 using SyteZa.Properties;
+using Control = System.Windows.Forms.Control;
+using Color = System.Drawing.Color;
 
 namespace SyteZa
 {
@@ -21,7 +23,6 @@ namespace SyteZa
 
         #region Exports
 
-        /// <summary>Every line of the project: the source dialogue, plus translation blocks and strings that no source line has.</summary>
         private List<RenPyLine> RenPyAllLines()
         {
             var sources = renPyProject.Files.Where(f => !f.IsTranslation).SelectMany(f => f.Lines).ToList();
@@ -60,7 +61,6 @@ namespace SyteZa
             RenPyMessage(string.Format(RenPyEditorMessages.Exported, string.Join(Environment.NewLine, files)), MessageBoxButtons.OK);
         }
 
-        /// <summary>Rows of the table exports: a header, then file, label, speaker, source and translation of each line.</summary>
         private List<string[]> RenPyRows()
         {
             var rows = new List<string[]> { RenPyExportColumns };
@@ -83,7 +83,6 @@ namespace SyteZa
             RenPyMessage(string.Format(RenPyEditorMessages.Exported, path), MessageBoxButtons.OK);
         }
 
-        /// <summary>Writes the rows to the first sheet of a new workbook, as inline strings.</summary>
         internal static void RenPyWriteXlsx(string path, List<string[]> rows)
         {
             using (SpreadsheetDocument document = SpreadsheetDocument.Create(path, SpreadsheetDocumentType.Workbook))
@@ -114,7 +113,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Sends the rows to the sheets service (Settings.WebServicesUrl + RenPySheetsPath) under the game and language's name.</summary>
         private void xliXLSGoogleSheets_Click(object sender, EventArgs e)
         {
             if (!RenPyHasProject())
@@ -140,7 +138,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Writes the source language side: one tab-separated line per dialogue line (label, speaker, text).</summary>
         private void mnuFileExportFirst_Click(object sender, EventArgs e)
         {
             if (RenPyHasProject())
@@ -149,7 +146,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Writes the target language side: the translations, the untranslated lines left empty.</summary>
         private void mnuFileExportSecond_Click(object sender, EventArgs e)
         {
             if (RenPyHasProject())
@@ -178,7 +174,6 @@ namespace SyteZa
 
         private void pbLogo2020_Click(object sender, EventArgs e) => RenPyStartProgram(Settings.Default.RenPyLogoUrl, string.Empty);
 
-        /// <summary>Opens the game folder.</summary>
         private void btnSidePanel1_Click(object sender, EventArgs e)
         {
             if (RenPyHasProject())
@@ -187,7 +182,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Opens the output folder (made when missing).</summary>
         private void btnSidePanel2_Click(object sender, EventArgs e)
         {
             if (RenPyHasProject())
@@ -197,7 +191,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Opens the language's translation folder (made when missing).</summary>
         private void btnSidePanel3_Click(object sender, EventArgs e)
         {
             if (RenPyHasProject() && renPyProject.Language != null)
@@ -218,7 +211,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Opens the file picked in the first overview list in the code editor.</summary>
         private void btnProjectOverviewAction1_Click(object sender, EventArgs e)
         {
             if (cmbProjectOverview1.SelectedItem is RenPyFile file)
@@ -232,7 +224,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Switches the project to the language picked in the second overview list.</summary>
         private void btnProjectOverviewAction2_Click(object sender, EventArgs e)
         {
             if (renPyProject != null && cmbProjectOverview2.SelectedItem is string language)
@@ -241,7 +232,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Goes to the label picked in the third overview list.</summary>
         private void btnProjectOverviewAction3_Click(object sender, EventArgs e)
         {
             RenPyFile file = cmbProjectOverview3.SelectedItem is string label ? renPyProject?.Files.FirstOrDefault(f => !f.IsTranslation && f.Labels.Contains(label)) : null;
@@ -255,7 +245,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Folds or unfolds the project overview: only its toggle stays shown while folded.</summary>
         private void btnProjectOverviewToggle_Click(object sender, EventArgs e)
         {
             foreach (Control control in tlpProjectOverview.Controls)
@@ -286,7 +275,6 @@ namespace SyteZa
 
         private void btnThemeSwitch_Click(object sender, EventArgs e) => RenPyApplyTheme(btnThemeSwitch.Checked);
 
-        /// <summary>Colours the whole window dark or light and keeps the three theme controls in step.</summary>
         internal void RenPyApplyTheme(bool dark)
         {
             if (renPyTheming)
@@ -320,7 +308,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Puts the editor settings back to their defaults: light theme, UTF-8, the editor check boxes and reload choices.</summary>
         private void btnResetConfigs_Click(object sender, EventArgs e)
         {
             RenPyInitializeLists();
@@ -337,7 +324,6 @@ namespace SyteZa
             RenPyApplyTheme(false);
         }
 
-        /// <summary>Each flag picks one language of Settings.RenPyFlagLanguages for the project.</summary>
         private void pbFlag_Click(object sender, EventArgs e)
         {
             string[] languages = Settings.Default.RenPyFlagLanguages.Split(',');
@@ -353,7 +339,6 @@ namespace SyteZa
             txbLanguageCodesLanguage.SelectAll();
         }
 
-        /// <summary>Enter looks the typed language up and shows its code and flag.</summary>
         private void txbLanguageCodesLanguage_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar != (char)Keys.Enter)

@@ -42,7 +42,6 @@ namespace SyteZa
 
         public static bool IsGameFolder(string folder) => !string.IsNullOrEmpty(folder) && Directory.Exists(Path.Combine(folder, "game"));
 
-        /// <summary>Languages found in game/tl (Ren'Py's "None" folder is not a language).</summary>
         public List<string> FindLanguages()
         {
             string tl = Path.Combine(GameDir, "tl");
@@ -71,14 +70,13 @@ namespace SyteZa
             return project;
         }
 
-        /// <summary>Reads every source file of game/ (without game/tl) and every file of the language's folder.</summary>
         public void Reload(Action<int> progress = null)
         {
             Files.Clear();
             string tlRoot = Path.Combine(GameDir, "tl") + Path.DirectorySeparatorChar;
-            var sources = Directory.GetFiles(GameDir, "*.rpy", SearchOption.AllDirectories).Where(f => !f.StartsWith(tlRoot)).ToList();
+            var sources = Directory.GetFiles(GameDir, "*.rpy", SearchOption.AllDirectories).Where(f => !f.StartsWith(tlRoot)).OrderBy(f => f).ToList();
             var translations = !string.IsNullOrEmpty(Language) && Directory.Exists(TranslationDir)
-                ? Directory.GetFiles(TranslationDir, "*.rpy", SearchOption.AllDirectories).ToList()
+                ? Directory.GetFiles(TranslationDir, "*.rpy", SearchOption.AllDirectories).OrderBy(f => f).ToList()
                 : new List<string>();
             int total = sources.Count + translations.Count, done = 0;
             foreach (string file in sources)
@@ -96,7 +94,6 @@ namespace SyteZa
             Link();
         }
 
-        /// <summary>Reads one file again (its unsaved changes are dropped).</summary>
         public void ReloadFile(RenPyFile file)
         {
             int index = Files.FindIndex(f => f.Path == file.Path);
@@ -104,7 +101,6 @@ namespace SyteZa
             Link();
         }
 
-        /// <summary>Gives each source line the translation of the block with its id.</summary>
         void Link()
         {
             var byId = TranslationLines.Where(l => l.Id != null).GroupBy(l => l.Id).ToDictionary(g => g.Key, g => g.First());
@@ -123,11 +119,9 @@ namespace SyteZa
         [JsonIgnore]
         public IEnumerable<RenPyLine> TranslationLines => Files.Where(f => f.IsTranslation).SelectMany(f => f.Lines);
 
-        /// <summary>The source file of a translation file, or the translation file of a source file (same path under game/tl/&lt;language&gt;/).</summary>
         public RenPyFile Counterpart(RenPyFile file) =>
             file == null ? null : Files.FirstOrDefault(f => f.IsTranslation != file.IsTranslation && string.Equals(f.RelativePath, file.RelativePath, StringComparison.OrdinalIgnoreCase));
 
-        /// <summary>Where the translation of a line is written: the file that holds its block, else the source file's path under game/tl/&lt;language&gt;/.</summary>
         public string TranslationPathFor(RenPyLine line)
         {
             if (line.File.IsTranslation)
@@ -139,7 +133,6 @@ namespace SyteZa
             return tl != null ? tl.File.Path : Path.Combine(TranslationDir, line.File.RelativePath);
         }
 
-        /// <summary>Display names of the characters: define e = Character("Eileen").</summary>
         public Dictionary<string, string> Characters()
         {
             var names = new Dictionary<string, string>();
@@ -154,7 +147,6 @@ namespace SyteZa
             return names;
         }
 
-        /// <summary>Writes the lines' translations into their translation files (updating or adding each <c>translate</c> block).</summary>
         public void WriteTranslations(IEnumerable<RenPyLine> lines, bool createFiles)
         {
             foreach (var group in lines.GroupBy(TranslationPathFor))
@@ -175,7 +167,6 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Removes the lines' <c>translate</c> blocks from their translation files.</summary>
         public void DeleteTranslations(IEnumerable<RenPyLine> lines)
         {
             foreach (var group in lines.GroupBy(TranslationPathFor).Where(g => File.Exists(g.Key)))
@@ -190,13 +181,12 @@ namespace SyteZa
             }
         }
 
-        /// <summary>Writes Ren'Py translation files of the lines under folder/tl/&lt;language&gt;/, one per source file.</summary>
         public List<string> ExportRpy(string folder, IEnumerable<RenPyLine> lines)
         {
             var written = new List<string>();
             foreach (var group in lines.GroupBy(l => l.File.RelativePath))
             {
-                string path = Path.Combine(folder, "tl", Language ?? SourceLanguage, group.Key);
+                string path = Path.Combine(folder, "game", "tl", Language ?? SourceLanguage, group.Key);
                 var text = new List<string>();
                 foreach (RenPyLine line in group)
                 {
@@ -219,7 +209,6 @@ namespace SyteZa
 
         public bool IsTranslation { get; set; }
 
-        /// <summary>Path under game/ (source) or under game/tl/&lt;language&gt;/ (translation).</summary>
         public string RelativePath { get; set; }
 
         public int LineCount { get; set; }
@@ -260,7 +249,6 @@ namespace SyteZa
 
         public int LineNumber { get; set; }
 
-        /// <summary>Ren'Py's translation id (label_md5); null for an old/new string.</summary>
         public string Id { get; set; }
 
         public string Speaker { get; set; }
@@ -271,7 +259,6 @@ namespace SyteZa
 
         public string Translation { get; set; }
 
-        /// <summary>The translation as read from disk (Revert goes back to it).</summary>
         public string SavedTranslation { get; set; }
 
         public bool IsTranslated => !string.IsNullOrEmpty(Translation) && Translation != Text;
@@ -306,7 +293,6 @@ namespace SyteZa
 
         public static string Code(string speaker, string text) => (string.IsNullOrEmpty(speaker) ? string.Empty : speaker + " ") + "\"" + Escape(text ?? string.Empty) + "\"";
 
-        /// <summary>Ren'Py's id of a say statement: label name, '_' and the first 8 hex digits of the md5 of the code plus CRLF.</summary>
         public static string Id(string label, string code)
         {
             using (var md5 = MD5.Create())
@@ -403,10 +389,8 @@ namespace SyteZa
             }
         }
 
-        /// <summary>The label of a translation id: the id without its hash (and its _n suffix).</summary>
         public static string LabelOf(string id) => Regex.Replace(id, @"_[0-9a-f]{8}(_\d+)?$", string.Empty);
 
-        /// <summary>Index of the block's <c>translate</c> line and the index after its last line; -1 when missing.</summary>
         static (int start, int end) Find(List<string> text, string language, RenPyLine line)
         {
             if (line.Id == null)
@@ -430,7 +414,6 @@ namespace SyteZa
             return (start, end);
         }
 
-        /// <summary>Puts the line's translation (or, with copy and no translation, its text) into its block, adding the block when missing.</summary>
         public static void SetBlock(List<string> text, string language, RenPyLine line, bool copy = false)
         {
             string translation = line.Translation ?? (copy ? line.Text : string.Empty);

@@ -404,7 +404,7 @@ namespace SyteZa
             string parentValue = parent?.SelectedValue?.ToString() ?? Configuration.FirstValueSelected();
             if (parentColumn != null && table.Columns.Contains(parentColumn) && parentValue != Configuration.FirstValueSelected())
             {
-                DataRow[] rows = table.AsEnumerable().Where(row => row[parentColumn].ToString() == parentValue).ToArray();
+                DataRow[] rows = table.Rows.Cast<DataRow>().Where(row => row[parentColumn].ToString() == parentValue).ToArray();
                 DataTable filtered = table.Clone();
                 foreach (DataRow row in rows)
                 {

@@ -629,7 +629,7 @@ namespace SyteZa
                     return;
                 }
                 Directory.Move(selectedProfilePath, target);
-                frmProfileTools.SetProfileName(target, newName);
+                SetProfileName(target, newName);
                 selectedProfilePath = target;
                 LoadProfiles(true);
             }
@@ -654,6 +654,22 @@ namespace SyteZa
                     ClearFormData(true, 0);
                 }
                 LoadProfiles(false);
+            }
+        }
+
+        /// <summary>Writes the profile's new name into its profile.sii.</summary>
+        private static void SetProfileName(string profileFolder, string name)
+        {
+            string path = Path.Combine(profileFolder, StringDefinitions.ProfileFile);
+            if (File.Exists(path) && SaveFileLines.IsTextSave(path))
+            {
+                List<string> lines = SaveFileLines.Read(path, out string newLine);
+                int line = SaveFileLines.Find(lines, SaveFileLines.Units(lines, StringDefinitions.ProfileUnit).FirstOrDefault(), StringDefinitions.ProfileNameKey);
+                if (line >= 0)
+                {
+                    lines[line] = SaveFileLines.WithValue(lines[line], SiiText.Quote(name));
+                    SaveFileLines.Write(path, lines, newLine);
+                }
             }
         }
 

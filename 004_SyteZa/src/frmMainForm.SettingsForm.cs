@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
 namespace SyteZa
 {
     public partial class frmMainForm
@@ -7,5 +11,36 @@ namespace SyteZa
         /// (<c>frmMainForm.instance.UserConfiguration</c>).
         /// </summary>
         internal static UserConfigurationData instance => of;
+
+        /// <summary>
+        /// Opens the developer tools for the selected game (its install: the custom path, else
+        /// Steam's) and profile.
+        /// </summary>
+        private void DeveloperToolsClick()
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(of.UserGameSelected.GameCode) || string.IsNullOrEmpty(of.UserGameProfilesData.ProfileSelectedPath))
+                {
+                    MessageBox.Show(Properties.frmDeveloperToolsMessages.GameRequired, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+                if (string.IsNullOrEmpty(of.UserGameSelected.GameInstallPath))
+                {
+                    string custom = of.UserGameSelected.GameName == Properties.frmConfigurationMessages.AmericanTruckSimulator ? Properties.Settings.Default.ATSCustomPath : Properties.Settings.Default.ETS2CustomPath;
+                    of.UserGameSelected.GameInstallPath = Properties.Settings.Default.IsGameCustomPathEnabled && !string.IsNullOrEmpty(custom)
+                        ? custom
+                        : Path.Combine(of.UserConfiguration.SteamClientInstallPath, "steamapps", "common", of.UserGameSelected.GameName);
+                }
+                using (frmDeveloperTools developerTools = new frmDeveloperTools(of.UserConfiguration, of.UserGameSelected, of.UserGameProfilesData))
+                {
+                    developerTools.ShowDialog();
+                }
+            }
+            catch (Exception ex)
+            {
+                FormMainMethods.ShowMessageBoxAndLogError(ex.Message);
+            }
+        }
     }
 }

@@ -14,7 +14,7 @@ namespace SyteZa
         private void GPSPaste()
         {
             // Kept so the outer catch can put this reference back if a later step throws.
-            var previousSaveGameFile = Globals.UserGameSavesData.SaveFile.SaveFileEditable;
+            var previousSaveGameFile = Globals.UserGameSavesData.SaveFile.SaveFileEditable.ToList();
 
             try
             {
@@ -35,14 +35,14 @@ namespace SyteZa
                 }
                 catch
                 {
-                    Globals.UserGameSavesData.SaveFile.SaveFileEditable = null;
+                    Globals.UserGameSavesData.SaveFile.SaveFileEditable = previousSaveGameFile;
                     MessageBox.Show(Properties.frmMainMessages.MainFormErrorPasteCode, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
                 // Split always returns at least one field, so index 0 exists. A code holding only
                 // the marker throws on index 1 and lands in the outer catch.
-                if (gpsPoints[0].Equals(StringDefinitions.GPSCodeVerification))
+                if (gpsPoints[0].Equals(StringDefinitions.GPSCodeVerification) && gpsPoints.Length > 2)
                 {
                     if (gpsPoints[1].Equals(Globals.UserGameSelected.GameCode))
                     {
@@ -186,7 +186,7 @@ namespace SyteZa
                                 if (Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailerPlacementQuantity <= quantHaulSeek)
                                 {
 
-                                    for (var i = 0, trailerLine = Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel];
+                                    for (int i = 0, trailerLine = Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel];
                                         i < quantHaulSeek && trailerLine <= Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.LastSlaveTrailerGPSLabel];
                                         i++, trailerLine++)
                                     {
@@ -212,7 +212,7 @@ namespace SyteZa
                                         slavePoints.Add(slavePoints[slavePoints.Count - 1]);
                                     }
 
-                                    for (var i = 0, trailerLine = Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel];
+                                    for (int i = 0, trailerLine = Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel];
                                         i < quantHaulSeek && trailerLine <= Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.LastSlaveTrailerGPSLabel];
                                         i++, trailerLine++)
                                     {
@@ -296,7 +296,7 @@ namespace SyteZa
                             // Each step up spends one point, which keeps the check at the top of
                             // this method in step with the levels.
                             ++Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
-                            SkillsLevelRefresh();
+                            ShowSkillPoints();
                         }
 
                         break;
@@ -307,7 +307,7 @@ namespace SyteZa
                             skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
                             Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill] = ++Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill];
                             ++Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
-                            SkillsLevelRefresh();
+                            ShowSkillPoints();
                         }
                         break;
                     case StringDefinitions.LongDistNameSkill:
@@ -316,7 +316,7 @@ namespace SyteZa
                             skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
                             Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill] = ++Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill];
                             ++Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
-                            SkillsLevelRefresh();
+                            ShowSkillPoints();
                         }
                         break;
                     case StringDefinitions.ForceNameSkill:
@@ -325,7 +325,7 @@ namespace SyteZa
                             skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
                             Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill] = ++Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill];
                             ++Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
-                            SkillsLevelRefresh();
+                            ShowSkillPoints();
                         }
                         break;
                     case StringDefinitions.UrgentNameSkill:
@@ -334,7 +334,7 @@ namespace SyteZa
                             skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
                             Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill] = ++Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill];
                             ++Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
-                            SkillsLevelRefresh();
+                            ShowSkillPoints();
                         }
                         break;
                 }
@@ -369,7 +369,7 @@ namespace SyteZa
                         Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.InteligenceNameSkill] = --Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.InteligenceNameSkill];
                         skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.InteligenceNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
                         --Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
-                        SkillsLevelRefresh();
+                        ShowSkillPoints();
                     }
                     break;
                 case StringDefinitions.AdrNameSkill:
@@ -379,7 +379,7 @@ namespace SyteZa
                         Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill] = --Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill];
                         skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
                         --Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
-                        SkillsLevelRefresh();
+                        ShowSkillPoints();
                     }
                     break;
                 case StringDefinitions.LongDistNameSkill:
@@ -388,7 +388,7 @@ namespace SyteZa
                         Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill] = --Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill];
                         skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
                         --Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
-                        SkillsLevelRefresh();
+                        ShowSkillPoints();
                     }
                     break;
                 case StringDefinitions.ForceNameSkill:
@@ -397,7 +397,7 @@ namespace SyteZa
                         Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill] = --Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill];
                         skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
                         --Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
-                        SkillsLevelRefresh();
+                        ShowSkillPoints();
                     }
                     break;
                 case StringDefinitions.UrgentNameSkill:
@@ -406,7 +406,7 @@ namespace SyteZa
                         Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill] = --Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill];
                         skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
                         --Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
-                        SkillsLevelRefresh();
+                        ShowSkillPoints();
                     }
                     break;
             }
@@ -434,7 +434,7 @@ namespace SyteZa
                     if (Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed < Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsEarned)
                     {
                         ++Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
-                        SkillsLevelRefresh();
+                        ShowSkillPoints();
                         Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerAdrSkills[sender] = true;
                     }
                     else
@@ -442,12 +442,12 @@ namespace SyteZa
                         // The handler is detached so that unchecking here does not re-enter this
                         // method through CheckedChanged and give back a point that was never
                         // taken.
-                        objSender.CheckedChanged -= itemCheck_CheckedChanged;
+                        objSender.CheckedChanged -= chkAdrSkill_CheckedChanged;
                         objSender.Checked = false;
                         objSender.BackgroundImage = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
                         // The off image is keyed by the checkbox name plus the off suffix.
                         objSender.Image = skillsOff[sender + StringDefinitions.OffKey];
-                        objSender.CheckedChanged += itemCheck_CheckedChanged;
+                        objSender.CheckedChanged += chkAdrSkill_CheckedChanged;
 
                         MessageBox.Show(Properties.TabsProfileMessages.SkillLevelNotAllowed, Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -462,7 +462,7 @@ namespace SyteZa
                 {
                     // Unchecking returns the point that checking spent.
                     --Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
-                    SkillsLevelRefresh();
+                    ShowSkillPoints();
                     Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerAdrSkills[sender] = false;
                 }
             }

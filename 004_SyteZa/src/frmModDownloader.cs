@@ -52,6 +52,7 @@ namespace SyteZa {
                 GameHomeDirPath = Path.Combine(GetGamesHomeFolder(_gameName), _gameName)
             };
 
+            dgvModsModDownloader.AutoGenerateColumns = false;
             cmbVersionsModDownloader.DisplayMember = nameof(ModPackage.ModPackageName);
             cmbVersionsModDownloader.DataSource = _packages;
             cmbVersionsModDownloader.SelectedIndex = -1;

@@ -324,7 +324,7 @@ namespace SyteZa
                     Properties.Settings.Default.IsFirstStart = true;
                     Properties.Settings.Default.IsSearchUpdateEnabled = false;
                     Properties.Settings.Default.BetaUpdate = false;
-                    Properties.Settings.Default.GameCodeSelected = SharedData.GameTernary.ETS2;
+                    Properties.Settings.Default.GameCodeSelected = Configuration.DefaultGameCode();
                     // 8.25 matches the smallest entry that FontFilling offers, so the combo box
                     // can select it on the next load.
                     Properties.Settings.Default.FontSize = 8.25f;

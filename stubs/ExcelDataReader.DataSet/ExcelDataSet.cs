@@ -21,7 +21,8 @@ namespace ExcelDataReader
                 while (reader.Read())
                 {
                     object[] values = new object[reader.FieldCount];
-                    reader.GetValues(values);
+                    for (int i = 0; i < values.Length; i++)
+                        values[i] = reader.GetValue(i);
                     table.Rows.Add(values);
                 }
             }

@@ -2,10 +2,8 @@
 // Steam id), Steam player summaries, player profiles, and the member API and page of a group.
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Net;
-using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json.Linq;
 
@@ -19,39 +17,36 @@ namespace WebServices
         /// <summary>Dates come as DateTime.ToString() of the caller's culture with '/' sent as '-'.</summary>
         static DateTime QueryDate(Call call, string key) => DateTime.Parse(call.Query[key].Replace('-', '/'), CultureInfo.CurrentCulture);
 
-        /// <summary>Mods changed on or before `work`; private ones only when workState is True. Each mod with a
-        /// file data/files/{ModCode}.scs gets the address and SHA-256 of that file.</summary>
+        /// <summary>Mods changed on or before `work`; private ones only when workState is True; download
+        /// fields completed from the files served (CompleteDownloads).</summary>
         [Route("GET", "^api/mods$")]
         static Reply Mods(Call call)
         {
             DateTime work = QueryDate(call, "work");
             bool all = call.Query["workState"] == bool.TrueString;
-            var mods = Rows("mods").Where(m => (DateTime)m["ModLastModified"] <= work && (all || !(bool)m["PrivateMod"])).Select(m => (JObject)m.DeepClone()).ToList();
-            foreach (JObject mod in mods)
-            {
-                string file = DataPath(Path.Combine("files", mod["ModCode"] + ".scs"));
-                if (!File.Exists(file)) continue;
-                mod["ModURL"] = call.BaseUrl + "files/" + Path.GetFileName(file);
-                using SHA256 sha = SHA256.Create();
-                mod["ModDownloadSHA256"] = BitConverter.ToString(sha.ComputeHash(File.ReadAllBytes(file))).Replace("-", "");
-            }
-            return Json(mods);
+            return Json(Rows("mods").Where(m => (DateTime)m["ModLastModified"] <= work && (all || !(bool)m["PrivateMod"])).Select(m => Completed(m, call)));
         }
 
-        [Route("GET", "^files/(?<name>[^/]+)$")]
-        static Reply ModFile(Call call)
+        static JObject Completed(JObject row, Call call)
         {
-            string file = DataPath(Path.Combine("files", Path.GetFileName(call.Match.Groups["name"].Value)));
-            return File.Exists(file) ? Bytes(File.ReadAllBytes(file), "application/octet-stream") : Status(404);
+            row = (JObject)row.DeepClone();
+            CompleteDownloads(row, call);
+            return row;
         }
 
-        /// <summary>Packages of the asked game; private ones only when workState is True.</summary>
+        /// <summary>Packages of the asked game (all games when empty); private ones only when workState is
+        /// True. Each listed ModCode is replaced by that mod's row.</summary>
         [Route("GET", "^api/packages$")]
         static Reply Packages(Call call)
         {
             QueryDate(call, "work");
             bool all = call.Query["workState"] == bool.TrueString;
-            return Json(Rows("packages").Where(p => (string)p["Game"] == call.Query["game"] && (all || !(bool)p["PrivatePackage"])));
+            string game = call.Query["game"];
+            var mods = Rows("mods");
+            var packages = Rows("packages").Where(p => (game == "" || (string)p["Game"] == game) && (all || !(bool)p["PrivatePackage"])).Select(p => Completed(p, call)).ToList();
+            foreach (JObject package in packages)
+                package["Mods"] = new JArray(package["Mods"].Select(m => mods.FirstOrDefault(r => (string)r["ModCode"] == (string)m["ModCode"]) is JObject row ? Completed(row, call) : m));
+            return Json(packages);
         }
 
         /// <summary>Donations recorded for a Steam id (none unless a test adds one to `donations`).</summary>

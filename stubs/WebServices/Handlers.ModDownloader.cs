@@ -39,7 +39,7 @@ namespace WebServices
             }
         }
 
-        /// <summary>A mod archive; one named in the test list `corrupt_archives` ({"Archive": name}) comes with its last byte changed.</summary>
+        /// <summary>A mod archive; once named in the test list `corrupt_archives` ({"Archive": name}), it comes once with its last byte changed.</summary>
         [Route("GET", "^mods/files/(?<name>[^/]+)$")]
         static Reply ModArchive(Call call)
         {
@@ -47,9 +47,13 @@ namespace WebServices
             string file = DataPath(Path.Combine("mods", name));
             if (!File.Exists(file)) return Status(404);
             byte[] data = File.ReadAllBytes(file);
-            bool corrupt;
-            lock (gate) corrupt = List("corrupt_archives").Any(c => (string)c["Archive"] == name);
-            if (corrupt) data[data.Length - 1] ^= 0xFF;
+            JToken corrupt;
+            lock (gate)
+            {
+                corrupt = List("corrupt_archives").FirstOrDefault(c => (string)c["Archive"] == name);
+                corrupt?.Remove();
+            }
+            if (corrupt != null) data[data.Length - 1] ^= 0xFF;
             return Bytes(data, "application/zip");
         }
 

@@ -10,7 +10,7 @@
 //
 // Test controls (for tests only): POST test/add/{name} appends the JSON object in the body to the
 // in-memory list `name` (e.g. members, donations, players); POST test/fail with a path prefix as body
-// makes the next request whose path starts with it answer 500.
+// makes the next request whose path and query start with it answer 500.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -87,7 +87,7 @@ namespace WebServices
                     Body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd(),
                     BaseUrl = $"http://127.0.0.1:{port}/"
                 };
-                reply = Failing(call.Path) ? Status(500) : Status(404);
+                reply = Failing(call.Path + request.Url.Query) ? Status(500) : Status(404);
                 if (reply.Status == 404)
                 {
                     foreach (var (route, method) in routes)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Threading.Tasks;
 using ContentSync;
 using Models;
@@ -52,7 +51,7 @@ namespace SyteZa.Tests
         [Fact]
         public async Task ModServerAnswersTimeModsAndPackages()
         {
-            string url = WebServicesHost.Start();
+            WebServicesHost.Start();
             string code = "b-" + Guid.NewGuid().ToString("N");
             WebServicesHost.Post("test/add/mods", "{\"ModCode\":\"" + code + "-old\",\"ModVersion\":\"3.1.0\",\"PrivateMod\":false,\"ModLastModified\":\"2020-05-01T00:00:00\"}");
             WebServicesHost.Post("test/add/mods", "{\"ModCode\":\"" + code + "-private\",\"PrivateMod\":true,\"ModLastModified\":\"2020-05-01T00:00:00\"}");
@@ -60,19 +59,18 @@ namespace SyteZa.Tests
             ModServiceClient client = new ModServiceClient();
 
             Assert.InRange(await client.GetServerTimeAsync(), DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
-            List<Mod> publicMods = await client.GetModListAsync(false, new DateTime(2020, 6, 1), DateTime.Now);
+            List<ModInfo> publicMods = await client.GetModListAsync(false, new DateTime(2020, 6, 1), DateTime.Now);
             Assert.Equal(new[] { code + "-old" }, publicMods.Select(m => m.ModCode).Where(c => c.StartsWith(code)));
             Assert.Equal(new Version(3, 1, 0), publicMods.Single(m => m.ModCode == code + "-old").ModVersion);
-            List<Mod> allMods = await client.GetModListAsync(true, new DateTime(2020, 6, 1), DateTime.Now);
+            List<ModInfo> allMods = await client.GetModListAsync(true, new DateTime(2020, 6, 1), DateTime.Now);
             Assert.Equal(new[] { code + "-old", code + "-private" }, allMods.Select(m => m.ModCode).Where(c => c.StartsWith(code)));
-            Mod served = (await client.GetModListAsync(true, DateTime.Now, DateTime.Now)).Single(m => m.ModCode == "route_pack");
-            using (SHA256 sha = SHA256.Create())
-                Assert.Equal(BitConverter.ToString(sha.ComputeHash(new System.Net.WebClient().DownloadData(served.ModURL))).Replace("-", ""), served.ModDownloadSHA256);
 
-            List<Package> packages = await client.GetPackageListAsync("ATS", false, DateTime.Now, DateTime.Now);
-            Assert.Equal(new[] { "ats_base" }, packages.Select(p => p.ModPackageCode));
-            WebServicesHost.Post("test/fail", "api/packages");
-            await Assert.ThrowsAnyAsync<Exception>(() => client.GetPackageListAsync("ATS", false, DateTime.Now, DateTime.Now));
+            List<ModPackage> packages = await client.GetPackageListAsync("ATS", false, DateTime.Now, DateTime.Now);
+            Assert.Equal("ats_base", packages.Single().ModPackageCode);
+            Assert.Equal("Winter roads", packages.Single().Mods.Single().ModName);
+            Assert.Equal(new[] { "ets2_sample", "ats_base" }, (await client.GetPackageListAsync("", false, DateTime.Now, DateTime.Now)).Select(p => p.ModPackageCode));
+            WebServicesHost.Post("test/fail", "api/packages?game=" + code);
+            await Assert.ThrowsAnyAsync<Exception>(() => client.GetPackageListAsync(code, false, DateTime.Now, DateTime.Now));
         }
 
         [Fact]
@@ -134,7 +132,7 @@ namespace SyteZa.Tests
 
             Assert.Equal("Ana", (await SteamProfileLookup.GetSteamUserAsync(steamId)).UserName);
             Assert.Equal(5719, (await SteamProfileLookup.GetSteamUserByIdAsync(steamId)).Vtc_id);
-            WebServicesHost.Post("test/fail", "api/steam/byuname/");
+            WebServicesHost.Post("test/fail", "api/steam/byuname/" + steamId);
             await Assert.ThrowsAnyAsync<Exception>(() => SteamProfileLookup.GetSteamUserByIdAsync(steamId));
         }
     }

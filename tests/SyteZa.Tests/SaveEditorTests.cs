@@ -1,0 +1,268 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Models;
+using SyteZa.Properties;
+using Xunit;
+
+namespace SyteZa.Tests
+{
+    /// <summary>
+    /// Save editor (issues 7-9): each job through frmMainForm's own methods, on a game folder made
+    /// here with two profiles (Alpha: saves 1 and 2, Beta: save 1) holding a text game.sii.
+    /// </summary>
+    [Collection("frmMainForm")]
+    public class SaveEditorTests : IDisposable
+    {
+        const string Game = "SiiNunit\n{\nbank : _nameless.b1 {\n money_account: 1000\n}\n\neconomy : _nameless.e1 {\n experience_points: 5000\n adr: 1\n long_dist: 1\n heavy: 0\n fragile: 0\n urgent: 0\n mechanical: 0\n garages: 2\n garages[0]: garage.berlin\n garages[1]: garage.paris\n visited_cities: 1\n visited_cities[0]: berlin\n visited_cities_count: 1\n visited_cities_count[0]: 3\n}\n\nplayer : _nameless.p1 {\n trailers: 1\n trailers[0]: _nameless.t1\n trucks: 1\n trucks[0]: _nameless.v1\n assigned_truck: _nameless.v1\n truck_placement: (1, 2, 3) (1; 0, 0, 0)\n trailer_placement: (4, 5, 6) (1; 0, 0, 0)\n slave_trailer_placements: 0\n assigned_trailer: _nameless.t1\n assigned_trailer_connected: true\n}\n\nvehicle : _nameless.v1 {\n fuel_relative: 0.5\n engine_wear: 0.2\n wheels_wear: 1\n wheels_wear[0]: 0.3\n}\n\ntrailer : _nameless.t1 {\n trailer_definition: _nameless.d1\n chassis_wear: 0.1\n}\n\ntrailer_def : _nameless.d1 {\n body_type: curtainside\n}\n\ngarage : garage.paris {\n vehicles: 0\n drivers: 0\n status: 0\n}\n\njob_offer_data : _nameless.j1 {\n target: \"x.berlin\"\n expiration_time: 123\n cargo: cargo.apples\n}\n\n}\n";
+
+        readonly string root = Path.Combine(Path.GetTempPath(), "SaveEditor" + Guid.NewGuid().ToString("N"));
+        readonly string alpha, save1;
+        readonly frmMainForm form;
+
+        public SaveEditorTests()
+        {
+            alpha = Profile("Alpha", "1", "2");
+            Profile("Beta", "1");
+            save1 = Path.Combine(alpha, "save", "1", "game.sii");
+            Settings.Default.IsETS2HomeDirEnabled = true;
+            Settings.Default.ETS2HomeDir = root;
+            Settings.Default.GameCodeSelected = "ETS2";
+            Settings.Default.SaveEditorBackupsFolder = Path.Combine(root, "backups");
+            form = new frmMainForm();
+            Get<ComboBox>("cboProfiles").SelectedIndex = 0;
+            Get<ComboBox>("cboSaves").SelectedValue = Path.GetDirectoryName(save1);
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        string Profile(string name, params string[] saves)
+        {
+            string folder = Path.Combine(root, "Euro Truck Simulator 2", "profiles", string.Concat(Encoding.UTF8.GetBytes(name).Select(b => b.ToString("X2"))));
+            foreach (string save in saves)
+            {
+                Directory.CreateDirectory(Path.Combine(folder, "save", save));
+                File.WriteAllText(Path.Combine(folder, "save", save, "game.sii"), Game);
+            }
+            File.WriteAllText(Path.Combine(folder, "profile.sii"), "SiiNunit\n{\nuser_profile : _nameless.u1 {\n profile_name: " + name + "\n}\n\n}\n");
+            return folder;
+        }
+
+        T Get<T>(string name) => (T)typeof(frmMainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        object Call(string name, params object[] args) => typeof(frmMainForm).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance)
+            .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(form, args);
+
+        SaveGame Data => frmMainForm.Globals.UserGameSavesData.SaveFile.SaveFileData;
+
+        /// <summary>Runs the action, answering every message box it shows; returns their captions.</summary>
+        static List<string> Answer(DialogResult answer, Action action)
+        {
+            List<string> captions = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
+            bool finished = false;
+            Thread answerer = new Thread(() =>
+            {
+                while (!Volatile.Read(ref finished))
+                {
+                    Form[] forms;
+                    try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch (InvalidOperationException) { continue; }
+                    foreach (Form box in forms.Where(f => f.GetType().Name == "MessageBoxForm" && seen.Add(f)))
+                    {
+                        lock (captions) captions.Add(box.Text);
+                        box.BeginInvoke(new Action(() => box.DialogResult = answer));
+                    }
+                    Thread.Sleep(50);
+                }
+            }) { IsBackground = true };
+            answerer.Start();
+            try { action(); } finally { Volatile.Write(ref finished, true); answerer.Join(); }
+            return captions;
+        }
+
+        /// <summary>The lines of save 1 that differ from the try save.</summary>
+        List<string> Changed()
+        {
+            string[] before = Game.Split('\n');
+            return File.ReadAllText(save1).Split('\n').Where((line, i) => i >= before.Length || line != before[i]).ToList();
+        }
+
+        void Read() => Call("ReadSaveFile");
+
+        [Fact]
+        public void ListsProfilesAndSaves_AndShowsTheLevel()
+        {
+            Assert.Equal(new[] { "Alpha", "Beta" }, ((System.Data.DataTable)Get<ComboBox>("cboProfiles").DataSource).Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+            Assert.Equal(2, Get<ComboBox>("cboSaves").Items.Count);
+            Read();
+            Assert.Equal(1000, Data.MoneyAccount);
+            Assert.Equal(6, Data.SkillPointsEarned);
+            Assert.Equal(2, Data.SkillPointsUsed);
+            Assert.StartsWith("Level 6", Get<Label>("lblConvoyLevel").Text);
+            Assert.Equal("curtainside", Get<TextBox>("txtTrailerBodyTypeName").Text);
+        }
+
+        [Fact]
+        public void WritesOnlyTheMoneyLine_ReloadsAndClears()
+        {
+            Read();
+            Get<TextBox>("txtMoneyAccount").Text = "2 500";
+            Call("SetMoneyAmount");
+            Call("WriteSaveFile");
+            Assert.Equal(new[] { " money_account: 2500" }, Changed());
+            Data.MoneyAccount = 7;
+            Call("ReloadSaveFile");
+            Assert.Equal(2500, Data.MoneyAccount);
+            Call("ClearFormData", false, 0);
+            Assert.Null(frmMainForm.Globals.UserGameSavesData.SaveFile);
+        }
+
+        [Fact]
+        public void Decrypt_LeavesATextSaveAsItIs()
+        {
+            frmMainForm.Globals.UserGameSavesData.SaveFileSelectedPath = Path.GetDirectoryName(save1);
+            frmDecryptSaveFile decrypt = new frmDecryptSaveFile("SII_Decrypt.dll");
+            decrypt.DecryptSaveFile_Load();
+            Assert.True(decrypt.WasAlreadyText && decrypt.DecryptEntitiesSaved && frmMainForm.Globals.UserGameSavesData.IsSaveFileDecrypted);
+            Assert.Equal(Game, File.ReadAllText(save1));
+        }
+
+        [Fact]
+        public void ProfileMenu_RenamesExportsDeletesAndImports()
+        {
+            string profiles = Path.GetDirectoryName(alpha), zip = Path.Combine(root, "alpha.zip");
+            Call("RenameProfile", "Gamma");
+            string gamma = Path.Combine(profiles, "47616D6D61");
+            Assert.False(Directory.Exists(alpha));
+            Assert.Contains(" profile_name: \"Gamma\"", File.ReadAllLines(Path.Combine(gamma, "profile.sii")));
+            Get<ComboBox>("cboProfiles").SelectedValue = gamma;
+            Call("ExportProfile", zip);
+            Assert.Equal(new[] { "Warning" }, Answer(DialogResult.Yes, () => Call("DeleteProfile")));
+            Assert.False(Directory.Exists(gamma));
+            Call("ImportProfile", zip);
+            Assert.True(File.Exists(Path.Combine(gamma, "save", "2", "game.sii")));
+        }
+
+        [Fact]
+        public void Backup_IsCreatedAndRestored()
+        {
+            List<int> progress = new List<int>();
+            Call("CreateBackup", new SyncProgress(progress.Add));
+            string zip = Directory.GetFiles(Path.Combine(root, "backups", "ETS2")).Single();
+            Assert.Equal(100, progress.Last());
+            File.WriteAllText(save1, "changed");
+            Answer(DialogResult.Yes, () => Call("RestoreBackup", zip));
+            Assert.Equal(Game, File.ReadAllText(save1));
+        }
+
+        class SyncProgress : IProgress<int>
+        {
+            readonly Action<int> report;
+            public SyncProgress(Action<int> report) { this.report = report; }
+            public void Report(int value) => report(value);
+        }
+
+        [Fact]
+        public void Skills_StopAtThePointsEarnedAndAtSix()
+        {
+            Read();
+            Button plus = new Button { Name = "long_dist_btnIncrease" };
+            List<string> boxes = Answer(DialogResult.OK, () => { for (int i = 0; i < 5; i++) Call("SkillPlus", plus); });
+            Assert.Equal(new[] { "Information" }, boxes);
+            Assert.Equal(5, Data.PlayerSkills["long_dist"]);
+            Data.SkillPointsEarned = 50;
+            Call("SkillPlus", plus);
+            Call("SkillPlus", plus);
+            Assert.Equal(6, Data.PlayerSkills["long_dist"]);
+            Call("SkillMinus", new Button { Name = "long_dist_btnDecrease" });
+            Call("SkillChecked", new CheckBox { Name = "adr1", Checked = true }, false);
+            Call("WriteSaveFile");
+            Assert.Equal(new[] { " adr: 3", " long_dist: 5" }, Changed());
+        }
+
+        [Fact]
+        public void MaxAndResetSkills_AndExperience()
+        {
+            Read();
+            Call("MaximizeSkills");
+            Assert.Equal(Data.SkillPointsEarned, Data.SkillPointsUsed);
+            Call("ResetSkills");
+            Assert.Equal(0, Data.SkillPointsUsed);
+            Get<TextBox>("txtEditValue").Text = "1000";
+            Call("AddExperience");
+            Call("WriteSaveFile");
+            Assert.Equal(new[] { " experience_points: 6000", " adr: 0", " long_dist: 0" }, Changed());
+        }
+
+        [Fact]
+        public void SaveWideEdits_ChangeTheirLines()
+        {
+            Read();
+            foreach (string job in new[] { "RepairVehicles", "RefuelVehicles", "ClearJobs", "UnlockAll" })
+            {
+                Call(job);
+            }
+            Call("WriteSaveFile");
+            string text = File.ReadAllText(save1);
+            foreach (string line in new[] { " fuel_relative: 1", " engine_wear: 0", " wheels_wear: 1\n wheels_wear[0]: 0", " chassis_wear: 0", " target: \"\"", " cargo: null",
+                " visited_cities: 2\n visited_cities[0]: berlin\n visited_cities[1]: paris\n visited_cities_count: 2\n visited_cities_count[0]: 3\n visited_cities_count[1]: 1",
+                " vehicles: 1\n vehicles[0]: null\n drivers: 1\n drivers[0]: null\n status: 1" })
+            {
+                Assert.Contains(line, text);
+            }
+            Call("SelectAllChecks", false);
+            Assert.Empty(Data.VisitedCities);
+        }
+
+        [Fact]
+        public void Trucks_AreAddedAndRemoved_TheTruckInUseStays()
+        {
+            Read();
+            Call("AddTruck");
+            Assert.Equal(2, frmMainForm.Globals.UserGameSavesData.SaveFile.SaveFileEditable.Count(l => l.StartsWith("vehicle : ")));
+            Call("RemoveTruck");
+            Assert.Equal(new[] { "Warning" }, Answer(DialogResult.OK, () => Call("RemoveTruck")));
+            Call("WriteSaveFile");
+            Assert.Empty(Changed());
+        }
+
+        List<string> Paste(string code) => Answer(DialogResult.OK, () => { Clipboard.SetText(code); Call("GPSPaste"); });
+
+        static string Code(string text) => Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
+
+        [Fact]
+        public void GpsCode_MovesTruckAndTrailer_OtherGameAndMalformedCodesAreRefused()
+        {
+            Read();
+            Assert.Equal(new[] { "Error" }, Paste(Code("SyteZaGPS#ATS#(9, 9, 9) (1; 0, 0, 0)")));
+            Assert.Equal(new[] { "Error" }, Paste("not a code!"));
+            Assert.Equal(new[] { "Error" }, Paste(Code("SyteZaGPS#ETS2")));
+            Call("WriteSaveFile");
+            Assert.Empty(Changed());
+            Assert.Equal(new[] { "Information" }, Paste(Code("SyteZaGPS#ETS2#(7, 7, 7) (1; 0, 0, 0)#(8, 8, 8) (1; 0, 0, 0)")));
+            Call("WriteSaveFile");
+            Assert.Equal(new[] { " truck_placement: (7, 7, 7) (1; 0, 0, 0)", " trailer_placement: (8, 8, 8) (1; 0, 0, 0)" }, Changed());
+        }
+
+        [Fact]
+        public void Convoy_PositionIsSavedExportedAndLoadedBack()
+        {
+            Read();
+            Call("SaveConvoy");
+            Call("ExportConvoy");
+            Assert.Equal("SyteZaGPS#ETS2#(1, 2, 3) (1; 0, 0, 0)#(4, 5, 6) (1; 0, 0, 0)", Encoding.UTF8.GetString(Convert.FromBase64String(Clipboard.GetText())));
+            Paste(Code("SyteZaGPS#ETS2#(7, 7, 7) (1; 0, 0, 0)#(8, 8, 8) (1; 0, 0, 0)"));
+            Answer(DialogResult.OK, () => Call("LoadConvoy"));
+            Assert.Equal("(1, 2, 3) (1; 0, 0, 0)", Data.TruckPlacement);
+        }
+    }
+}

@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Models;
+using SyteZa.Properties;
+using Xunit;
+
+namespace SyteZa.Tests
+{
+    /// <summary>
+    /// Start-up, checks, updater and account of the main window (issues 3, 10, 11), run through the
+    /// form's own start-up against the web-services stand-in.
+    /// </summary>
+    public class StartupTests
+    {
+        class Run
+        {
+            public frmMainForm Form;
+            public bool ClosedItself;
+            public readonly List<string> Boxes = new List<string>();
+            public readonly HashSet<string> Seen = new HashSet<string>();
+        }
+
+        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        static void Call(object o, string name) => o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, name.EndsWith("_Click") || name.EndsWith("_Load") ? new object[] { null, EventArgs.Empty } : null);
+
+        static UserInformation User => frmMainForm.of.UserInformation;
+
+        /// <summary>A new user in a new data folder; the stand-in knows its Steam player.</summary>
+        static string NewUser()
+        {
+            string url = WebServicesHost.Start(), id = "7656" + DateTime.Now.Ticks.ToString().Substring(5);
+            Settings s = Settings.Default;
+            s.DataFolderName = Path.Combine(Path.GetTempPath(), "M2b-" + id);
+            s.VTLogInstallationRelativePath = Path.Combine(s.DataFolderName, "VTLog", "VTLogClient.json");
+            s.IsFirstStart = s.IsSearchUpdateEnabled = s.IsVtcUserValid = false;
+            s.BannedCount = 0;
+            s.SteamId = id;
+            WebServicesHost.Post("test/add/steam_players", $"{{\"steamid\":\"{id}\",\"personaname\":\"Driver {id}\",\"avatarfull\":\"{url}avatars/{id}\"}}");
+            return id;
+        }
+
+        /// <summary>The text of a message box (Mono draws it itself) or of every control of a dialog.</summary>
+        static string Text(Form box)
+        {
+            string text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string;
+            IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+            return box.Text + "|" + (text ?? string.Join("|", All(box).Select(c => c.Text + (c is PictureBox p && p.Image != null ? "[picture]" : ""))));
+        }
+
+        /// <summary>
+        /// Starts the main window and answers its dialogs (No unless <paramref name="answer"/> says
+        /// otherwise); once <paramref name="ready"/> holds runs <paramref name="then"/>, and closes the
+        /// window once <paramref name="done"/> holds.
+        /// </summary>
+        static Run Start(Func<Run, bool> ready, Action<frmMainForm> then = null, Func<Run, bool> done = null, Func<string, DialogResult> answer = null)
+        {
+            Run run = new Run();
+            Exception error = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    frmMainForm form = run.Form = new frmMainForm();
+                    bool closing = false, started = false;
+                    DateTime end = DateTime.Now.AddSeconds(40);
+                    HashSet<Form> answered = new HashSet<Form>();
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    form.FormClosed += (s, e) => { run.ClosedItself = !closing; timer.Stop(); };
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            run.Seen.Add(box.Name);
+                            if (box != form && box.Modal && answered.Add(box))
+                            {
+                                string text = Text(box);
+                                run.Boxes.Add(text);
+                                box.BeginInvoke(new Action(() => box.DialogResult = answer?.Invoke(text) ?? DialogResult.No));
+                            }
+                        }
+
+                        if (!started && ready(run))
+                        {
+                            started = true;
+                            then?.Invoke(form);
+                        }
+
+                        if ((started && (done ?? ready)(run)) || DateTime.Now > end)
+                        {
+                            closing = true;
+                            timer.Stop();
+                            frmMainForm.of.UserConfiguration.IsExitConfirmationEnabled = false;
+                            form.Close();
+                        }
+                    };
+                    timer.Start();
+                    Application.Run(form);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            Assert.Null(error);
+            return run;
+        }
+
+        static bool Panel(Run run) => User?.SteamApiPlayer != null && Field<Label>(run.Form, "nc").Text.Contains(User.SteamApiPlayer.PersonaName);
+
+        [Fact]
+        public void NewUser_StartUpRunsToTheEndAsNonMemberAndStaysOpen()
+        {
+            string id = NewUser();
+            Run run = Start(r => Panel(r) && r.Boxes.Any(b => b.Contains(frmUserAccountInfoMessages.DonationInvalidExternalUser)));
+
+            Assert.False(run.ClosedItself);
+            Assert.Contains("frmSplashScreen", run.Seen);
+            Assert.Equal("Driver " + id + " (" + id + ")", Field<Label>(run.Form, "nc").Text);
+            Assert.False(User.IsVTLogVtcMember || Settings.Default.IsVtcUserValid || User.IsUserEnabled);
+            Assert.False(Field<Button>(run.Form, "fixEditedModelButton").Enabled);
+            Assert.Contains(id, File.ReadAllText(Directory.GetFiles(ConstantValues.VTLogExceptionDirectoryPath).Single()));
+        }
+
+        [Fact]
+        public void Member_IsConfirmedAndBannedTruckersMpAccountIsTold()
+        {
+            string id = NewUser();
+            WebServicesHost.Post("test/add/members", $"{{\"steam_id\":\"{id}\",\"username\":\"m{id}\",\"vtc_id\":5719,\"member_since\":\"2024-03-01T00:00:00\"}}");
+            WebServicesHost.Post("test/add/players", $"{{\"id\":7,\"name\":\"tmp{id}\",\"steamID\":\"{id}\",\"banned\":true,\"vtc\":{{\"id\":175,\"name\":\"VTLog\",\"inVTC\":true}}}}");
+            Run run = Start(r => Settings.Default.BannedCount == 1);
+
+            Assert.False(run.ClosedItself);
+            Assert.True(User.IsVTLogVtcMember && User.IsTmpVtcMember && Settings.Default.IsVtcUserValid);
+            Assert.Equal(new DateTime(2024, 3, 1), User.VtcAcceptationDate);
+            Assert.True((DateTime.Now - Settings.Default.LastLogin).TotalMinutes < 5);
+            Assert.Contains(run.Boxes, b => b.StartsWith(frmUserAccountInfoMessages.BannedTitle));
+        }
+
+        [Fact]
+        public void TruckersMpPlayerOfAnotherCompany_IsLoggedAndWarned()
+        {
+            string id = NewUser();
+            WebServicesHost.Post("test/add/players", $"{{\"id\":8,\"name\":\"tmp{id}\",\"steamID\":\"{id}\",\"banned\":false,\"vtc\":{{\"id\":9,\"name\":\"Other Co\",\"inVTC\":true}}}}");
+            bool? member = null;
+            Start(Panel, async f => member = await f.UserHasTruckersMpAccount(), r => member != null);
+
+            Assert.False(member);
+            Assert.False(User.IsTmpVtcMember);
+            string log = File.ReadAllText(Directory.GetFiles(Models.Forms.App.AppSettings.LogFolderName).Single());
+            Assert.Contains(id, log);
+            Assert.Contains("tmp" + id, log);
+        }
+
+        [Fact]
+        public void Donor_UnlocksTheDonorToolsWithoutWarning()
+        {
+            string id = NewUser();
+            WebServicesHost.Post("test/add/donations", $"{{\"SteamId\":\"{id}\",\"UserName\":\"d\",\"DonationDate\":\"{DateTime.Now:s}\",\"DonationPlatform\":\"PayPal\"}}");
+            Run run = Start(r => Field<Button>(r.Form, "fixEditedModelButton").Enabled);
+
+            Assert.True(User.IsUserEnabled && User.EvneDorDonation.IsValidDonation);
+            Assert.False(Field<ToolStripButton>(run.Form, "ExportModFolderButton").Visible);
+            Assert.DoesNotContain(run.Boxes, b => b.Contains(frmUserAccountInfoMessages.DonationInvalidExternalUser));
+        }
+
+        [Fact]
+        public void FailedCheck_GivesFiveDaysOfflineGraceThenLocksOut()
+        {
+            foreach (int days in new[] { 2, 6 })
+            {
+                string id = NewUser();
+                // A reply the member client cannot read makes the check fail, as when offline.
+                WebServicesHost.Post("test/add/members", $"{{\"steam_id\":\"{id}\",\"vtc_id\":5719,\"member_since\":\"unreadable\"}}");
+                Settings.Default.IsVtcUserValid = true;
+                Settings.Default.LastLogin = DateTime.Now.AddDays(-days);
+                Run run = Start(r => r.ClosedItself || Panel(r));
+
+                Assert.Equal(days >= 5, run.ClosedItself);
+                Assert.Equal(days >= 5 ? "" : id, Settings.Default.SteamId);
+                Assert.Equal(days >= 5, run.Boxes.Any(b => b.Contains(frmMainMessages.TruckersMpLastLoginError)));
+            }
+        }
+
+        [Fact]
+        public void AccountDialogShowsSteamNameAndAvatar_LogOutClearsThem()
+        {
+            string id = NewUser();
+            Run run = Start(Panel, f => { Call(f, "AccountSettings"); Call(f, "UserAccountLogOut"); }, r => User.SteamApiPlayer == null,
+                t => t.Contains(frmMainMessages.TruckersMPLogout) ? DialogResult.Yes : DialogResult.No);
+
+            Assert.Contains(run.Boxes, b => b.Contains("Driver " + id) && b.Contains("[picture]"));
+            Assert.Equal("", Settings.Default.SteamId);
+            Assert.Equal(StartupTexts.UserNotSignedIn, Field<Label>(run.Form, "nc").Text);
+        }
+
+        [Fact]
+        public void UpdateOffered_AndServerOrderedBackupIsUploaded()
+        {
+            NewUser();
+            string databases = a.bq.bct();
+            Directory.CreateDirectory(databases);
+            File.WriteAllText(Path.Combine(databases, "local.db"), "rows");
+            Settings.Default.IsSearchUpdateEnabled = true;
+            WebServicesHost.Post("test/add/updates", $"{{\"version\":\"99.0.0\",\"downloadUrl\":\"vtlog/download\",\"steamEts2Version\":\"1.50.1\",\"uploadBackup\":true,\"deleteDatabases\":true,\"deleteDate\":\"{DateTime.Now:s}\"}}");
+            Run run = Start(r => r.Boxes.Any(b => b.Contains(frmMainMessages.UploadingBackupComplete)), answer: t => t.Contains(frmUpdaterMessages.UpdateAvailable) ? DialogResult.Yes : DialogResult.No);
+
+            Assert.Contains(run.Boxes, b => b.StartsWith(SharedMessages.TitleUpdate + "|") && b.Contains("99.0.0"));
+            Assert.True(Settings.Default.DataBaseUploaded && Settings.Default.DataBaseUploadedBeforeDelete);
+            Assert.False(Directory.Exists(databases) || Directory.Exists(a.bq.bsp()));
+            Assert.Equal("1.50.1", frmMainForm.of.UserConfiguration.SteamEts2Version);
+            string uploads = new WebClient().DownloadString(Settings.Default.WebServicesUrl + "backup/uploads");
+            Assert.Contains("SyteZa_auto_", uploads);
+        }
+
+        [Fact]
+        public void HelpAbout_ShowsTheVersion()
+        {
+            NewUser();
+            Run run = Start(Panel, f => Call(f, "tsmiAbout_Click"), r => r.Boxes.Any(b => b.StartsWith("About|")));
+            Assert.Contains(run.Boxes, b => b == "About|" + Application.ProductVersion);
+        }
+
+        [Fact]
+        public void EveryLoggerWritesTheOneLogTheErrorLogWindowShowsClearsAndExports()
+        {
+            NewUser();
+            NewLogger.Error("n1"); NovaLog.Error("n2"); Logger.UnhandledExceptionHandler("n3"); ActionsLog.WriteExceptionLog("n4");
+            ExceptionLogger.LogError("n5"); SharedData.LogError("n6"); Utils.LogUtils.LogWarning("n7");
+            using (frmErrorLogFile form = new frmErrorLogFile())
+            {
+                Call(form, "frmErrorLogFile_Load");
+                string shown = Field<TextBox>(form, "txtErrorLogFileBox").Text;
+                Assert.All(Enumerable.Range(1, 7), i => Assert.Contains("n" + i, shown));
+
+                string desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                Directory.CreateDirectory(desktop);
+                Call(form, "btnSaveErrorLogFile_Click");
+                string export = Path.Combine(desktop, ConstantValues.LogFileExceptionFormatStart + DateTime.Now.ToString(ConstantBehavior.DateFileFormat) + ConstantValues.LogFileExceptionExtension);
+                Assert.Contains("n7", File.ReadAllText(export));
+                File.Delete(export);
+
+                Call(form, "btnClearErrorLogFile_Click");
+                Assert.False(File.Exists(ConstantValues.LogFileExceptionPath));
+                Assert.Equal("", Field<TextBox>(form, "txtErrorLogFileBox").Text);
+            }
+        }
+    }
+}
