@@ -7,6 +7,19 @@ namespace SyteZa.Properties
     /// </summary>
     internal sealed partial class Settings
     {
+        /// <summary>
+        /// Mono writes an empty value for every setting not changed since the start, so each loaded
+        /// value is marked changed first: a restart then reads back every setting.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsPropertyValue value in PropertyValues)
+            {
+                value.PropertyValue = value.PropertyValue;
+            }
+            base.Save();
+        }
+
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool IsSearchUpdateEnabled
         {

@@ -45,7 +45,8 @@ namespace SyteZa
     public static partial class LegacyMessages
     {
         public const string HPI_INFO_SELECT_GAME_HOME_DIR = "Select the folder that holds the game folder of ";
-        public const string LBT_INFO_SELECT_RESTORE_PATH = "Database backup (*.db)|*.db|All files (*.*)|*.*";
+        /// <summary>File filter of the database restore ("text|*.ext").</summary>
+        public static string LBT_INFO_SELECT_RESTORE_PATH => Properties.Settings.Default.LBT_INFO_SELECT_RESTORE_PATH;
     }
 
     public static partial class Messages

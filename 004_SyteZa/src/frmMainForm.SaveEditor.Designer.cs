@@ -80,10 +80,10 @@ namespace SyteZa
             rbEts2.CheckedChanged += rbGame_CheckedChanged;
             rbAts.CheckedChanged += rbGame_CheckedChanged;
             cboProfiles = SeCombo(nameof(cboProfiles), null, null);
-            cboProfiles.Width = 200;
+            cboProfiles.Width = 150;
             cboProfiles.SelectedIndexChanged += cboProfiles_SelectedIndexChanged;
             cboSaves = SeCombo(nameof(cboSaves), null, null);
-            cboSaves.Width = 200;
+            cboSaves.Width = 150;
             cboSaves.SelectedIndexChanged += cboSaves_SelectedIndexChanged;
             picLogo = new PictureBox { Name = nameof(picLogo), Size = new Size(32, 32), SizeMode = PictureBoxSizeMode.Zoom };
             picLogo.Click += picLogo_Click;
@@ -91,7 +91,8 @@ namespace SyteZa
                 btnRefreshProfiles = SeButton(nameof(btnRefreshProfiles), "Refresh", btnRefreshProfiles_Click),
                 SeCaption("Save"), cboSaves,
                 btnReadSave = SeButton(nameof(btnReadSave), "Read save", btnReadSave_Click),
-                btnWriteSave = SeButton(nameof(btnWriteSave), "Write save", btnWriteSave_Click),
+                btnWriteSave = SeButton(nameof(btnWriteSave), "Write save", btnWriteSave_Click));
+            SeGroup("Save file",
                 btnDecryptSave = SeButton(nameof(btnDecryptSave), "Decrypt save", btnDecryptSave_Click),
                 btnClearForm = SeButton(nameof(btnClearForm), "Clear", btnClearForm_Click), picLogo);
 
@@ -108,12 +109,13 @@ namespace SyteZa
             txtEditValue = new TextBox { Name = nameof(txtEditValue), Width = 80 };
             txtEditValue.TextChanged += txtEditValue_TextChanged;
             txtEditValue.KeyPress += txtEditValue_KeyPress;
-            SeGroup("Player", SeCaption("Level"), tlpLevelConvoyData, SeCaption("Level colour"), cboNextLevelColor,
+            SeGroup("Player", SeCaption("Level"), tlpLevelConvoyData, SeCaption("Level colour"), cboNextLevelColor);
+            SeGroup("Money and experience",
                 SeCaption("Money"), txtMoneyAccount, btnAddMoney = SeButton(nameof(btnAddMoney), "Set money", btnAddMoney_Click),
                 SeCaption("Experience"), txtEditValue, btnAddExperience = SeButton(nameof(btnAddExperience), "Add experience", btnAddExperience_Click));
 
             // Skills: one row per levelled skill (caption, minus, six steps, plus), then the ADR boxes.
-            tlpSkills = new TableLayoutPanel { Name = nameof(tlpSkills), AutoSize = true, ColumnCount = 9 };
+            tlpSkills = new TableLayoutPanel { Name = nameof(tlpSkills), AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, ColumnCount = 9 };
             string[] skills = { StringDefinitions.AdrNameSkill, StringDefinitions.LongDistNameSkill, StringDefinitions.ForceNameSkill,
                 StringDefinitions.UrgentNameSkill, StringDefinitions.InteligenceNameSkill };
             for (int row = 0; row < skills.Length; row++)
@@ -128,7 +130,7 @@ namespace SyteZa
                 }
                 tlpSkills.Controls.Add(SeButton(skills[row] + StringDefinitions.SkillButtonSufix + "Increase", "+", btnSkillIncrease_Click), 8, row);
             }
-            FlowLayoutPanel adrBoxes = new FlowLayoutPanel { AutoSize = true };
+            FlowLayoutPanel adrBoxes = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
             for (int bit = 0; bit < 6; bit++)
             {
                 CheckBox adrBox = new CheckBox { Name = StringDefinitions.AdrCheckPrefix + bit, Text = "ADR " + (bit + 1), AutoSize = true };
@@ -137,7 +139,8 @@ namespace SyteZa
                 adrBoxes.Controls.Add(adrBox);
             }
             lblSpStatus = new Label { Name = nameof(lblSpStatus), AutoSize = true };
-            SeGroup("Skills", tlpSkills, adrBoxes, SeCaption("Free points"), lblSpStatus,
+            SeGroup("Skills", tlpSkills);
+            SeGroup("ADR and points", adrBoxes, SeCaption("Free points"), lblSpStatus,
                 btnMaxSkills = SeButton(nameof(btnMaxSkills), "Max skills", btnMaxSkills_Click),
                 btnResetSkills = SeButton(nameof(btnResetSkills), "Reset skills", btnResetSkills_Click));
 
@@ -162,7 +165,8 @@ namespace SyteZa
             cboSkin = SeCombo(nameof(cboSkin), null, cboSkin_Enter, cboSkin_Leave);
             SeGroup("Player name", SeCaption("Nationality"), cboNationality, SeCaption("Given name"), cboGivenName,
                 SeCaption("Family name"), cboFamilyName, SeCaption("Gender"), cboGender, SeCaption("Face"), cboSkin,
-                btnRandomGivenName = SeButton(nameof(btnRandomGivenName), "Random", btnRandomGivenName_Click),
+                btnRandomGivenName = SeButton(nameof(btnRandomGivenName), "Random", btnRandomGivenName_Click));
+            SeGroup("Apply name",
                 btnApplyPlayerName = SeButton(nameof(btnApplyPlayerName), "Apply name", btnApplyPlayerName_Click));
 
             lblFaction = SeCaption("Faction");
@@ -176,8 +180,8 @@ namespace SyteZa
             cboLogoCategory = SeCombo(nameof(cboLogoCategory), cboLogoCategory_SelectedIndexChanged, null);
             cboPlayerLogo = SeCombo(nameof(cboPlayerLogo), cboPlayerLogo_SelectedIndexChanged, cboPlayerLogo_Enter, cboPlayerLogo_Leave);
             SeGroup("Company", lblFaction, cboFaction, lblSubfaction, cboSubfaction, SeCaption("Division"), cboDivision,
-                SeCaption("Unit"), cboUnit, btnApplyFaction = SeButton(nameof(btnApplyFaction), "Apply company", btnApplyFaction_Click),
-                SeCaption("Brand"), cboRank, SeCaption("Map"), cboRole, SeCaption("Logo category"), cboLogoCategory,
+                SeCaption("Unit"), cboUnit, btnApplyFaction = SeButton(nameof(btnApplyFaction), "Apply company", btnApplyFaction_Click));
+            SeGroup("Profile", SeCaption("Brand"), cboRank, SeCaption("Map"), cboRole, SeCaption("Logo category"), cboLogoCategory,
                 SeCaption("Logo"), cboPlayerLogo, btnRandomPlayerLogo = SeButton(nameof(btnRandomPlayerLogo), "Random logo", btnRandomPlayerLogo_Click));
 
             // Fleet.
@@ -190,7 +194,8 @@ namespace SyteZa
             cboTrailerBodyType = SeCombo(nameof(cboTrailerBodyType), null, cboTrailerBodyType_Enter, cboTrailerBodyType_Leave);
             txtTrailerBodyTypeName = new TextBox { Name = nameof(txtTrailerBodyTypeName), Width = 150, ReadOnly = true };
             SeGroup("Trailers and trucks", lblLocation, cboLocation, lblBusinessCenter, cboBusinessCenter, SeCaption("Company"), cboBase,
-                SeCaption("Trailer"), cboTrailer, SeCaption("Body"), cboTrailerBodyType, txtTrailerBodyTypeName,
+                SeCaption("Trailer"), cboTrailer);
+            SeGroup("Fleet", SeCaption("Body"), cboTrailerBodyType, txtTrailerBodyTypeName,
                 btnAddTrailer = SeButton(nameof(btnAddTrailer), "Add trailer", btnAddTrailer_Click),
                 btnRemoveTrailer = SeButton(nameof(btnRemoveTrailer), "Remove trailer", btnRemoveTrailer_Click),
                 btnAddTruck = SeButton(nameof(btnAddTruck), "Add truck", btnAddTruck_Click),
@@ -201,7 +206,8 @@ namespace SyteZa
             cboConvoySize = SeCombo(nameof(cboConvoySize), cboConvoySize_SelectedIndexChanged, cboConvoySize_Enter, cboConvoySize_Leave);
             cboConvoyLocation = SeCombo(nameof(cboConvoyLocation), cboConvoyLocation_SelectedIndexChanged, null);
             SeGroup("Convoy", SeCaption("Type"), cboConvoyType, SeCaption("Size"), cboConvoySize, SeCaption("Meeting point"), cboConvoyLocation,
-                btnApplyConvoy = SeButton(nameof(btnApplyConvoy), "Move to meeting point", btnApplyConvoy_Click),
+                btnApplyConvoy = SeButton(nameof(btnApplyConvoy), "Move to meeting point", btnApplyConvoy_Click));
+            SeGroup("Position",
                 btnSaveConvoy = SeButton(nameof(btnSaveConvoy), "Save position", btnSaveConvoy_Click),
                 btnLoadConvoy = SeButton(nameof(btnLoadConvoy), "Load position", btnLoadConvoy_Click),
                 btnExportConvoy = SeButton(nameof(btnExportConvoy), "Copy GPS code", btnExportConvoy_Click),
@@ -255,11 +261,18 @@ namespace SyteZa
 
         private void SeGroup(string text, params Control[] controls)
         {
-            GroupBox groupBox = new GroupBox { Text = text, AutoSize = true, MaximumSize = new Size(760, 0) };
-            FlowLayoutPanel flow = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, MaximumSize = new Size(740, 0) };
+            GroupBox groupBox = new GroupBox { Text = text };
+            FlowLayoutPanel flow = new FlowLayoutPanel { Location = new Point(6, 18), AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
             flow.Controls.AddRange(controls);
             groupBox.Controls.Add(flow);
+            FitGroup(flow);
             flpSaveEditor.Controls.Add(groupBox);
+        }
+
+        /// <summary>Sizes a group to its row of controls (a GroupBox does not follow its content under Mono).</summary>
+        private static void FitGroup(Control flow)
+        {
+            flow.Parent.Size = new Size(flow.PreferredSize.Width + 40, flow.PreferredSize.Height + 26);
         }
     }
 }

@@ -273,6 +273,7 @@ namespace SyteZa
             }
             SubscribeChecksGridEvents();
             tlpChecksGrid.ResumeLayout();
+            FitGroup(tlpChecksGrid.Parent);
         }
 
         private void ColorCheck(CheckBox cityBox)
@@ -446,6 +447,10 @@ namespace SyteZa
             if (familyName != null)
             {
                 cboFamilyName.SelectedValue = familyName;
+            }
+            if (cboFamilyName.SelectedIndex < 0 && cboFamilyName.Items.Count > 0)
+            {
+                cboFamilyName.SelectedIndex = 0;
             }
             cboGivenName.SelectedIndexChanged -= cboGivenName_SelectedIndexChanged;
             cboGivenName.SelectedIndexChanged += cboGivenName_SelectedIndexChanged;

@@ -84,7 +84,7 @@ namespace AltoHttp
                 {
                     response.EnsureSuccessStatusCode();
                     string name = response.Content.Headers.ContentDisposition?.FileNameStar ?? response.Content.Headers.ContentDisposition?.FileName;
-                    name = string.IsNullOrEmpty(name) ? Path.GetFileName(new Uri(url).LocalPath) : name.Trim('"');
+                    name = Path.GetFileName(string.IsNullOrEmpty(name) ? new Uri(url).LocalPath : name.Trim('"'));
                     Info = new ResourceInfo { ServerFileName = name, Length = response.Content.Headers.ContentLength ?? 0 };
                     DownloadInfoReceived?.Invoke(this, EventArgs.Empty);
 

@@ -6,6 +6,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Security.Cryptography;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace WebServices
@@ -13,12 +14,16 @@ namespace WebServices
     static partial class Program
     {
         /// <summary>
-        /// Completes a catalogue row from the files served: a mod with "Archive" gets ModURL,
+        /// Completes a catalogue row from data/downloads.json and the files served: a mod with "Archive" gets ModURL,
         /// ModDownloadSHA256 and ModFileSHA256; each part with "Archive" gets FileURL, FileDownloadSHA256
         /// and FileSHA256; a package with "StandaloneProfile" gets StandaloneProfileUrl.
         /// </summary>
         public static void CompleteDownloads(JObject row, Call call)
         {
+            // data/downloads.json adds the downloader's fields to the catalogue row of the same ModCode / ModPackageCode.
+            JObject extra;
+            lock (gate) extra = List("downloads").OfType<JObject>().FirstOrDefault(d => d["ModCode"] != null ? (string)d["ModCode"] == (string)row["ModCode"] : (string)d["ModPackageCode"] == (string)row["ModPackageCode"]);
+            if (extra != null) row.Merge(extra, new JsonMergeSettings { MergeArrayHandling = MergeArrayHandling.Merge });
             if (row["Archive"] != null)
             {
                 string archive = (string)row["Archive"];

@@ -208,7 +208,7 @@ namespace SyteZa.Tests
             File.WriteAllText(profileFile, "SiiNunit\n{\nuser_profile : _nameless.1 {\n profile_name: My\n active_mods: 3\n active_mods[0]: \"sample_trucks-1.0|Sample trucks\"\n active_mods[1]: \"sample_map-0-1.0|Sample map\"\n active_mods[2]: \"other_mod|Other\"\n cached_stats: 0\n}\n\n}\n");
             frmModManager form = new frmModManager(new SelectedGame { GameName = Ets2, GameHomeDirPath = Path.Combine(root, Ets2) }, new ProfileData2 { ProfileName = "My", ProfileSelectedPath = profileDir });
             form.Show();
-            Assert.True(Wait(() => Get<List<CatalogMod>>(form, "modList")?.FirstOrDefault()?.IdMod == 4));
+            Assert.True(Wait(() => Get<List<CatalogMod>>(form, "modList")?.FirstOrDefault()?.ModCode == "sample_trucks"));
             return form;
         }
 
@@ -221,7 +221,8 @@ namespace SyteZa.Tests
 
             Answer(DialogResult.OK, () => Call(form, "CopyModListActive"));
             string code = Encoding.UTF8.GetString(Convert.FromBase64String(Clipboard.GetText()));
-            Assert.Equal($"ModManager\n{Ets2}\n4|sample_trucks|Sample trucks\n5|sample_map|Sample map\n3|other_mod|Other\n", code.Replace("\r", ""));
+            List<CatalogMod> list = Get<List<CatalogMod>>(form, "modList");
+            Assert.Equal($"ModManager\n{Ets2}\n{list[0].IdMod}|sample_trucks|Sample trucks\n{list[1].IdMod}|sample_map|Sample map\n3|other_mod|Other\n", code.Replace("\r", ""));
         }
 
         [Fact]

@@ -33,6 +33,10 @@ namespace SyteZa.Tests
             File.WriteAllText(script, "define e = Character(\"Eileen\")\n\nlabel start:\n    e \"Hello there.\"\n    \"It is a quiet day.\"\n    e \"See you.\"\n    return\n");
             File.WriteAllText(Path.Combine(game, "game", "other.rpy"), "label other:\n    e \"Another line.\"\n    return\n");
             File.WriteAllText(tl, "# game/script.rpy:4\ntranslate french " + RenPySyntax.Id("start", "e \"Hello there.\"") + ":\n\n    # e \"Hello there.\"\n    e \"Bonjour.\"\n");
+            Settings.Default.RenPyVSCodePath = "code";
+            Settings.Default.RenPyLauncherPath = "renpy.sh";
+            Settings.Default.RenPySheetsPath = "sheets/rows";
+            Settings.Default.RenPyFlagLanguages = "english,french,german";
             form.RenPyAskFolder = () => game;
             form.RenPyMessage = (text, buttons) => { messages.Add(text); return DialogResult.Yes; };
             form.RenPyStart = (file, arguments) => started.Add(file + " " + arguments);

@@ -30,6 +30,7 @@ namespace SyteZa.Tests
             alpha = Profile("Alpha", "1", "2");
             Profile("Beta", "1");
             save1 = Path.Combine(alpha, "save", "1", "game.sii");
+            Settings.Default.UpgradeSettings = false;
             Settings.Default.IsETS2HomeDirEnabled = true;
             Settings.Default.ETS2HomeDir = root;
             Settings.Default.GameCodeSelected = "ETS2";
@@ -53,7 +54,7 @@ namespace SyteZa.Tests
                 Directory.CreateDirectory(Path.Combine(folder, "save", save));
                 File.WriteAllText(Path.Combine(folder, "save", save, "game.sii"), Game);
             }
-            File.WriteAllText(Path.Combine(folder, "profile.sii"), "SiiNunit\n{\nuser_profile : _nameless.u1 {\n profile_name: " + name + "\n}\n\n}\n");
+            File.WriteAllText(Path.Combine(folder, "profile.sii"), "SiiNunit\n{\nuser_profile : _nameless.u1 {\n face: 0\n male: false\n company_name: \"\"\n profile_name: " + name + "\n}\n\n}\n");
             return folder;
         }
 
@@ -263,6 +264,35 @@ namespace SyteZa.Tests
             Paste(Code("SyteZaGPS#ETS2#(7, 7, 7) (1; 0, 0, 0)#(8, 8, 8) (1; 0, 0, 0)"));
             Answer(DialogResult.OK, () => Call("LoadConvoy"));
             Assert.Equal("(1, 2, 3) (1; 0, 0, 0)", Data.TruckPlacement);
+        }
+
+        [Fact]
+        public void Identity_CascadesFromTheWorkbook_AndIsWrittenIntoTheProfile()
+        {
+            Read();
+            Get<ComboBox>("cboNationality").SelectedValue = "fr";
+            Assert.Equal(new[] { "Pierre", "Martin" }, new[] { Get<ComboBox>("cboGivenName").Text, Get<ComboBox>("cboFamilyName").Text });
+            Get<ComboBox>("cboFaction").SelectedValue = "1";
+            Assert.Equal("Unit 1", Get<ComboBox>("cboUnit").Text);
+            Call("ApplyPlayerName");
+            Call("ApplyFaction");
+            Assert.Equal(new[] { " face: 0", " male: true", " company_name: \"Unit 1 North Road freight Logistics group\"", " profile_name: \"Pierre Martin\"" },
+                File.ReadAllLines(Path.Combine(alpha, "profile.sii")).Skip(3).Take(4));
+        }
+
+        [Fact]
+        public void Trailers_CascadeAndAreAddedAndRemoved_ConvoyMovesTheTruck()
+        {
+            Read();
+            Get<ComboBox>("cboLocation").SelectedValue = "2";
+            Assert.Equal("Reefer", Get<ComboBox>("cboTrailer").Text);
+            Call("AddTrailer");
+            Assert.Contains(" trailer_definition: trailer_def.scs.box.single_3.fridge", frmMainForm.Globals.UserGameSavesData.SaveFile.SaveFileEditable);
+            Call("RemoveTrailer");
+            Get<ComboBox>("cboConvoySize").SelectedValue = "small";
+            Assert.Equal(new[] { "Information" }, Answer(DialogResult.OK, () => Call("ApplyConvoy")));
+            Call("WriteSaveFile");
+            Assert.Equal(new[] { " truck_placement: (0, 0, 0) (1; 0, 0, 0)", " trailer_placement: (0, 0, 0) (1; 0, 0, 0)" }, Changed());
         }
     }
 }

@@ -39,7 +39,7 @@ namespace SyteZa.Tests
             Settings s = Settings.Default;
             s.DataFolderName = Path.Combine(Path.GetTempPath(), "M2b-" + id);
             s.VTLogInstallationRelativePath = Path.Combine(s.DataFolderName, "VTLog", "VTLogClient.json");
-            s.IsFirstStart = s.IsSearchUpdateEnabled = s.IsVtcUserValid = false;
+            s.UpgradeSettings = s.IsFirstStart = s.IsSearchUpdateEnabled = s.IsVtcUserValid = false;
             s.BannedCount = 0;
             s.SteamId = id;
             WebServicesHost.Post("test/add/steam_players", $"{{\"steamid\":\"{id}\",\"personaname\":\"Driver {id}\",\"avatarfull\":\"{url}avatars/{id}\"}}");
@@ -124,7 +124,7 @@ namespace SyteZa.Tests
             Run run = Start(r => Panel(r) && r.Boxes.Any(b => b.Contains(frmUserAccountInfoMessages.DonationInvalidExternalUser)));
 
             Assert.False(run.ClosedItself);
-            Assert.Contains("frmSplashScreen", run.Seen);
+            Assert.True(Field<frmSplashScreen>(run.Form, "ol").IsDisposed);
             Assert.Equal("Driver " + id + " (" + id + ")", Field<Label>(run.Form, "nc").Text);
             Assert.False(User.IsVTLogVtcMember || Settings.Default.IsVtcUserValid || User.IsUserEnabled);
             Assert.False(Field<Button>(run.Form, "fixEditedModelButton").Enabled);
