@@ -35,6 +35,8 @@ namespace SyteZa.Properties
 
         internal static string MainFormSaveFileNotRead => "Read a save first.";
 
+        internal static string MainFormSaveFileReadable => "The save is already readable text: there is nothing to decrypt.";
+
         internal static string MainFormProfileNotSelected => "Choose a profile first.";
 
         internal static string MainFormProfileExists => "A profile of that name is already in the profiles folder.";

@@ -111,7 +111,6 @@ namespace SyteZa
             profiles = profiles ?? NewListTable();
 
             UserGameProfilesData.LocalProfilesList = profiles;
-            UserGameProfilesData.ProfileDataBasePath = Path.Combine(gameFolder, StringDefinitions.ProfilesFolder);
             if (UserGameSelected.GameCode == StringDefinitions.GameId2)
             {
                 UserGameProfilesData.HasProfilesInATS = profiles.Rows.Count > 0;
@@ -286,9 +285,15 @@ namespace SyteZa
             ReadSaveFile();
         }
 
-        /// <summary>The decrypt button is the start-up's decrypt job (frmMainForm.5.cs).</summary>
+        /// <summary>A text save needs nothing; any other goes to the decrypt job of frmMainForm.5.cs.</summary>
         private void DecryptSaveFile()
         {
+            string path = Path.Combine(SelectedSaveFolder(), StringDefinitions.GameFile);
+            if (File.Exists(path) && SaveFileLines.IsTextSave(path))
+            {
+                MessageBox.Show(frmMainMessages.MainFormSaveFileReadable, SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             btnDecryptSaveFile_Click(btnDecryptSave, EventArgs.Empty);
         }
 

@@ -108,7 +108,8 @@ namespace SyteZa
                         // UpdateMessages there.
                         Progress<int> progress = new Progress<int>(UpdateMessages);
 
-                        Task.Run(() => { StartImportation(progress); });
+                        // A failed import frees the form again (it could never close otherwise) and says why.
+                        Task.Run(() => { try { StartImportation(progress); } catch (Exception ex) { MessageBox.Show(ex.Message, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error); IsRunning = false; ToggleControl(true); } });
                     }
                 }
                 else

@@ -102,6 +102,24 @@ namespace SyteZa.Tests
         }
 
         [Fact]
+        public void MapTool_FreesTheFormWhenTheImportFails()
+        {
+            string db = Path.Combine(root, "bad.db");
+            File.WriteAllText(db, new string('x', 200));
+            File.WriteAllText(Path.Combine(root, "north.txt"), "berlin\n");
+            frmMapTool form = new frmMapTool(new SelectedGame(), new ProfileData2 { ProfileDataBasePath = db });
+            form.Show();
+            Get<TextBox>(form, "txtFolderRoute").Text = root;
+            Button import = Get<Button>(form, "btnGenerateFiles");
+
+            List<string> boxes = Answer(DialogResult.Yes, () => { Call(form, "btnGenerateFiles_Click", null, EventArgs.Empty); Wait(() => import.Enabled && !Get<bool>(form, "IsRunning")); });
+
+            Assert.Equal(new[] { "Warning", "Error" }, boxes);
+            form.Close();
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
         public void MapTool_ClosesWhenTheProfileHasNoDatabase()
         {
             frmMapTool form = new frmMapTool(new SelectedGame(), new ProfileData2 { ProfileDataBasePath = Path.Combine(root, "none.db") });

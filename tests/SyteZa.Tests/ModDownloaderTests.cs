@@ -29,6 +29,8 @@ namespace SyteZa.Tests
             Directory.CreateDirectory(ModDir);
             Settings.Default.ETS2HomeDir = root;
             Settings.Default.IsETS2HomeDirEnabled = true;
+            Settings.Default.ATSHomeDir = root;
+            Settings.Default.IsATSHomeDirEnabled = true;
         }
 
         public void Dispose() { try { Directory.Delete(root, true); } catch (IOException) { } }
@@ -84,13 +86,13 @@ namespace SyteZa.Tests
             return form;
         }
 
-        void SelectPack(frmModDownloader form)
+        void SelectPack(frmModDownloader form, string game = Ets2, string pack = "Sample pack")
         {
             ComboBox games = Get<ComboBox>(form, "cmbGameModDownloader");
             games.SelectedIndex = -1;
-            games.SelectedIndex = Enumerable.Range(0, games.Items.Count).First(i => games.GetItemText(games.Items[i]) == Ets2);
+            games.SelectedIndex = Enumerable.Range(0, games.Items.Count).First(i => games.GetItemText(games.Items[i]) == game);
             ComboBox packs = Get<ComboBox>(form, "cmbVersionsModDownloader");
-            packs.SelectedIndex = Enumerable.Range(0, packs.Items.Count).First(i => ((ModPackage)packs.Items[i]).ModPackageName == "Sample pack");
+            packs.SelectedIndex = Enumerable.Range(0, packs.Items.Count).First(i => ((ModPackage)packs.Items[i]).ModPackageName == pack);
             Assert.True(Wait(() => Get<ModPackage>(form, "libraryDetails").Mods.All(m => m.Action != Properties.frmModDownloader.StatusVerifying) && Get<DataGridView>(form, "dgvModsModDownloader").Enabled));
         }
 
@@ -178,6 +180,15 @@ namespace SyteZa.Tests
         }
 
         [Fact]
+        public void Downloader_CopiesAPlainPackagesActivationCode()
+        {
+            using frmModDownloader form = OpenSamplePack();
+            SelectPack(form, "American Truck Simulator", "Base pack");
+            Answer(DialogResult.OK, () => Call(form, "btnGenerateCodeModDownloader_Click", null, EventArgs.Empty));
+            Assert.Equal("ATS-BASE-CODE", Clipboard.GetText());
+        }
+
+        [Fact]
         public void ActivationCodeDialog_CopiesTheTruckersMPCode()
         {
             using frmModDownloaderActivationCode dialog = new frmModDownloaderActivationCode("Sample pack", "SAMPLE-PACK-CODE", "SAMPLE-PACK-TMP-CODE");
@@ -235,6 +246,19 @@ namespace SyteZa.Tests
             string text = File.ReadAllText(profileFile);
             Assert.Contains(" active_mods: 2\n active_mods[0]: \"sample_trucks-1.0|Sample trucks\"\n active_mods[1]: \"sample_map-0-1.0|Sample map\"\n cached_stats: 0", text.Replace("\r", ""));
             Assert.Equal(2, Game.ModManagement.ProfileService.ReadActiveMods(Path.GetDirectoryName(profileFile)).Count);
+        }
+
+        [Fact]
+        public void ModManager_ClosingWithUnsavedChangesAsks_AndYesSaves()
+        {
+            using frmModManager form = OpenModManager(out string profileFile);
+            DataGridView grid = Get<DataGridView>(form, "modManagerGrid");
+            Call(form, "OnModManagerGridColumnHeaderCellClick", grid, new DataGridViewCellEventArgs(grid.Columns["ActivationCode"].Index, 0));
+            Assert.Single(Answer(DialogResult.Cancel, form.Close));
+            Assert.True(form.Visible);
+            Answer(DialogResult.Yes, form.Close);
+            Assert.False(form.Visible);
+            Assert.Contains(" active_mods: 2\n active_mods[0]: \"sample_map-0-1.0|Sample map\"", File.ReadAllText(profileFile).Replace("\r", ""));
         }
 
         [Fact]

@@ -135,6 +135,7 @@ namespace SyteZa.Tests
             decrypt.DecryptSaveFile_Load();
             Assert.True(decrypt.WasAlreadyText && decrypt.DecryptEntitiesSaved && frmMainForm.Globals.UserGameSavesData.IsSaveFileDecrypted);
             Assert.Equal(Game, File.ReadAllText(save1));
+            Assert.Equal(new[] { "Information" }, Answer(DialogResult.OK, () => Call("DecryptSaveFile")));
         }
 
         [Fact]
