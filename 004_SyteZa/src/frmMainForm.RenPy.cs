@@ -5,10 +5,8 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
 using System.Text;
 using System.Windows.Forms;
-using Newtonsoft.Json;
 using SyteZa.Properties;
 
 namespace SyteZa
@@ -315,7 +313,7 @@ namespace SyteZa
             }
 
             lbcWorkspace.EndUpdate();
-            RenPySelectInWorkspace(selected);
+            RenPySelectInWorkspace(selected, false);
         }
 
         private static string RenPyGroupOf(RenPyFile file)
@@ -326,22 +324,23 @@ namespace SyteZa
 
         private RenPyFile RenPySelectedFile => (lbcWorkspace.SelectedItem as RenPyWorkspaceItem)?.File;
 
-        private void RenPySelectInWorkspace(RenPyFile file)
+        private void RenPySelectInWorkspace(RenPyFile file, bool expand = true)
         {
             if (file == null)
             {
                 return;
             }
 
-            renPyCollapsed.Remove(RenPyGroupOf(file));
-            int index = lbcWorkspace.Items.OfType<RenPyWorkspaceItem>().ToList().FindIndex(i => i.File?.Path == file.Path);
-            if (index < 0 && lbcWorkspace.Items.Count > 0)
+            if (expand && renPyCollapsed.Remove(RenPyGroupOf(file)))
             {
                 RenPyRefreshWorkspace();
-                return;
             }
 
-            lbcWorkspace.SelectedIndex = index;
+            int index = lbcWorkspace.Items.OfType<RenPyWorkspaceItem>().ToList().FindIndex(i => i.File?.Path == file.Path);
+            if (index >= 0)
+            {
+                lbcWorkspace.SelectedIndex = index;
+            }
         }
 
         /// <summary>An entry of the workspace: a folder group (File is null) or a file.</summary>
@@ -537,6 +536,7 @@ namespace SyteZa
             RenPyLayout(tlpMain);
             tlpProgressBar.ColumnStyles[0] = new ColumnStyle(SizeType.Absolute, 260);
             tlpMain.ColumnStyles[0] = new ColumnStyle(SizeType.Absolute, 260);
+            tlpFileEditToolTray.ColumnStyles[6] = new ColumnStyle(SizeType.Percent, 40);
         }
 
         private int RenPyLayout(Control control)
@@ -620,8 +620,6 @@ namespace SyteZa
                 .Select(c => c.TwoLetterISOLanguageName + " - " + c.EnglishName).Distinct().OrderBy(s => s).ToArray();
             RenPyFill(cmbFileEditLanguageCodes, languages);
             RenPyFill(cmbLabelActionsLanguage, languages);
-            RenPyFill(cmbFileEditImport, new[] { RenPyEncodings[0] });
-            RenPyFill(cmbLabelFontName, FontFamily.Families.Select(f => f.Name));
             chkFileEditGlobalEditorSettingsCreateTranslationFiles.Checked = true;
             string[] flags = Settings.Default.RenPyFlagLanguages.Split(',');
             PictureBox[] boxes = { pbFlag1, pbFlag2, pbFlag3, pbFlag4, pbFlag5, pbFlag6 };
@@ -636,7 +634,13 @@ namespace SyteZa
         {
             base.OnCreateControl();
             RenPyInitializeLists();
-            RenPyApplyTheme(Settings.Default.RenPyDarkMode);
+            renPyTheming = !Settings.Default.RenPyDarkMode;
+            btnLightMode.Checked = renPyTheming;
+            renPyTheming = false;
+            if (Settings.Default.RenPyDarkMode)
+            {
+                RenPyApplyTheme(true);
+            }
         }
 
         private void RenPyFill(ComboBox combo, IEnumerable<object> items)

@@ -19,6 +19,8 @@ namespace SyteZa
         /// <summary>The truck's and trailers' placements of the save read, as a GPS code (the format GPSPaste reads).</summary>
         private string CurrentGpsCode()
         {
+            CommitSaveData();
+            ReparseSaveData();
             SaveGame data = UserGameSavesData.SaveFile.SaveFileData;
             List<string> fields = new List<string> { StringDefinitions.GPSCodeVerification, UserGameSelected.GameCode, data.TruckPlacement };
             if (data.AssignedTrailerConnected)

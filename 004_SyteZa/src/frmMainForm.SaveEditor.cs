@@ -451,10 +451,14 @@ namespace SyteZa
             }
         }
 
-        /// <summary>After an edit that adds or removes lines: values go into the lines, then are read again.</summary>
+        /// <summary>After an edit that adds or removes lines (values committed first), the values and their lines are read again.</summary>
         private void ReparseSaveData()
         {
-            UserGameSavesData.SaveFile.SaveFileData = ParseSaveGame(UserGameSavesData.SaveFile.SaveFileEditable);
+            SaveGame old = UserGameSavesData.SaveFile.SaveFileData;
+            SaveGame data = ParseSaveGame(UserGameSavesData.SaveFile.SaveFileEditable);
+            data.SkillPointsEarned = old.SkillPointsEarned;
+            data.SkillPointsUsed = old.SkillPointsUsed;
+            UserGameSavesData.SaveFile.SaveFileData = data;
         }
 
         /// <summary>Marks a section of the save as edited.</summary>

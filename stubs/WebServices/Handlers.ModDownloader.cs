@@ -38,6 +38,11 @@ namespace WebServices
                 part["FileDownloadSHA256"] = Sha256(File.ReadAllBytes(DataPath(Path.Combine("mods", archive))));
                 part["FileSHA256"] = EntrySha256(archive);
             }
+            // A private package stays blocked for 30 days after the VTC acceptance date the caller sends as `lose`.
+            if ((bool?)row["PrivatePackage"] == true && call.Query["workState"] == bool.TrueString)
+            {
+                row["ModPackageBlocked"] = QueryDate(call, "lose").AddDays(30) > QueryDate(call, "work");
+            }
             if (row["StandaloneProfile"] != null)
             {
                 row["StandaloneProfileUrl"] = call.BaseUrl + "profiles/files/" + (string)row["StandaloneProfile"];

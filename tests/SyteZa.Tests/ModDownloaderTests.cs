@@ -33,7 +33,12 @@ namespace SyteZa.Tests
             Settings.Default.IsATSHomeDirEnabled = true;
         }
 
-        public void Dispose() { try { Directory.Delete(root, true); } catch (IOException) { } }
+        public void Dispose()
+        {
+            Settings.Default.IsETS2HomeDirEnabled = Settings.Default.IsATSHomeDirEnabled = false;
+            Settings.Default.ETS2HomeDir = Settings.Default.ATSHomeDir = string.Empty;
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
 
         static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
@@ -75,9 +80,9 @@ namespace SyteZa.Tests
         }
 
         /// <summary>Opens the downloader, picks ETS2 and the sample pack, waits for the check of the mod folder.</summary>
-        frmModDownloader OpenSamplePack()
+        frmModDownloader OpenSamplePack(UserInformation user = null)
         {
-            frmModDownloader form = new frmModDownloader(new UserInformation(), new InstallationConfig());
+            frmModDownloader form = new frmModDownloader(user ?? new UserInformation(), new InstallationConfig());
             form.Show();
             ComboBox games = Get<ComboBox>(form, "cmbGameModDownloader");
             Assert.True(Wait(() => games.Items.Count > 0));
@@ -155,6 +160,17 @@ namespace SyteZa.Tests
             Assert.Contains(boxes, b => b.Contains(Properties.frmModDownloader.ErrorDownloadedFileCorrupt));
             Assert.Equal(Properties.frmModDownloader.ActionInstall, Row(form, "sample_trucks").Action);
             Assert.Empty(Directory.GetFiles(ModDir));
+        }
+
+        [Fact]
+        public void Downloader_BlocksAPrivatePackageForANewVtcMember()
+        {
+            using frmModDownloader form = OpenSamplePack(new UserInformation { IsVTLogVtcMember = true, VtcAcceptationDate = DateTime.Now.AddDays(-10).AddMinutes(-1) });
+            SelectPack(form, Ets2, "Company pack");
+            Assert.Equal($"{Properties.frmModDownloader.ActionBlocked} ({Properties.frmModDownloader.ActionDays} 10)", Row(form, "company_trucks").Action);
+            Click(form, "company_trucks");
+            Assert.False(Get<bool>(form, "downloadInProgress"));
+            Assert.StartsWith(Properties.frmModDownloader.ActionBlocked, Row(form, "company_trucks").Action);
         }
 
         [Fact]

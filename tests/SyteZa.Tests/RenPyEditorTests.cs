@@ -33,6 +33,7 @@ namespace SyteZa.Tests
             File.WriteAllText(script, "define e = Character(\"Eileen\")\n\nlabel start:\n    e \"Hello there.\"\n    \"It is a quiet day.\"\n    e \"See you.\"\n    return\n");
             File.WriteAllText(Path.Combine(game, "game", "other.rpy"), "label other:\n    e \"Another line.\"\n    return\n");
             File.WriteAllText(tl, "# game/script.rpy:4\ntranslate french " + RenPySyntax.Id("start", "e \"Hello there.\"") + ":\n\n    # e \"Hello there.\"\n    e \"Bonjour.\"\n");
+            EndSplash(form);
             Settings.Default.RenPyVSCodePath = "code";
             Settings.Default.RenPyLauncherPath = "renpy.sh";
             Settings.Default.RenPySheetsPath = "sheets/rows";
@@ -56,6 +57,14 @@ namespace SyteZa.Tests
                 .Invoke(form, new[] { sender, args ?? EventArgs.Empty });
 
         static void Click(Control control) => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+
+        // The constructor starts the splash screen's own UI thread, which only Shown ends: end it here.
+        static void EndSplash(frmMainForm f)
+        {
+            var splash = (Form)typeof(frmMainForm).GetField("ol", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            splash?.Invoke((MethodInvoker)splash.Close);
+            ((System.Threading.Thread)typeof(frmMainForm).GetField("ok", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))?.Join(5000);
+        }
 
         T Get<T>(string name) => (T)typeof(frmMainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
@@ -85,6 +94,7 @@ namespace SyteZa.Tests
             Call("sdrSaveProject_Click");
             using (var fresh = new frmMainForm { RenPyAskOpenFile = filter => file })
             {
+                EndSplash(fresh);
                 typeof(frmMainForm).GetMethod("ofdLoadProject_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fresh, new object[] { null, EventArgs.Empty });
                 Assert.Equal(game, fresh.renPyProject.GameFolder);
                 Assert.Equal("french", fresh.renPyProject.Language);

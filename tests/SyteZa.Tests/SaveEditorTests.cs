@@ -43,6 +43,9 @@ namespace SyteZa.Tests
         public void Dispose()
         {
             form.Dispose();
+            Settings.Default.IsETS2HomeDirEnabled = false;
+            Settings.Default.ETS2HomeDir = string.Empty;
+            Settings.Default.SaveEditorBackupsFolder = "SyteZa/Backups";
             try { Directory.Delete(root, true); } catch (IOException) { }
         }
 

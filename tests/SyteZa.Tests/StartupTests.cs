@@ -21,9 +21,25 @@ namespace SyteZa.Tests
         class Run
         {
             public frmMainForm Form;
-            public bool ClosedItself;
+            public bool ClosedItself, TimedOut;
             public readonly List<string> Boxes = new List<string>();
-            public readonly HashSet<string> Seen = new HashSet<string>();
+        }
+
+        /// <summary>
+        /// Mono sends every await continuation to the thread that made its first
+        /// WindowsFormsSynchronizationContext; each run's own thread gets a context of its own instead.
+        /// </summary>
+        class ThreadContext : SynchronizationContext
+        {
+            readonly Control pump = new Control();
+
+            public ThreadContext() => pump.CreateControl();
+
+            public override void Post(SendOrPostCallback d, object state) => pump.BeginInvoke(d, state);
+
+            public override void Send(SendOrPostCallback d, object state) => pump.Invoke(d, state);
+
+            public override SynchronizationContext CreateCopy() => this;
         }
 
         static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
@@ -67,6 +83,8 @@ namespace SyteZa.Tests
             {
                 try
                 {
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    SynchronizationContext.SetSynchronizationContext(new ThreadContext());
                     frmMainForm form = run.Form = new frmMainForm();
                     bool closing = false, started = false;
                     DateTime end = DateTime.Now.AddSeconds(40);
@@ -75,15 +93,22 @@ namespace SyteZa.Tests
                     form.FormClosed += (s, e) => { run.ClosedItself = !closing; timer.Stop(); };
                     timer.Tick += (s, e) =>
                     {
-                        foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
+                        bool boxOpen = false;
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Modal).ToList())
                         {
-                            run.Seen.Add(box.Name);
-                            if (box != form && box.Modal && answered.Add(box))
+                            boxOpen = true;
+                            if (answered.Add(box))
                             {
                                 string text = Text(box);
                                 run.Boxes.Add(text);
                                 box.BeginInvoke(new Action(() => box.DialogResult = answer?.Invoke(text) ?? DialogResult.No));
                             }
+                        }
+
+                        // Steps run only while no dialog is open, never from inside a dialog's loop.
+                        if (boxOpen)
+                        {
+                            return;
                         }
 
                         if (!started && ready(run))
@@ -92,7 +117,8 @@ namespace SyteZa.Tests
                             then?.Invoke(form);
                         }
 
-                        if ((started && (done ?? ready)(run)) || DateTime.Now > end)
+                        run.TimedOut = DateTime.Now > end;
+                        if ((started && (done ?? ready)(run)) || run.TimedOut)
                         {
                             closing = true;
                             timer.Stop();
@@ -110,8 +136,10 @@ namespace SyteZa.Tests
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            thread.Join();
+            Assert.True(thread.Join(90000), "The window did not close: " + string.Join("; ", run.Boxes));
+            WindowsFormsSynchronizationContext.AutoInstall = true;
             Assert.Null(error);
+            Assert.False(run.TimedOut, "Timed out: " + string.Join("; ", run.Boxes) + " / " + (File.Exists(ConstantValues.LogFileExceptionPath) ? File.ReadAllText(ConstantValues.LogFileExceptionPath) : ""));
             return run;
         }
 
