@@ -98,7 +98,9 @@ namespace SyteZa
         public const string GameId2 = "ATS";
         public const string FormMainExceptionAdrSkillsLvlIncrease = "Skill change failed: ";
 
-        // Workbook sheets (columns Value, Name, then the parent sheet's value, then data).
+        // Workbook of the save editor's lists, in this folder beside the program; its sheets have the
+        // columns Value, Name, then the parent sheet's value, then data.
+        public const string DataFolder = "SaveEditor";
         public const string ValueColumn = "Value";
         public const string NameColumn = "Name";
         public const string SheetNationalities = "Nationalities";

@@ -575,7 +575,7 @@ namespace SyteZa
             {
                 // The splash gets its own thread with its own message loop from Application.Run,
                 // so it keeps drawing while the main form loads.
-                this.ok = new Thread(new ThreadStart(this.RunSplashScreen));
+                this.ok = new Thread(new ThreadStart(this.RunSplashScreen)) { IsBackground = true };
                 this.ok.Start();
 
                 // Waits until the splash window exists, so CloseSplashScreen always finds it.

@@ -84,6 +84,7 @@ namespace SyteZa
                                 // Cleared before Close so the configuration is not treated as
                                 // loaded once this form shuts down.
                                 UserConfiguration.IsConfigurationLoaded = false;
+                                UserConfiguration.IsExitConfirmationEnabled = false;
 
                                 if (this.InvokeRequired)
                                 {
@@ -237,6 +238,7 @@ namespace SyteZa
                             MessageBoxIcon.Stop);
 
                         UserConfiguration.IsConfigurationLoaded = false;
+                                UserConfiguration.IsExitConfirmationEnabled = false;
 
                         if (this.InvokeRequired)
                         {

@@ -25,6 +25,15 @@ namespace SyteZa
         {
             // The splash shows until the start-up ends (frmMainForm_Shown closes it).
             this.OpenSplashScreen();
+            this.FormClosed += (s, e) =>
+            {
+                // Closed before the start-up ended: the splash goes too.
+                if (this.ok != null)
+                {
+                    this.ol.BeginInvoke((MethodInvoker)this.ol.Close);
+                    this.ok = null;
+                }
+            };
 
             this.gp = new TableLayoutPanel { Name = nameof(this.gp), Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, RowCount = 2 };
             this.picUserAvatar = new PictureBox { Name = nameof(this.picUserAvatar), Size = new Size(48, 48), SizeMode = PictureBoxSizeMode.Zoom, BorderStyle = BorderStyle.FixedSingle };

@@ -80,7 +80,12 @@ namespace SyteZa
         private async void frmMainForm_Shown(object sender, EventArgs e)
         {
             await this.membershipChecked.Task;
-            this.InitialiceFormLoad();
+
+            // A failed check may have closed the window already.
+            if (this.IsDisposed == false)
+            {
+                this.InitialiceFormLoad();
+            }
         }
 
         /// <summary>Menu: look for updates now.</summary>

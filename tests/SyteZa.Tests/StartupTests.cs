@@ -114,7 +114,7 @@ namespace SyteZa.Tests
                         if (!started && ready(run))
                         {
                             started = true;
-                            then?.Invoke(form);
+                            form.BeginInvoke(new Action(() => then?.Invoke(form)));
                         }
 
                         run.TimedOut = DateTime.Now > end;
@@ -255,7 +255,7 @@ namespace SyteZa.Tests
         {
             NewUser();
             Run run = Start(Panel, f => Call(f, "tsmiAbout_Click"), r => r.Boxes.Any(b => b.StartsWith("About|")));
-            Assert.Contains(run.Boxes, b => b == "About|" + Application.ProductVersion);
+            Assert.Contains("About|" + new Version(run.Form.ProductVersion), run.Boxes);
         }
 
         [Fact]
