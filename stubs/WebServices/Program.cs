@@ -1,6 +1,7 @@
 // Local stand-in for every web service the program calls (mod server, Steam Web API, member API and page,
 // player profiles...). The real services are remote; tests and the program talk to this one instead, at
-// Settings.WebServicesUrl. Run: mono WebServices.exe [port] (default 8765), listening on 127.0.0.1.
+// Settings.WebServicesUrl. Run: mono WebServices.exe [port] (default 8765), listening on 127.0.0.1;
+// with --until-input-ends after the port it stops when its standard input closes (tests start it so).
 //
 // Adding an endpoint: create a file Handlers.<Area>.cs holding `static partial class Program` and write a
 // method `[Route("GET", "^api/thing/(?<id>[^/]+)$")] static Reply Thing(Call call)`. The pattern is a regex
@@ -65,6 +66,8 @@ namespace WebServices
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Start();
             Console.WriteLine($"listening on http://127.0.0.1:{port}/");
+            if (args.Length > 1 && args[1] == "--until-input-ends")
+                new System.Threading.Thread(() => { Console.In.ReadToEnd(); Environment.Exit(0); }) { IsBackground = true }.Start();
             while (true)
             {
                 HttpListenerContext context = listener.GetContext();

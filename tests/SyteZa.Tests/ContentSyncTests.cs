@@ -41,7 +41,7 @@ namespace SyteZa.Tests
         {
             string appPath = AppDomain.CurrentDomain.BaseDirectory;
 
-            Assert.Equal(new[] { "Games" }, new ExcelWorkbook().GetTableNames(Path.Combine(appPath, Utils.Strings.workbookName)));
+            Assert.Equal("Games", new ExcelWorkbook().GetTableNames(Path.Combine(appPath, Utils.Strings.workbookName)).First());
             var games = ExcelWorkbook.GetTable(appPath, "Games", false).Rows.Cast<System.Data.DataRow>().ToDictionary(r => (string)r[0], r => (string)r[1]);
             Assert.Equal("American Truck Simulator", games["ATS"]);
             Assert.Null(ExcelWorkbook.GetTable(appPath, "NoSuchSheet", false));

@@ -40,7 +40,7 @@ namespace SyteZa.Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             bool mono = Type.GetType("Mono.Runtime") != null;
-            Process process = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? $"\"{exe}\" " : "") + port) { UseShellExecute = false, RedirectStandardOutput = true });
+            Process process = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? $"\"{exe}\" " : "") + port + " --until-input-ends") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
             if (process.StandardOutput.ReadLine() == null) throw new InvalidOperationException("The web-services stand-in did not start.");
             AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { process.Kill(); } catch (InvalidOperationException) { } };
             return $"http://127.0.0.1:{port}/";
