@@ -35,7 +35,17 @@ namespace SyteZa.Tests
 
             public ThreadContext() => pump.CreateControl();
 
-            public override void Post(SendOrPostCallback d, object state) => pump.BeginInvoke(d, state);
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                try
+                {
+                    pump.BeginInvoke(d, state);
+                }
+                catch (Exception)
+                {
+                    // The run has ended: what it left pending is dropped.
+                }
+            }
 
             public override void Send(SendOrPostCallback d, object state) => pump.Invoke(d, state);
 
@@ -165,13 +175,14 @@ namespace SyteZa.Tests
             string id = NewUser();
             WebServicesHost.Post("test/add/members", $"{{\"steam_id\":\"{id}\",\"username\":\"m{id}\",\"vtc_id\":5719,\"member_since\":\"2024-03-01T00:00:00\"}}");
             WebServicesHost.Post("test/add/players", $"{{\"id\":7,\"name\":\"tmp{id}\",\"steamID\":\"{id}\",\"banned\":true,\"vtc\":{{\"id\":175,\"name\":\"VTLog\",\"inVTC\":true}}}}");
-            Run run = Start(r => Settings.Default.BannedCount == 1);
+            Run run = Start(r => r.Boxes.Any(b => b.StartsWith(frmUserAccountInfoMessages.BannedTitle)) && Settings.Default.BannedCount == 1);
 
             Assert.False(run.ClosedItself);
-            Assert.True(User.IsVTLogVtcMember && User.IsTmpVtcMember && Settings.Default.IsVtcUserValid);
+            Assert.True(User.IsVTLogVtcMember, "member");
+            Assert.True(User.IsTmpVtcMember, "TruckersMP company member");
+            Assert.True(Settings.Default.IsVtcUserValid, "valid");
             Assert.Equal(new DateTime(2024, 3, 1), User.VtcAcceptationDate);
             Assert.True((DateTime.Now - Settings.Default.LastLogin).TotalMinutes < 5);
-            Assert.Contains(run.Boxes, b => b.StartsWith(frmUserAccountInfoMessages.BannedTitle));
         }
 
         [Fact]
@@ -180,13 +191,15 @@ namespace SyteZa.Tests
             string id = NewUser();
             WebServicesHost.Post("test/add/players", $"{{\"id\":8,\"name\":\"tmp{id}\",\"steamID\":\"{id}\",\"banned\":false,\"vtc\":{{\"id\":9,\"name\":\"Other Co\",\"inVTC\":true}}}}");
             bool? member = null;
-            Start(Panel, async f => member = await f.UserHasTruckersMpAccount(), r => member != null);
+            Run run = Start(Panel, async f => member = await f.UserHasTruckersMpAccount(), r => member != null);
 
             Assert.False(member);
             Assert.False(User.IsTmpVtcMember);
-            string log = File.ReadAllText(Directory.GetFiles(Models.Forms.App.AppSettings.LogFolderName).Single());
-            Assert.Contains(id, log);
-            Assert.Contains("tmp" + id, log);
+            Assert.Contains(run.Boxes, b => b.StartsWith(SharedMessages.TitleWarning + "|") && b.Contains("tmp" + id) && b.Contains("Other Co"));
+            // The dated log is uploaded, then deleted here.
+            Thread.Sleep(1000);
+            Assert.Empty(Directory.GetFiles(Models.Forms.App.AppSettings.LogFolderName));
+            Assert.Contains(DateTime.Now.ToString(ConstantBehavior.DateFileFormat) + ".log", new WebClient().DownloadString(Settings.Default.WebServicesUrl + "logs/uploads"));
         }
 
         [Fact]
@@ -207,8 +220,8 @@ namespace SyteZa.Tests
             foreach (int days in new[] { 2, 6 })
             {
                 string id = NewUser();
-                // A reply the member client cannot read makes the check fail, as when offline.
-                WebServicesHost.Post("test/add/members", $"{{\"steam_id\":\"{id}\",\"vtc_id\":5719,\"member_since\":\"unreadable\"}}");
+                // A reply the member client cannot read makes the check fail, as when offline (vtc 0: kept out of the member list).
+                WebServicesHost.Post("test/add/members", $"{{\"steam_id\":\"{id}\",\"vtc_id\":0,\"member_since\":\"unreadable\"}}");
                 Settings.Default.IsVtcUserValid = true;
                 Settings.Default.LastLogin = DateTime.Now.AddDays(-days);
                 Run run = Start(r => r.ClosedItself || Panel(r));
