@@ -81,6 +81,8 @@ namespace SyteZa.Properties
 
         internal static string TruckersMPConfiguring => "Copying the game for TruckersMP...";
 
+        internal static string MenuItem => "Developer tools";
+
         /// <summary>Start of the name of a game copy made in the program's folder.</summary>
         internal static string forTempFolderInitial => "TruckersMP_";
 

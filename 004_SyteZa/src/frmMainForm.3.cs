@@ -573,16 +573,9 @@ namespace SyteZa
         {
             try
             {
-                // The splash gets its own thread with its own message loop from Application.Run,
-                // so it keeps drawing while the main form loads.
-                this.ok = new Thread(new ThreadStart(this.RunSplashScreen)) { IsBackground = true };
-                this.ok.Start();
-
-                // Waits until the splash window exists, so CloseSplashScreen always finds it.
-                while ((this.ol == null || this.ol.IsHandleCreated == false) && this.ok.IsAlive)
-                {
-                    Thread.Sleep(10);
-                }
+                // The splash is shown on the form's own thread: Mono's X11 driver is not safe with
+                // a second window thread.
+                this.RunSplashScreen();
             }
             catch (Exception ex)
             {
@@ -602,7 +595,8 @@ namespace SyteZa
                 this.Hide();
 
                 this.ol = new frmSplashScreen();
-                System.Windows.Forms.Application.Run(this.ol);
+                this.ol.Show();
+                this.ol.Update();
             }
             catch (Exception ex)
             {
@@ -632,7 +626,7 @@ namespace SyteZa
 
                 // The thread reference is cleared here, so this method expects exactly one prior
                 // call to OpenSplashScreen.
-                this.ok.Abort();
+                this.ok?.Abort();
                 this.ok = null;
 
                 this.Show();

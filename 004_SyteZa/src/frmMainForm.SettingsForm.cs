@@ -12,6 +12,13 @@ namespace SyteZa
         /// </summary>
         internal static UserConfigurationData instance => of;
 
+        /// <summary>Puts the developer tools in the Tools menu, after Settings.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            tsmiTools.DropDownItems.Insert(1, new ToolStripMenuItem(Properties.frmDeveloperToolsMessages.MenuItem, null, (s, a) => DeveloperToolsClick()) { Name = "tsmiDeveloperTools" });
+            base.OnLoad(e);
+        }
+
         /// <summary>
         /// Opens the developer tools for the selected game (its install: the custom path, else
         /// Steam's) and profile.

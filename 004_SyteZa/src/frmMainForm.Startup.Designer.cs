@@ -28,10 +28,9 @@ namespace SyteZa
             this.FormClosed += (s, e) =>
             {
                 // Closed before the start-up ended: the splash goes too.
-                if (this.ok != null)
+                if (this.ol != null && this.ol.IsDisposed == false)
                 {
-                    this.ol.BeginInvoke((MethodInvoker)this.ol.Close);
-                    this.ok = null;
+                    this.ol.Close();
                 }
             };
 
