@@ -114,13 +114,13 @@ namespace SyteZa
                 {
                     if (isUpdateAvailable == true)
                     {
-                        if (MessageBox.Show(Properties.frmUpdaterMessages.UpdateAvailable, Properties.SharedMessages.TitleUpdate, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                        if (this.OnFormThread(() => MessageBox.Show(Properties.frmUpdaterMessages.UpdateAvailable, Properties.SharedMessages.TitleUpdate, MessageBoxButtons.YesNo, MessageBoxIcon.Question)) == DialogResult.Yes)
                         {
                             // Exit confirmation is off while the updater dialog is open and turned
                             // back on when it returns.
                             of.UserConfiguration.IsExitConfirmationEnabled = false;
 
-                            updaterData.ShowDialog();
+                            this.OnFormThread(() => updaterData.ShowDialog(this));
 
                             of.UserConfiguration.IsExitConfirmationEnabled = true;
                         }
@@ -131,7 +131,7 @@ namespace SyteZa
                         // background check at start stays silent.
                         if (isShowUpdateForm == true)
                         {
-                            MessageBox.Show(Properties.frmUpdaterMessages.UpdateNotAvailable, Properties.SharedMessages.TitleUpdate, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            this.OnFormThread(() => MessageBox.Show(Properties.frmUpdaterMessages.UpdateNotAvailable, Properties.SharedMessages.TitleUpdate, MessageBoxButtons.OK, MessageBoxIcon.Information));
                         }
                     }
                 }

@@ -95,6 +95,9 @@ namespace SyteZa
             Task.Run(() => this.ViewCheckForApplicationUpdate(progress, true));
         }
 
+        /// <summary>Runs a dialog on the form's thread (the update check runs on a worker).</summary>
+        private T OnFormThread<T>(Func<T> dialog) => this.InvokeRequired ? (T)this.Invoke(dialog) : dialog();
+
         /// <summary>Menu: the settings dialog.</summary>
         private void ShowSettings()
         {

@@ -87,6 +87,8 @@ namespace SyteZa.Tests
         /// </summary>
         static Run Start(Func<Run, bool> ready, Action<frmMainForm> then = null, Func<Run, bool> done = null, Func<string, DialogResult> answer = null)
         {
+            // Mono's shared context is bound to the thread that first makes one: the test thread, not a run's.
+            GC.KeepAlive(new WindowsFormsSynchronizationContext());
             Run run = new Run();
             Exception error = null;
             Thread thread = new Thread(() =>
