@@ -98,9 +98,8 @@ namespace SyteZa
         public const string GameId2 = "ATS";
         public const string FormMainExceptionAdrSkillsLvlIncrease = "Skill change failed: ";
 
-        // Workbook of the save editor's lists, in this folder beside the program; its sheets have the
-        // columns Value, Name, then the parent sheet's value, then data.
-        public const string DataFolder = "SaveEditor";
+        // The save editor's sheets of the program's workbook have the columns Value, Name, then the
+        // parent sheet's value, then data.
         public const string ValueColumn = "Value";
         public const string NameColumn = "Name";
         public const string SheetNationalities = "Nationalities";

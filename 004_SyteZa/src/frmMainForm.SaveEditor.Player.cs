@@ -338,7 +338,7 @@ namespace SyteZa
 
         #region Identity (profile.sii)
 
-        /// <summary>Fills the identity, fleet and convoy lists from the save editor's workbook (SaveEditor/SyteZa.xlsx).</summary>
+        /// <summary>Fills the identity, fleet and convoy lists from the program's workbook.</summary>
         private void FillDataLists()
         {
             UnsubscribeSelectionEvents();
@@ -385,7 +385,7 @@ namespace SyteZa
         /// </summary>
         private void FillList(ComboBox comboBox, string sheet, ComboBox parent, string parentColumn, EventHandler changed = null)
         {
-            DataTable table = ExcelWorkbook.GetTable(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringDefinitions.DataFolder), sheet, false)?.Copy() ?? new DataTable(sheet);
+            DataTable table = ExcelWorkbook.GetTable(AppDomain.CurrentDomain.BaseDirectory, sheet, false)?.Copy() ?? new DataTable(sheet);
             if (table.Columns.Count < 2)
             {
                 table = new DataTable(sheet);

@@ -12,10 +12,11 @@ namespace SyteZa
         /// </summary>
         internal static UserConfigurationData instance => of;
 
-        /// <summary>Puts the developer tools in the Tools menu, after Settings.</summary>
+        /// <summary>Puts the developer tools and the profile tools in the Tools menu, after Settings.</summary>
         protected override void OnLoad(EventArgs e)
         {
             tsmiTools.DropDownItems.Insert(1, new ToolStripMenuItem(Properties.frmDeveloperToolsMessages.MenuItem, null, (s, a) => DeveloperToolsClick()) { Name = "tsmiDeveloperTools" });
+            AddToolLaunchers();
             base.OnLoad(e);
         }
 
