@@ -67,15 +67,23 @@ namespace WebServices
         {
             if (string.IsNullOrEmpty(call.Query["key"])) return Status(403);
             string[] ids = (call.Query["steamids"] ?? "").Split(',');
-            return Json(new { response = new { players = Rows("steam_players").Where(p => ids.Contains((string)p["steamid"])) } });
+            return Json(new { response = new { players = Rows("steam_players").Where(p => ids.Contains((string)p["steamid"])).Select(p => Served(p, call, "profileurl", "avatarfull")) } });
         }
 
         /// <summary>TruckersMP-style player profile found by Steam id in `players`; 404 with error=true otherwise.</summary>
         [Route("GET", "^api/player/(?<id>[^/]+)$")]
         static Reply Player(Call call)
         {
-            JObject player = Rows("players").FirstOrDefault(p => (string)p["steamID"] == call.Match.Groups["id"].Value);
+            JObject player = Rows("players").Where(p => (string)p["steamID"] == call.Match.Groups["id"].Value).Select(p => Served(p, call, "avatar")).FirstOrDefault();
             return Json(new { error = player == null, response = player }, player == null ? 404 : 200);
+        }
+
+        /// <summary>A copy of the row whose named fields, paths in the data files, are addresses on this stand-in.</summary>
+        static JObject Served(JObject row, Call call, params string[] fields)
+        {
+            row = (JObject)row.DeepClone();
+            foreach (string field in fields.Where(f => row[f] != null && !((string)row[f]).StartsWith("http"))) row[field] = call.BaseUrl + (string)row[field];
+            return row;
         }
 
         static bool Authorized(Call call) => (call.Headers["Authorization"] ?? "").StartsWith("Bearer ") && call.Headers["Authorization"].Length > 7;
