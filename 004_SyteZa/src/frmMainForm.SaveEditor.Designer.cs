@@ -13,7 +13,7 @@ namespace SyteZa
         private ToolStripMenuItem tsmiProfiles, tsmiImportProfile, tsmiExportProfile, tsmiCopyProfile, tsmiRenameProfile, tsmiDeleteProfile,
             tsmiOpenProfilesFolder, tsmiOpenSavesFolder, tsmiOpenGameFolder, tsmiSave, tsmiReloadSave, tsmiBackups, tsmiCreateBackup,
             tsmiRestoreBackup, tsmiOpenBackupsFolder, tsmiTools, tsmiSettings, tsmiCheckUpdates, tsmiErrorLog, tsmiExit, tsmiLanguages,
-            en_US, es_ES, tsmiHelpMenu, tsmiHelp, tsmiDocumentation, tsmiChangeLog, tsmiAbout;
+            en_US, tsmiHelpMenu, tsmiHelp, tsmiDocumentation, tsmiChangeLog, tsmiAbout;
         private RadioButton rbEts2, rbAts;
         private ComboBox cboProfiles, cboSaves, cboNextLevelColor, cboColorChecks, cboNationality, cboGivenName, cboFamilyName, cboGender,
             cboFaction, cboSubfaction, cboDivision, cboUnit, cboRank, cboRole, cboSkin, cboLogoCategory, cboPlayerLogo, cboLocation,
@@ -65,8 +65,7 @@ namespace SyteZa
                 tsmiErrorLog = SeMenu(nameof(tsmiErrorLog), "Error log", tsmiErrorLog_Click),
                 tsmiExit = SeMenu(nameof(tsmiExit), "Exit", tsmiExit_Click));
             tsmiLanguages = SeMenu(nameof(tsmiLanguages), "Language", null,
-                en_US = SeMenu(nameof(en_US), "English", tsmiLanguage_Click),
-                es_ES = SeMenu(nameof(es_ES), "Español", tsmiLanguage_Click));
+                en_US = SeMenu(nameof(en_US), "English", tsmiLanguage_Click));
             tsmiHelpMenu = SeMenu(nameof(tsmiHelpMenu), "Help", null,
                 tsmiHelp = SeMenu(nameof(tsmiHelp), "Help", tsmiHelp_Click),
                 tsmiDocumentation = SeMenu(nameof(tsmiDocumentation), "Documentation", tsmiDocumentation_Click),
