@@ -35,6 +35,7 @@ namespace SyteZa.Tests
 
         public void Dispose()
         {
+            WindowsFormsSynchronizationContext.AutoInstall = true;
             Settings.Default.IsETS2HomeDirEnabled = Settings.Default.IsATSHomeDirEnabled = false;
             Settings.Default.ETS2HomeDir = Settings.Default.ATSHomeDir = string.Empty;
             try { Directory.Delete(root, true); } catch (IOException) { }
@@ -46,6 +47,23 @@ namespace SyteZa.Tests
 
         static object Call(object o, string name, params object[] args) =>
             o.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+
+        /// <summary>
+        /// Mono posts every Windows Forms await to the thread of the process's first such context, which
+        /// an earlier test may have made; the forms' awaits are posted back to this test's thread instead.
+        /// </summary>
+        class ThisThreadContext : SynchronizationContext
+        {
+            readonly Control pump = new Control();
+            public ThisThreadContext() => pump.CreateControl();
+            public override void Post(SendOrPostCallback d, object state) => pump.BeginInvoke(d, state);
+        }
+
+        static void PostToThisThread()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new ThisThreadContext());
+        }
 
         static bool Wait(Func<bool> done, int seconds = 20)
         {
@@ -82,6 +100,7 @@ namespace SyteZa.Tests
         /// <summary>Opens the downloader, picks ETS2 and the sample pack, waits for the check of the mod folder.</summary>
         frmModDownloader OpenSamplePack(UserInformation user = null)
         {
+            PostToThisThread();
             frmModDownloader form = new frmModDownloader(user ?? new UserInformation(), new InstallationConfig());
             form.Show();
             ComboBox games = Get<ComboBox>(form, "cmbGameModDownloader");
@@ -217,6 +236,7 @@ namespace SyteZa.Tests
         public void StandaloneMapDialog_UnpacksTheCleanProfileIntoTheProfilesFolder()
         {
             string url = WebServicesHost.Start() + "profiles/files/clean_profile.zip";
+            PostToThisThread();
             using frmModDownloaderStandaloneMap dialog = new frmModDownloaderStandaloneMap(Ets2, "Sample pack", "SAMPLE-PACK-CODE", url);
             string profile = Path.Combine(root, Ets2, "profiles", "5374616E64616C6F6E65", "profile.sii");
             List<string> boxes = Answer(DialogResult.Yes, () =>
@@ -233,6 +253,7 @@ namespace SyteZa.Tests
             Directory.CreateDirectory(profileDir);
             profileFile = Path.Combine(profileDir, "profile.sii");
             File.WriteAllText(profileFile, "SiiNunit\n{\nuser_profile : _nameless.1 {\n profile_name: My\n active_mods: 3\n active_mods[0]: \"sample_trucks-1.0|Sample trucks\"\n active_mods[1]: \"sample_map-0-1.0|Sample map\"\n active_mods[2]: \"other_mod|Other\"\n cached_stats: 0\n}\n\n}\n");
+            PostToThisThread();
             frmModManager form = new frmModManager(new SelectedGame { GameName = Ets2, GameHomeDirPath = Path.Combine(root, Ets2) }, new ProfileData2 { ProfileName = "My", ProfileSelectedPath = profileDir });
             form.Show();
             Assert.True(Wait(() => Get<List<CatalogMod>>(form, "modList")?.FirstOrDefault()?.ModCode == "sample_trucks"));
