@@ -41,30 +41,7 @@ namespace SyteZa.Tests
             }
         }
 
-        /// <summary>Runs <paramref name="action"/>, answering every message box it shows; returns their captions.</summary>
-        static List<string> Answer(DialogResult answer, Action action)
-        {
-            List<string> captions = new List<string>();
-            HashSet<Form> seen = new HashSet<Form>();
-            bool finished = false;
-            Thread answerer = new Thread(() =>
-            {
-                while (!Volatile.Read(ref finished))
-                {
-                    Form[] forms;
-                    try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch (InvalidOperationException) { continue; }
-                    foreach (Form box in forms.Where(f => f.GetType().Name == "MessageBoxForm" && seen.Add(f)))
-                    {
-                        lock (captions) captions.Add(box.Text);
-                        box.BeginInvoke(new Action(() => box.DialogResult = answer));
-                    }
-                    Thread.Sleep(50);
-                }
-            }) { IsBackground = true };
-            answerer.Start();
-            try { action(); } finally { Volatile.Write(ref finished, true); answerer.Join(); }
-            return captions;
-        }
+        static List<string> Answer(DialogResult answer, Action action) => MessageBoxes.Answer(answer, action);
 
         string Db()
         {

@@ -72,30 +72,7 @@ namespace SyteZa.Tests
             return done();
         }
 
-        /// <summary>Runs the action while answering each message box (Mono's MessageBoxForm) with <paramref name="answer"/>; returns "caption: text" of each.</summary>
-        static List<string> Answer(DialogResult answer, Action action)
-        {
-            List<string> texts = new List<string>();
-            HashSet<Form> seen = new HashSet<Form>();
-            bool finished = false;
-            Thread answerer = new Thread(() =>
-            {
-                while (!Volatile.Read(ref finished))
-                {
-                    Form[] forms;
-                    try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch (InvalidOperationException) { continue; }
-                    foreach (Form box in forms.Where(f => f.GetType().Name == "MessageBoxForm" && seen.Add(f)))
-                    {
-                        lock (texts) texts.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box));
-                        box.BeginInvoke(new Action(() => box.DialogResult = answer));
-                    }
-                    Thread.Sleep(50);
-                }
-            }) { IsBackground = true };
-            answerer.Start();
-            try { action(); } finally { Volatile.Write(ref finished, true); answerer.Join(); }
-            return texts;
-        }
+        static List<string> Answer(DialogResult answer, Action action) => MessageBoxes.Answer(answer, action, true);
 
         /// <summary>Opens the downloader, picks ETS2 and the sample pack, waits for the check of the mod folder.</summary>
         frmModDownloader OpenSamplePack(UserInformation user = null)
