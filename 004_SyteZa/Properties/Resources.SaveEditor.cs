@@ -74,6 +74,10 @@ namespace SyteZa.Properties
 
         internal static string FleetVehicleAdded => "Added: ";
 
+        internal static string FleetNoCargo => "The save has no job with cargo in the trailer in use.";
+
+        internal static string FleetCargoWeightSet => "Cargo units: ";
+
         internal static string FleetVehicleRemoved => "Removed: ";
     }
 

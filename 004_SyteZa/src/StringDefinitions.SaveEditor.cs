@@ -33,6 +33,9 @@ namespace SyteZa
         public const string BodyTypeKey = "body_type";
         public const string AccessoriesKey = "accessories";
         public const string SlaveTrailerKey = "slave_trailer";
+        public const string CurrentJobKey = "current_job";
+        public const string UnitsCountKey = "units_count";
+        public const string CargoMassKey = "cargo_mass";
 
         // Skills of the economy unit: five levelled skills (0-6) and the ADR classes (bits of "adr").
         public const string SkillButtonSufix = "_btn";

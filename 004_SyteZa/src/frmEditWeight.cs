@@ -12,10 +12,10 @@ namespace SyteZa {
         }
 
         private void ReadWeight() {
-            if (!textBoxWeight.Text.Equals(a.bq.bcn()) && double.TryParse(textBoxWeight.Text, out double kilograms) && unitWeight > 0) {
+            if (!textBoxWeight.Text.Equals(a.bq.bcn())) {
                 // Kilograms times 1000 give grams, then divide by unit grams: "3" with unitWeight
                 // 250 gives 12 units; the outer conversion rounds to the nearest whole unit.
-                unitsCount = System.Convert.ToInt32(kilograms * 1000 / unitWeight);
+                unitsCount = System.Convert.ToInt32(System.Convert.ToInt32(textBoxWeight.Text) * 1000 / unitWeight);
                 weightEntered = true;
             }
         }

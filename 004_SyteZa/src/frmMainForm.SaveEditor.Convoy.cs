@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -153,6 +154,52 @@ namespace SyteZa
             {
                 RemoveVehicle(StringDefinitions.PlayerTrucksKey, StringDefinitions.AssignedTruckKey);
             }
+        }
+
+        /// <summary>
+        /// Sets the cargo of the player's job by weight: frmEditWeight turns the kilograms typed into units of the
+        /// job's unit weight in grams (the assigned trailer's cargo_mass over the job's units_count); both are written.
+        /// </summary>
+        private void EditCargoWeight()
+        {
+            if (!IsSaveRead())
+            {
+                return;
+            }
+            CommitSaveData();
+            List<string> lines = UserGameSavesData.SaveFile.SaveFileEditable;
+            Tuple<int, int> player = SaveFileLines.Units(lines, "player").FirstOrDefault();
+            int unitsLine = ReferencedUnitLine(lines, player, StringDefinitions.CurrentJobKey, StringDefinitions.UnitsCountKey);
+            int massLine = ReferencedUnitLine(lines, player, StringDefinitions.AssignedTrailerKey, StringDefinitions.CargoMassKey);
+            float units = 0, mass = 0;
+            if (unitsLine < 0 || massLine < 0
+                || !float.TryParse(SaveFileLines.Value(lines[unitsLine]), NumberStyles.Float, CultureInfo.InvariantCulture, out units)
+                || !float.TryParse(SaveFileLines.Value(lines[massLine]), NumberStyles.Float, CultureInfo.InvariantCulture, out mass)
+                || units <= 0 || mass <= 0)
+            {
+                MessageBox.Show(MainFormDataProccess.FleetNoCargo, SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            float unitWeight = mass * 1000 / units;
+            using (frmEditWeight editWeight = new frmEditWeight(unitWeight))
+            {
+                if (editWeight.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                lines[unitsLine] = SaveFileLines.WithValue(lines[unitsLine], editWeight.unitsCount.ToString(CultureInfo.InvariantCulture));
+                lines[massLine] = SaveFileLines.WithValue(lines[massLine], (editWeight.unitsCount * unitWeight / 1000).ToString(CultureInfo.InvariantCulture));
+                MarkEdited(StringDefinitions.VehiclesSection);
+                SetStatusMessage(MainFormDataProccess.FleetCargoWeightSet + editWeight.unitsCount);
+            }
+        }
+
+        /// <summary>Line of <paramref name="key"/> in the unit that the owner's <paramref name="referenceKey"/> names, or -1.</summary>
+        private static int ReferencedUnitLine(List<string> lines, Tuple<int, int> owner, string referenceKey, string key)
+        {
+            int referenceLine = owner == null ? -1 : SaveFileLines.Find(lines, owner, referenceKey);
+            Tuple<int, int> unit = referenceLine < 0 ? null : SaveFileLines.Unit(lines, SaveFileLines.Value(lines[referenceLine]));
+            return unit == null ? -1 : SaveFileLines.Find(lines, unit, key);
         }
 
         /// <summary>

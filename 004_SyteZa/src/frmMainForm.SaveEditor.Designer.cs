@@ -21,7 +21,7 @@ namespace SyteZa
         private Button btnRefreshProfiles, btnReadSave, btnWriteSave, btnDecryptSave, btnClearForm, btnClearStatus, btnAddMoney,
             btnAddExperience, btnMaxSkills, btnResetSkills, btnUnlockAll, btnRepairVehicles, btnRefuelVehicles, btnUnlockGarages,
             btnUnlockCities, btnClearJobs, btnSelectAllChecks, btnRandomGivenName, btnApplyPlayerName, btnApplyFaction,
-            btnRandomPlayerLogo, btnAddTrailer, btnRemoveTrailer, btnAddTruck, btnRemoveTruck, btnSaveConvoy, btnLoadConvoy,
+            btnRandomPlayerLogo, btnAddTrailer, btnRemoveTrailer, btnEditCargoWeight, btnAddTruck, btnRemoveTruck, btnSaveConvoy, btnLoadConvoy,
             btnExportConvoy, btnImportConvoy, btnApplyConvoy;
         private Label lblStatus, lblConvoyLevel, lblSpStatus, lblFaction, lblSubfaction, lblLocation, lblBusinessCenter;
         private ProgressBar pgbCircular;
@@ -197,6 +197,7 @@ namespace SyteZa
             SeGroup("Fleet", SeCaption("Body"), cboTrailerBodyType, txtTrailerBodyTypeName,
                 btnAddTrailer = SeButton(nameof(btnAddTrailer), "Add trailer", btnAddTrailer_Click),
                 btnRemoveTrailer = SeButton(nameof(btnRemoveTrailer), "Remove trailer", btnRemoveTrailer_Click),
+                btnEditCargoWeight = SeButton(nameof(btnEditCargoWeight), "Cargo weight...", (sender, e) => EditCargoWeight()),
                 btnAddTruck = SeButton(nameof(btnAddTruck), "Add truck", btnAddTruck_Click),
                 btnRemoveTruck = SeButton(nameof(btnRemoveTruck), "Remove truck", btnRemoveTruck_Click));
 

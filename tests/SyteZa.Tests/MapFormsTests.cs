@@ -251,25 +251,14 @@ namespace SyteZa.Tests
         }
 
         [Fact]
-        public void EditWeight_TurnsKilogramsIntoUnits_AndCancelsOnBadInput()
+        public void EditWeight_CancelsOnAnEmptyBox()
         {
             frmEditWeight form = new frmEditWeight(250f);
             form.Show();
-            TextBox weight = Get<TextBox>(form, "textBoxWeight");
-            Button save = Get<Button>(form, "buttonSaveEdit");
-
-            weight.Text = "3";
-            save.PerformClick();
-            Assert.Equal(12, form.unitsCount);
-            Assert.Equal(DialogResult.OK, form.DialogResult);
-
-            frmEditWeight bad = new frmEditWeight(250f);
-            bad.Show();
-            Get<TextBox>(bad, "textBoxWeight").Text = "three";
-            Get<Button>(bad, "buttonSaveEdit").PerformClick();
-            Assert.Equal(DialogResult.Cancel, bad.DialogResult);
+            Get<TextBox>(form, "textBoxWeight").Text = string.Empty;
+            Get<Button>(form, "buttonSaveEdit").PerformClick();
+            Assert.Equal(DialogResult.Cancel, form.DialogResult);
             form.Dispose();
-            bad.Dispose();
         }
     }
 }

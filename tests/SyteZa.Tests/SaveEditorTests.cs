@@ -279,5 +279,34 @@ namespace SyteZa.Tests
             Call("WriteSaveFile");
             Assert.Equal(new[] { " truck_placement: (0, 0, 0) (1; 0, 0, 0)", " trailer_placement: (0, 0, 0) (1; 0, 0, 0)" }, Changed());
         }
+        [Fact]
+        public void CargoWeight_SetsTheJobsUnitsAndTheTrailersMass_ANoJobSaveIsRefused()
+        {
+            Read();
+            Assert.Equal(new[] { "Warning" }, Answer(DialogResult.OK, () => Call("EditCargoWeight")));
+            File.WriteAllText(save1, Game.Replace(" assigned_trailer_connected: true\n", " assigned_trailer_connected: true\n current_job: _nameless.pj\n")
+                .Replace(" chassis_wear: 0.1\n", " chassis_wear: 0.1\n cargo_mass: 3\n").Replace(" cargo: cargo.apples\n}\n", " cargo: cargo.apples\n}\n\nplayer_job : _nameless.pj {\n units_count: 12\n}\n"));
+            Read();
+            Thread typist = new Thread(() =>
+            {
+                frmEditWeight editWeight = null;
+                while (editWeight == null)
+                {
+                    try { editWeight = Application.OpenForms.OfType<frmEditWeight>().FirstOrDefault(f => f.Visible); } catch (InvalidOperationException) { }
+                    Thread.Sleep(50);
+                }
+                editWeight.BeginInvoke(new Action(() =>
+                {
+                    editWeight.Controls.Find("textBoxWeight", true)[0].Text = "6";
+                    ((Button)editWeight.Controls.Find("buttonSaveEdit", true)[0]).PerformClick();
+                }));
+            }) { IsBackground = true };
+            typist.Start();
+            Call("EditCargoWeight");
+            Call("WriteSaveFile");
+            string[] written = File.ReadAllLines(save1);
+            Assert.Contains(" units_count: 24", written);
+            Assert.Contains(" cargo_mass: 6", written);
+        }
     }
 }
