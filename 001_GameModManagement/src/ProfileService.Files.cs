@@ -23,15 +23,15 @@ namespace Game.ModManagement
         public const string PathColumn = "Path";
 
         /// <summary>
-        /// Lists the profiles of a game folder, or the saves of a profile folder, as rows (Name,
-        /// Path). Null when the folder holds neither.
+        /// Lists the profiles of a game folder, or the saves of a profile folder, as rows (Path,
+        /// Name): the path comes first, the column the route watcher takes its folders from. Null when the folder holds neither.
         /// </summary>
         private DataTable ReadDataTable(string path)
         {
             string profilesFolder = Path.Combine(path, SiiText.ProfilesFolder);
             DataTable table = new DataTable();
-            table.Columns.Add(NameColumn, typeof(string));
             table.Columns.Add(PathColumn, typeof(string));
+            table.Columns.Add(NameColumn, typeof(string));
 
             if (Directory.Exists(profilesFolder))
             {
@@ -39,7 +39,7 @@ namespace Game.ModManagement
                 {
                     if (File.Exists(Path.Combine(profileFolder, SiiText.ProfileFile)))
                     {
-                        table.Rows.Add(SiiText.DecodeFolderName(Path.GetFileName(profileFolder)), profileFolder);
+                        table.Rows.Add(profileFolder, SiiText.DecodeFolderName(Path.GetFileName(profileFolder)));
                     }
                 }
             }
@@ -47,7 +47,7 @@ namespace Game.ModManagement
             {
                 foreach (SaveEntry saveEntry in ReadSaveEntries(path))
                 {
-                    table.Rows.Add(saveEntry.Name, Path.Combine(path, SiiText.SavesFolder, saveEntry.FolderName));
+                    table.Rows.Add(Path.Combine(path, SiiText.SavesFolder, saveEntry.FolderName), saveEntry.Name);
                 }
             }
             else

@@ -18,8 +18,7 @@ namespace SyteZa
         }
 
         /// <summary>
-        /// Opens a tool for the selected profile; its routes database is a file beside the program's data,
-        /// made empty on first use.
+        /// Opens a tool for the selected profile; its routes database (set with the profile) is made empty on first use.
         /// </summary>
         private void OpenProfileTool(Func<Form> create)
         {
@@ -28,13 +27,9 @@ namespace SyteZa
                 MessageBox.Show(Properties.frmDeveloperToolsMessages.GameRequired, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (string.IsNullOrEmpty(of.UserGameProfilesData.ProfileDataBasePath))
-            {
-                Directory.CreateDirectory(ConstantValues.DataFolder);
-                of.UserGameProfilesData.ProfileDataBasePath = Path.Combine(ConstantValues.DataFolder, of.UserGameSelected.GameCode + "_" + Path.GetFileName(of.UserGameProfilesData.ProfileSelectedPath) + ".db");
-            }
             if (!File.Exists(of.UserGameProfilesData.ProfileDataBasePath))
             {
+                Directory.CreateDirectory(ConstantValues.DataFolder);
                 File.Create(of.UserGameProfilesData.ProfileDataBasePath).Dispose();
             }
             using (Form form = create())

@@ -141,6 +141,9 @@ namespace SyteZa
 
             selectedProfilePath = cboProfiles.SelectedValue?.ToString() ?? string.Empty;
             UserGameProfilesData.ProfileName = cboProfiles.SelectedValue == null ? string.Empty : cboProfiles.Text;
+            // The profile's routes database: a file beside the program's data, per game and profile folder.
+            UserGameProfilesData.ProfileDataBasePath = selectedProfilePath.Length == 0 ? string.Empty
+                : Path.Combine(ConstantValues.DataFolder, UserGameSelected.GameCode + "_" + Path.GetFileName(selectedProfilePath) + ".db");
             UserGameProfilesData.MeasureUnits = UserGameProfilesData.MeasureUnits ?? new MeasureUnits();
 
             DataTable saves = selectedProfilePath.Length > 0 ? profileService.LoadDataTable(selectedProfilePath) : null;
@@ -176,8 +179,8 @@ namespace SyteZa
         private static DataTable NewListTable()
         {
             DataTable table = new DataTable();
-            table.Columns.Add(ProfileService.NameColumn, typeof(string));
             table.Columns.Add(ProfileService.PathColumn, typeof(string));
+            table.Columns.Add(ProfileService.NameColumn, typeof(string));
             return table;
         }
 

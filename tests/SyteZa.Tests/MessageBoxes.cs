@@ -37,5 +37,22 @@ namespace SyteZa.Tests
             try { action(); } finally { Volatile.Write(ref finished, true); answerer.Join(); }
             return texts;
         }
+
+        /// <summary>Runs the action, handing the first visible <typeparamref name="T"/> it opens to <paramref name="answer"/> on the form's thread.</summary>
+        public static void Answer<T>(Action<T> answer, Action action) where T : Form
+        {
+            Thread answerer = new Thread(() =>
+            {
+                T form = null;
+                while (form == null)
+                {
+                    try { form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible); } catch (InvalidOperationException) { }
+                    Thread.Sleep(50);
+                }
+                form.BeginInvoke(new Action(() => answer(form)));
+            }) { IsBackground = true };
+            answerer.Start();
+            action();
+        }
     }
 }

@@ -86,7 +86,7 @@ namespace SyteZa.Tests
         [Fact]
         public void ListsProfilesAndSaves_AndShowsTheLevel()
         {
-            Assert.Equal(new[] { "Alpha", "Beta" }, ((System.Data.DataTable)Get<ComboBox>("cboProfiles").DataSource).Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+            Assert.Equal(new[] { "Alpha", "Beta" }, ((System.Data.DataTable)Get<ComboBox>("cboProfiles").DataSource).Rows.Cast<System.Data.DataRow>().Select(r => r["Name"]));
             Assert.Equal(2, Get<ComboBox>("cboSaves").Items.Count);
             Read();
             Assert.Equal(1000, Data.MoneyAccount);
@@ -287,26 +287,30 @@ namespace SyteZa.Tests
             File.WriteAllText(save1, Game.Replace(" assigned_trailer_connected: true\n", " assigned_trailer_connected: true\n current_job: _nameless.pj\n")
                 .Replace(" chassis_wear: 0.1\n", " chassis_wear: 0.1\n cargo_mass: 3\n").Replace(" cargo: cargo.apples\n}\n", " cargo: cargo.apples\n}\n\nplayer_job : _nameless.pj {\n units_count: 12\n}\n"));
             Read();
-            Thread typist = new Thread(() =>
+            MessageBoxes.Answer<frmEditWeight>(editWeight =>
             {
-                frmEditWeight editWeight = null;
-                while (editWeight == null)
-                {
-                    try { editWeight = Application.OpenForms.OfType<frmEditWeight>().FirstOrDefault(f => f.Visible); } catch (InvalidOperationException) { }
-                    Thread.Sleep(50);
-                }
-                editWeight.BeginInvoke(new Action(() =>
-                {
-                    editWeight.Controls.Find("textBoxWeight", true)[0].Text = "6";
-                    ((Button)editWeight.Controls.Find("buttonSaveEdit", true)[0]).PerformClick();
-                }));
-            }) { IsBackground = true };
-            typist.Start();
-            Call("EditCargoWeight");
+                editWeight.Controls.Find("textBoxWeight", true)[0].Text = "6";
+                ((Button)editWeight.Controls.Find("buttonSaveEdit", true)[0]).PerformClick();
+            }, () => Call("EditCargoWeight"));
             Call("WriteSaveFile");
             string[] written = File.ReadAllLines(save1);
             Assert.Contains(" units_count: 24", written);
             Assert.Contains(" cargo_mass: 6", written);
+        }
+
+        [Fact]
+        public void RoutesData_WatchesTheChosenProfilesSaveFolders()
+        {
+            string title = null, watched = null;
+            MessageBoxes.Answer<frmDistancesRoutesData>(routes =>
+            {
+                title = routes.Controls.Find("LblTitleFile", true)[0].Text;
+                watched = routes.Controls.Find("LblPath", true)[0].Text;
+                routes.Close();
+            }, () => Call("ProfilesDataManagerDevToolsClick"));
+            Assert.Equal("Euro Truck Simulator 2", title);
+            Assert.Equal(Path.Combine(alpha, "save", "1") + "; " + Path.Combine(alpha, "save", "2"), watched);
+            Assert.EndsWith("_416C706861.db", frmMainForm.Globals.UserGameProfilesData.ProfileDataBasePath);
         }
     }
 }
