@@ -21,8 +21,8 @@ namespace SyteZa
         }
 
         /// <summary>
-        /// Opens the developer tools for the selected game (its install: the custom path, else
-        /// Steam's) and profile.
+        /// Opens the developer tools for the selected game (its install: the custom path, chosen on
+        /// first use while custom paths are allowed, else Steam's) and profile.
         /// </summary>
         private void DeveloperToolsClick()
         {
@@ -35,7 +35,22 @@ namespace SyteZa
                 }
                 if (string.IsNullOrEmpty(of.UserGameSelected.GameInstallPath))
                 {
-                    string custom = of.UserGameSelected.GameName == Properties.frmConfigurationMessages.AmericanTruckSimulator ? Properties.Settings.Default.ATSCustomPath : Properties.Settings.Default.ETS2CustomPath;
+                    bool isAts = of.UserGameSelected.GameName == Properties.frmConfigurationMessages.AmericanTruckSimulator;
+                    string custom = isAts ? Properties.Settings.Default.ATSCustomPath : Properties.Settings.Default.ETS2CustomPath;
+                    if (Properties.Settings.Default.IsGameCustomPathEnabled && string.IsNullOrEmpty(custom))
+                    {
+                        // The custom path is asked for once and kept in the game's setting.
+                        custom = SelectGameCustomPath(of.UserGameSelected.GameName) ?? string.Empty;
+                        if (isAts)
+                        {
+                            Properties.Settings.Default.ATSCustomPath = custom;
+                        }
+                        else
+                        {
+                            Properties.Settings.Default.ETS2CustomPath = custom;
+                        }
+                        Properties.Settings.Default.Save();
+                    }
                     of.UserGameSelected.GameInstallPath = Properties.Settings.Default.IsGameCustomPathEnabled && !string.IsNullOrEmpty(custom)
                         ? custom
                         : Path.Combine(of.UserConfiguration.SteamClientInstallPath, "steamapps", "common", of.UserGameSelected.GameName);

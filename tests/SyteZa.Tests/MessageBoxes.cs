@@ -10,7 +10,7 @@ namespace SyteZa.Tests
     static class MessageBoxes
     {
         /// <summary>
-        /// Runs the action, answering every message box (Mono's MessageBoxForm) it shows with
+        /// Runs the action, answering every message box (Mono's MessageBoxForm) or folder browser (DialogForm) it shows with
         /// <paramref name="answer"/>; returns their captions, or "caption: text" with <paramref name="withText"/>.
         /// </summary>
         public static List<string> Answer(DialogResult answer, Action action, bool withText = false)
@@ -24,7 +24,7 @@ namespace SyteZa.Tests
                 {
                     Form[] forms;
                     try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch (InvalidOperationException) { continue; }
-                    foreach (Form box in forms.Where(f => f.GetType().Name == "MessageBoxForm" && seen.Add(f)))
+                    foreach (Form box in forms.Where(f => (f.GetType().Name == "MessageBoxForm" || (f.GetType().Name == "DialogForm" && f.Visible)) && seen.Add(f)))
                     {
                         string text = withText ? ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) : "";
                         lock (texts) texts.Add(box.Text + text);

@@ -312,5 +312,20 @@ namespace SyteZa.Tests
             Assert.Equal(Path.Combine(alpha, "save", "1") + "; " + Path.Combine(alpha, "save", "2"), watched);
             Assert.EndsWith("_416C706861.db", frmMainForm.Globals.UserGameProfilesData.ProfileDataBasePath);
         }
+
+        [Fact]
+        public void DeveloperTools_AskForTheCustomGameFolderWhileCustomPathsAreAllowed()
+        {
+            Read();
+            Settings.Default.IsGameCustomPathEnabled = true;
+            Settings.Default.ETS2CustomPath = string.Empty;
+            try
+            {
+                List<string> boxes = MessageBoxes.Answer(DialogResult.Cancel, () => Call("DeveloperToolsClick"), true);
+                Assert.Contains(boxes, b => b.EndsWith(frmDeveloperToolsMessages.GameSelectedCustomPathNotSelected));
+                Assert.Equal(string.Empty, Settings.Default.ETS2CustomPath);
+            }
+            finally { Settings.Default.IsGameCustomPathEnabled = false; }
+        }
     }
 }
