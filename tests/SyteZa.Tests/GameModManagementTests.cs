@@ -120,6 +120,9 @@ namespace SyteZa.Tests
             DataEntry entry = service.LoadTable(Path.Combine(gameFolder, "db"), "profile.db");
             Assert.True(service.ValidateEntry(entry));
             Assert.Equal("ETS2|Driver", string.Join(";", entry.Data.Tables["Profiles"].Rows.Cast<DataRow>().Select(r => r["GameCode"] + "|" + r["ProfileName"])));
+            // The same file is the map tool's routes database.
+            Assert.Empty(new SyteZa.Common.DatabaseRoutes { DatabasePath = context.ProfileDataBasePath }.LoadCities());
+            Assert.True(service.ValidateEntry(service.LoadTable(Path.Combine(gameFolder, "db"), "profile.db")));
         }
 
         [Fact]
@@ -150,8 +153,7 @@ namespace SyteZa.Tests
             Assert.False(Directory.Exists(Path.Combine(profile, "save", "2")));
             Assert.Equal(new[] { "1" }, names.Keys);
             Assert.Equal(new[] { 0, 25, 50, 100 }, progress);
-            DataSet data = new DataSet();
-            data.ReadXml(dataBase, XmlReadMode.ReadSchema);
+            DataSet data = service.LoadTable(gameFolder, "profile.db").Data;
             string Rows(string table) => string.Join(";", data.Tables[table].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
             Assert.Equal("promods|ProMods", Rows("Mods"));
             Assert.Equal("1|_nameless.20|B AB 123", Rows("LicensePlates"));
