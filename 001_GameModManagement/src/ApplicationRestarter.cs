@@ -70,19 +70,10 @@ namespace Game.ModManagement
 
             foreach (Control control in rootControl.Controls)
             {
-                // Recursion happens only when the parent has more than one child. With a single
-                // child, only the parent's own name is compared.
-                if (rootControl.Controls.Count > 1)
+                controlFound = FindControlByName(control, controlToSearchName);
+                if (controlFound != null)
                 {
-                    controlFound = FindControlByName(control, controlToSearchName);
-                    if (controlFound != null)
-                    {
-                        return controlFound;
-                    }
-                }
-                else if (rootControl.Name.Equals(controlToSearchName))
-                {
-                    return rootControl;
+                    return controlFound;
                 }
             }
 

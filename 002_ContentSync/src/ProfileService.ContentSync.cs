@@ -1,5 +1,4 @@
 using System.Net.Http;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace ContentSync
@@ -9,11 +8,7 @@ namespace ContentSync
         /// <summary>
         /// Looks up the player profile of steamId; null when the lookup fails or finds no player.
         /// </summary>
-        ProfileInfo iq(string steamId)
-        {
-            string json = io(baseUrl + steamId);
-            return json == null ? null : JsonConvert.DeserializeObject<ProfileResponse>(json).Response;
-        }
+        ProfileInfo iq(string steamId) => DownloadProfileAsync(steamId).GetAwaiter().GetResult().Response;
 
         /// <summary>
         /// True when the JSON answer of url has the value val2 at the path val1 (e.g. "response.banned").

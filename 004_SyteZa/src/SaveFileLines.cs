@@ -12,18 +12,8 @@ namespace SyteZa
     /// </summary>
     internal static class SaveFileLines
     {
-        /// <summary>First bytes of a text save; anything else (encrypted or binary) is not readable as text.</summary>
-        public const string TextHeader = "SiiNunit";
-
-        public static bool IsTextSave(string path)
-        {
-            byte[] header = new byte[TextHeader.Length];
-            using (FileStream stream = File.OpenRead(path))
-            {
-                int read = stream.Read(header, 0, header.Length);
-                return read == header.Length && Encoding.ASCII.GetString(header) == TextHeader;
-            }
-        }
+        /// <summary>A text save starts with SiiNunit; anything else (encrypted or binary) is not readable as text.</summary>
+        public static bool IsTextSave(string path) => Game.ModManagement.ProfileService.IsTextSii(File.ReadLines(path).Take(1).ToArray());
 
         /// <summary>Reads the file's lines as they are; Write gives back the same bytes for unchanged lines.</summary>
         public static List<string> Read(string path, out string newLine)
@@ -76,13 +66,6 @@ namespace SyteZa
                 }
             }
             return null;
-        }
-
-        public static string UnitName(string header)
-        {
-            string line = header.Trim();
-            int separator = line.IndexOf(" : ", StringComparison.Ordinal);
-            return line.Substring(separator + 3).TrimEnd('{').Trim();
         }
 
         public static string Key(string line)

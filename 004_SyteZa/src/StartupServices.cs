@@ -110,13 +110,7 @@ namespace SyteZa.BusinessLogic
     public static partial class FrmSettingsMethods
     {
         /// <summary>Deletes the folder and everything in it.</summary>
-        public static void DeleteBackUpDirectory(string directory)
-        {
-            if (Directory.Exists(directory))
-            {
-                Directory.Delete(directory, true);
-            }
-        }
+        public static void DeleteBackUpDirectory(string directory) => Utils.DirectoryUtils.DeleteDirectory(directory);
     }
 
     public static partial class AppFormMethods

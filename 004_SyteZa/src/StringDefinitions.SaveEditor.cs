@@ -78,10 +78,6 @@ namespace SyteZa
         public const string ProfileLogoKey = "logo";
 
         // Files and folders.
-        public const string GameFile = "game.sii";
-        public const string ProfileFile = "profile.sii";
-        public const string ProfilesFolder = "profiles";
-        public const string SavesFolder = "save";
         public const string ConvoysFolder = "convoys";
         public const string ZipFilter = "Zip (*.zip)|*.zip";
         public const string BackupDateFormat = "yyyyMMdd_HHmmss";

@@ -1,3 +1,4 @@
+using Game.ModManagement;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -37,7 +38,7 @@ namespace SyteZa
             }
             TrucksKilled = Process.GetProcessesByName(processName ?? string.Empty).Length == 0;
 
-            string gameFile = Path.Combine(frmMainForm.Globals.UserGameSavesData.SaveFileSelectedPath, StringDefinitions.GameFile);
+            string gameFile = Path.Combine(frmMainForm.Globals.UserGameSavesData.SaveFileSelectedPath, SiiText.GameFile);
             SiiDecryptResult result = SiiDecryptLibrary.DecryptAndDecodeFile(libraryPath, gameFile, gameFile);
             WasAlreadyText = result == SiiDecryptResult.AlreadyText;
             DecryptEntitiesSaved = result != SiiDecryptResult.Failed;

@@ -29,7 +29,7 @@ namespace SyteZa
             }
             if (!File.Exists(of.UserGameProfilesData.ProfileDataBasePath))
             {
-                Directory.CreateDirectory(ConstantValues.DataFolder);
+                Directory.CreateDirectory(a.bq.bct());
                 File.Create(of.UserGameProfilesData.ProfileDataBasePath).Dispose();
             }
             using (Form form = create())

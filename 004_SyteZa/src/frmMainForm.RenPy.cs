@@ -661,10 +661,6 @@ namespace SyteZa
             }
         }
 
-        private void RenPyFill(ComboBox combo, IEnumerable<string> items) => RenPyFill(combo, items.Cast<object>());
-
-        private void RenPyFill(ComboBox combo, IEnumerable<RenPyFile> items) => RenPyFill(combo, items.Cast<object>());
-
         private static string RenPyChoice(ComboBox combo) => combo.SelectedIndex >= 0 ? combo.GetItemText(combo.SelectedItem) : combo.Text;
 
         internal static Encoding RenPyEncoding(string name)

@@ -227,10 +227,13 @@ namespace SyteZa
 
         private void cmbLabelLinesTL_DropDownClosed(object sender, EventArgs e) => RenPyPickLine(cmbLabelLinesTL.SelectedIndex);
 
-        private void cmbLabelLinesTLOfRenPySL_DropDown(object sender, EventArgs e)
+        private void cmbLabelLinesTLOfRenPySL_DropDown(object sender, EventArgs e) => RenPyFill(cmbLabelLinesTLOfRenPySL, RenPyTranslationsOfLine());
+
+        /// <summary>The translations the project already holds for the chosen line's text.</summary>
+        private IEnumerable<string> RenPyTranslationsOfLine()
         {
-            RenPyFill(cmbLabelLinesTLOfRenPySL, renPyLine == null ? new List<string>()
-                : renPyProject.Files.SelectMany(f => f.Lines).Where(l => l.Text == renPyLine.Text && l.IsTranslated).Select(l => l.Translation).Distinct());
+            return renPyLine == null ? new List<string>()
+                : renPyProject.Files.SelectMany(f => f.Lines).Where(l => l.Text == renPyLine.Text && l.IsTranslated).Select(l => l.Translation).Distinct();
         }
 
         private void cmbLabelLinesTLOfRenPySL_DropDownClosed(object sender, EventArgs e)
@@ -246,7 +249,7 @@ namespace SyteZa
         private void cmbLabelLinesSearch_DropDown(object sender, EventArgs e)
         {
             string search = cmbLabelLinesSearch.Text.Trim();
-            RenPyFill(cmbLabelLinesSearch, RenPyLabelLines().Where(l => (l.Text + "\n" + l.Translation).IndexOf(search, StringComparison.OrdinalIgnoreCase) >= 0).Cast<object>());
+            RenPyFill(cmbLabelLinesSearch, RenPyLabelLines().Where(l => (l.Text + "\n" + l.Translation).IndexOf(search, StringComparison.OrdinalIgnoreCase) >= 0));
         }
 
         private void cmbLabelLinesSearch_DropDownClosed(object sender, EventArgs e)
@@ -403,7 +406,7 @@ namespace SyteZa
 
         private void cmbLineTranslationRenPySL_DropDownClosed(object sender, EventArgs e) => RenPyPickLine(cmbLineTranslationRenPySL.SelectedIndex);
 
-        private void cmbLineTranslationTL_DropDown(object sender, EventArgs e) => cmbLabelLinesTLOfRenPySL_DropDown(sender, e);
+        private void cmbLineTranslationTL_DropDown(object sender, EventArgs e) => RenPyFill(cmbLineTranslationTL, RenPyTranslationsOfLine());
 
         private void cmbLineTranslationTL_DropDownClosed(object sender, EventArgs e)
         {

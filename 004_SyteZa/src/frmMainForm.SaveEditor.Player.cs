@@ -230,7 +230,6 @@ namespace SyteZa
                 return;
             }
             SelectAllChecks(true);
-            SetVisitedCities(UserGameSavesData.SaveFile.SaveFileData.SaveCities);
         }
 
         /// <summary>Empties every job offer of the save, so the game makes new ones.</summary>
@@ -512,7 +511,7 @@ namespace SyteZa
 
         private string ProfileFilePath()
         {
-            return string.IsNullOrEmpty(selectedProfilePath) ? null : Path.Combine(selectedProfilePath, StringDefinitions.ProfileFile);
+            return string.IsNullOrEmpty(selectedProfilePath) ? null : Path.Combine(selectedProfilePath, SiiText.ProfileFile);
         }
 
         /// <summary>Writes values into the profile's profile.sii (the player's name, face, company, brand, logo, map).</summary>

@@ -23,7 +23,6 @@ namespace SyteZa
         /// <summary>The shared user state (003's UserData held in `of`) under the name frmMainForm.cs uses.</summary>
         internal static class Globals
         {
-            public static InstallationConfig UserConfiguration => of.UserConfiguration;
             public static SaveGamesData UserGameSavesData => of.UserGameSavesData;
             public static ProfileData2 UserGameProfilesData => of.UserGameProfilesData;
             public static SelectedGame UserGameSelected => of.UserGameSelected;
@@ -101,7 +100,7 @@ namespace SyteZa
 
         private string ProfilesFolder()
         {
-            return Path.Combine(GameFolder(), StringDefinitions.ProfilesFolder);
+            return Path.Combine(GameFolder(), SiiText.ProfilesFolder);
         }
 
         private void LoadProfiles(bool keepSelection)
@@ -141,9 +140,9 @@ namespace SyteZa
 
             selectedProfilePath = cboProfiles.SelectedValue?.ToString() ?? string.Empty;
             UserGameProfilesData.ProfileName = cboProfiles.SelectedValue == null ? string.Empty : cboProfiles.Text;
-            // The profile's routes database: a file beside the program's data, per game and profile folder.
+            // The profile's database: a file in the program's databases folder, per game and profile folder.
             UserGameProfilesData.ProfileDataBasePath = selectedProfilePath.Length == 0 ? string.Empty
-                : Path.Combine(ConstantValues.DataFolder, UserGameSelected.GameCode + "_" + Path.GetFileName(selectedProfilePath) + ".db");
+                : Path.Combine(a.bq.bct(), UserGameSelected.GameCode + "_" + Path.GetFileName(selectedProfilePath) + ".db");
             UserGameProfilesData.MeasureUnits = UserGameProfilesData.MeasureUnits ?? new MeasureUnits();
 
             DataTable saves = selectedProfilePath.Length > 0 ? profileService.LoadDataTable(selectedProfilePath) : null;
@@ -213,7 +212,7 @@ namespace SyteZa
             try
             {
                 string saveFolder = SelectedSaveFolder();
-                string path = Path.Combine(saveFolder, StringDefinitions.GameFile);
+                string path = Path.Combine(saveFolder, SiiText.GameFile);
                 if (saveFolder.Length == 0 || !File.Exists(path))
                 {
                     MessageBox.Show(frmMainMessages.MainFormSaveFileNotFound, SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -253,6 +252,9 @@ namespace SyteZa
         {
             RefreshPlayerData();
             txtMoneyAccount.Text = ((int)Math.Round(UserGameSavesData.SaveFile.SaveFileData.MoneyAccount * UserGameProfilesData.MeasureUnits.ProfileCurrency)).ToString();
+            // The body type's name is the workbook's, when its BodyTypes sheet lists the save's body type.
+            cboTrailerBodyType.SelectedValue = UserGameSavesData.SaveFile.SaveFileData.MyTrailerBodyType;
+            UserGameSavesData.SaveFile.SaveFileData.MyTrailerBodyTypeName = cboTrailerBodyType.SelectedValue?.ToString() == UserGameSavesData.SaveFile.SaveFileData.MyTrailerBodyType ? cboTrailerBodyType.Text : null;
             FillTrailerBodyTypeName();
             FillChecksGrid();
         }
@@ -291,7 +293,7 @@ namespace SyteZa
         /// <summary>A text save needs nothing; any other goes to the decrypt job of frmMainForm.5.cs.</summary>
         private void DecryptSaveFile()
         {
-            string path = Path.Combine(SelectedSaveFolder(), StringDefinitions.GameFile);
+            string path = Path.Combine(SelectedSaveFolder(), SiiText.GameFile);
             if (File.Exists(path) && SaveFileLines.IsTextSave(path))
             {
                 MessageBox.Show(frmMainMessages.MainFormSaveFileReadable, SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -509,7 +511,7 @@ namespace SyteZa
 
         private void OpenSavesFolder()
         {
-            OpenFolder(SelectedProfileFolder() == null ? null : Path.Combine(selectedProfilePath, StringDefinitions.SavesFolder));
+            OpenFolder(SelectedProfileFolder() == null ? null : Path.Combine(selectedProfilePath, SiiText.SavesFolder));
         }
 
         private void OpenProfilesFolder()
@@ -670,9 +672,9 @@ namespace SyteZa
         }
 
         /// <summary>Writes the profile's new name into its profile.sii.</summary>
-        private static void SetProfileName(string profileFolder, string name)
+        internal static void SetProfileName(string profileFolder, string name)
         {
-            string path = Path.Combine(profileFolder, StringDefinitions.ProfileFile);
+            string path = Path.Combine(profileFolder, SiiText.ProfileFile);
             if (File.Exists(path) && SaveFileLines.IsTextSave(path))
             {
                 List<string> lines = SaveFileLines.Read(path, out string newLine);

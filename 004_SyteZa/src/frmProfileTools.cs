@@ -1,10 +1,10 @@
+using Game.ModManagement;
 using Models;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 
 namespace SyteZa
@@ -46,7 +46,7 @@ namespace SyteZa
         {
             string newName = TxtProfileName.Text.Trim();
             string source = SelectedProfile.ProfileSelectedPath.TrimEnd(Path.DirectorySeparatorChar);
-            string target = Path.Combine(Path.GetDirectoryName(source), string.Concat(Encoding.UTF8.GetBytes(newName).Select(b => b.ToString("X2"))));
+            string target = Path.Combine(Path.GetDirectoryName(source), SiiText.EncodeFolderName(newName));
             if (newName.Length == 0 || newName == SelectedProfile.ProfileName || !Directory.Exists(source) || Directory.Exists(target))
             {
                 MessageBox.Show(Properties.frmProfileToolsMessages.ProfileNameInvalid, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -58,11 +58,7 @@ namespace SyteZa
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);
             }
-            string profileFile = Path.Combine(target, "profile.sii");
-            if (File.Exists(profileFile))
-            {
-                File.WriteAllLines(profileFile, File.ReadAllLines(profileFile).Select(l => l.Trim().StartsWith("profile_name:") ? l.Substring(0, l.IndexOf('p')) + "profile_name: \"" + newName + "\"" : l));
-            }
+            frmMainForm.SetProfileName(target, newName);
             DialogResult = DialogResult.OK;
         }
 

@@ -39,7 +39,6 @@ namespace WebServices
         [Route("GET", "^api/packages$")]
         static Reply Packages(Call call)
         {
-            QueryDate(call, "work");
             bool all = call.Query["workState"] == bool.TrueString;
             string game = call.Query["game"];
             var mods = Rows("mods");

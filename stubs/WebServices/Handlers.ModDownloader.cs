@@ -79,15 +79,11 @@ namespace WebServices
             using (SHA256 sha = SHA256.Create()) return BitConverter.ToString(sha.ComputeHash(data)).Replace("-", "");
         }
 
-        /// <summary>SHA-256 of the first file the archive unpacks to, read from its local header (stored or deflated).</summary>
+        /// <summary>SHA-256 of the first file the archive unpacks to.</summary>
         static string EntrySha256(string archive)
         {
-            byte[] zip = File.ReadAllBytes(DataPath(Path.Combine("mods", archive)));
-            int method = BitConverter.ToUInt16(zip, 8);
-            int size = BitConverter.ToInt32(zip, 18);
-            int start = 30 + BitConverter.ToUInt16(zip, 26) + BitConverter.ToUInt16(zip, 28);
-            using (MemoryStream data = new MemoryStream(zip, start, size))
-            using (Stream entry = method == 8 ? new DeflateStream(data, CompressionMode.Decompress) : (Stream)data)
+            using (ZipArchive zip = new ZipArchive(File.OpenRead(DataPath(Path.Combine("mods", archive)))))
+            using (Stream entry = zip.Entries[0].Open())
             using (MemoryStream copy = new MemoryStream())
             {
                 entry.CopyTo(copy);

@@ -54,7 +54,8 @@ namespace WebServices
         [Route("GET", "^avatars/(?<id>[^/]+)$")]
         static Reply Avatar(Call call) => Bytes(Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAgAAAAICAIAAABLbSncAAAAEUlEQVR4nGPQqDiBFTEMLQkAAtVaAcSRe60AAAAASUVORK5CYII="), "image/png");
 
-        [Route("GET", "^vtlog/download$")]
-        static Reply VTLogDownload(Call call) => Text("<html><body><h1>VTLog client</h1><p>Stand-in download page.</p></body></html>", "text/html");
+        /// <summary>The web pages the program opens in a browser (client download, help, change log, documentation, convoys).</summary>
+        [Route("GET", "^(?<page>vtlog/download|help|changelog|docs|convoys)$")]
+        static Reply Page(Call call) => Text("<html><body><h1>" + call.Match.Groups["page"].Value + "</h1><p>Stand-in page.</p></body></html>", "text/html");
     }
 }

@@ -181,6 +181,10 @@ namespace SyteZa.Tests
             Assert.Equal("btnOk", restarter.FindControlByName(form, "btnOk").Name);
             Assert.Same(form, restarter.FindControlByName(form, "form"));
             Assert.Null(restarter.FindControlByName(form, "none"));
+            // A container with a single child is searched too.
+            Panel single = new Panel { Name = "single" };
+            single.Controls.Add(new Button { Name = "btnOnly" });
+            Assert.Equal("btnOnly", restarter.FindControlByName(single, "btnOnly").Name);
 
             // The only instance is not relaunched.
             restarter.RestartElevated();

@@ -244,7 +244,7 @@ namespace SyteZa.Tests
 
             string copy = Path.Combine(root, "profiles", string.Concat(Encoding.UTF8.GetBytes("Nová").Select(b => b.ToString("X2"))));
             Assert.True(File.Exists(Path.Combine(copy, "save", "1", "game.sii")));
-            Assert.Contains(" profile_name: \"Nová\"", File.ReadAllLines(Path.Combine(copy, "profile.sii")));
+            Assert.Contains(" profile_name: " + Game.ModManagement.SiiText.Quote("Nová"), File.ReadAllLines(Path.Combine(copy, "profile.sii")));
             Assert.Contains(" profile_name: Old", File.ReadAllLines(Path.Combine(profile, "profile.sii")));
             Assert.Equal(DialogResult.OK, form.DialogResult);
             form.Dispose();

@@ -201,6 +201,8 @@ namespace SyteZa.Tests
             Assert.Equal("Salut.", Line.Translation);
             Call("btnLabelActionsRevert_Click");
             Assert.Equal("Bonjour.", form.renPyProject.Files[1].Lines[0].Translation);
+            Call("cmbLineTranslationTL_DropDown");
+            Assert.Equal(new object[] { "Bonjour." }, Get<ComboBox>("cmbLineTranslationTL").Items.Cast<object>());
             Pick("cmbLabelLinesRenPySL", "It is a quiet day.");
             Get<ComboBox>("cmbLineTranslationTL").Text = "Calme.";
             Call("btnLabelActionsSave_Click");

@@ -93,7 +93,7 @@ namespace SyteZa.Tests
             Assert.Equal(6, Data.SkillPointsEarned);
             Assert.Equal(2, Data.SkillPointsUsed);
             Assert.StartsWith("Level 6", Get<Label>("lblConvoyLevel").Text);
-            Assert.Equal("curtainside", Get<TextBox>("txtTrailerBodyTypeName").Text);
+            Assert.Equal("Curtainside", Get<TextBox>("txtTrailerBodyTypeName").Text);
         }
 
         [Fact]

@@ -50,16 +50,7 @@ namespace Models.SQLite
         {
             try
             {
-                string target = a.bq.bct();
-                using (ZipArchive zip = ZipFile.OpenRead(file))
-                {
-                    foreach (ZipArchiveEntry entry in zip.Entries)
-                    {
-                        string path = Path.Combine(target, entry.FullName);
-                        Directory.CreateDirectory(Path.GetDirectoryName(path));
-                        entry.ExtractToFile(path, true);
-                    }
-                }
+                ZipUtility.UnzipFile(file, a.bq.bct());
                 return true;
             }
             catch (Exception ex)
