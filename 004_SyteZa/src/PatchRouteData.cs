@@ -31,19 +31,17 @@ namespace SyteZa
         public void Patch(SaveFileWatched entry, string databasePath, BackgroundWorker worker)
         {
             Dictionary<string, int> distances = new DatabaseRoutes { DatabasePath = databasePath }.LoadDistances();
-            string[] lines = File.ReadAllText(entry.SaveFilePath).Split('\n');
-            if (!lines[0].TrimStart('\uFEFF').StartsWith("SiiNunit"))
+            if (!SaveFileLines.IsTextSave(entry.SaveFilePath))
             {
                 throw new InvalidDataException(entry.SaveFilePath);
             }
-            entry.SaveFileData.SaveFilePath = entry.SaveFilePath;
-            entry.SaveFileData.SaveFileLines = lines;
+            List<string> lines = SaveFileLines.Read(entry.SaveFilePath, out string newLine);
 
             string sourceCity = null;
             string targetCity = null;
             bool changed = false;
             int reported = -1;
-            for (int i = 0; i < lines.Length; i++)
+            for (int i = 0; i < lines.Count; i++)
             {
                 string line = lines[i].Trim();
                 if (line.StartsWith("company :"))
@@ -61,11 +59,11 @@ namespace SyteZa
                 else if (line.StartsWith("shortest_distance_km:") && sourceCity != null && targetCity != null
                     && distances.TryGetValue(sourceCity + "|" + targetCity, out int km))
                 {
-                    string patched = lines[i].Substring(0, lines[i].IndexOf('s')) + "shortest_distance_km: " + km + (lines[i].EndsWith("\r") ? "\r" : string.Empty);
+                    string patched = SaveFileLines.WithValue(lines[i], km.ToString());
                     changed |= patched != lines[i];
                     lines[i] = patched;
                 }
-                int percent = (i + 1) * 100 / lines.Length;
+                int percent = (i + 1) * 100 / lines.Count;
                 if (percent != reported)
                 {
                     reported = percent;
@@ -74,7 +72,7 @@ namespace SyteZa
             }
             if (changed)
             {
-                File.WriteAllText(entry.SaveFilePath, string.Join("\n", lines));
+                SaveFileLines.Write(entry.SaveFilePath, lines, newLine);
             }
         }
     }

@@ -16,7 +16,15 @@ namespace SyteZa
     /// </summary>
     internal static class StartupWeb
     {
-        private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+        /// <summary>The program's one shared client (002's ApiSession).</summary>
+        private static HttpClient client
+        {
+            get
+            {
+                if (ContentSync.ApiSession.ApiClient == null) ContentSync.ApiSession.InitializeApiClient();
+                return ContentSync.ApiSession.ApiClient;
+            }
+        }
 
         internal static string Address(string path) => Settings.Default.WebServicesUrl + path;
 

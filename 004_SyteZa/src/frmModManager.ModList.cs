@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using SyteZa.Properties;
@@ -27,8 +26,6 @@ namespace SyteZa
 		/// <summary>The mod server's mods, once loaded.</summary>
 		private List<Mod> catalogMods = new List<Mod>();
 		private Task catalogLoading = Task.CompletedTask;
-
-		private static readonly Regex activeModsLine = new Regex(@"^\s*active_mods(\[\d*\])?\s*:");
 
 		private string ProfileFilePath => Path.Combine(modMgrProfile.ProfileSelectedPath, Game.ModManagement.SiiText.ProfileFile);
 
@@ -103,18 +100,9 @@ namespace SyteZa
 		{
 			try
 			{
-				List<string> lines = File.ReadAllLines(ProfileFilePath).ToList();
-				int first = lines.FindIndex(l => activeModsLine.IsMatch(l));
-				string indent = lines[first].Substring(0, lines[first].Length - lines[first].TrimStart().Length);
-				lines.RemoveAll(l => activeModsLine.IsMatch(l));
-
-				List<string> newLines = new List<string> { $"{indent}active_mods: {modList.Count}" };
-				for (int i = 0; i < modList.Count; i++)
-				{
-					newLines.Add($"{indent}active_mods[{i}]: {Game.ModManagement.SiiText.Quote(modList[i].ProfileEntry)}");
-				}
-				lines.InsertRange(first, newLines);
-				File.WriteAllLines(ProfileFilePath, lines);
+				List<string> lines = SaveFileLines.Read(ProfileFilePath, out string newLine);
+				SaveFileLines.SetArray(lines, SaveFileLines.Units(lines, StringDefinitions.ProfileUnit).First(), "active_mods", modList.Select(m => Game.ModManagement.SiiText.Quote(m.ProfileEntry)).ToList());
+				SaveFileLines.Write(ProfileFilePath, lines, newLine);
 
 				formStateDirty = false;
 				btnSaveActive.Enabled = false;

@@ -58,13 +58,8 @@ namespace SyteZa.Tests
 
         static void Click(Control control) => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 
-        // The constructor starts the splash screen's own UI thread, which only Shown ends: end it here.
-        static void EndSplash(frmMainForm f)
-        {
-            var splash = (Form)typeof(frmMainForm).GetField("ol", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-            splash?.Invoke((MethodInvoker)splash.Close);
-            ((System.Threading.Thread)typeof(frmMainForm).GetField("ok", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))?.Join(5000);
-        }
+        // The constructor shows the splash, which only Shown closes: close it here.
+        static void EndSplash(frmMainForm f) => ((Form)typeof(frmMainForm).GetField("ol", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))?.Close();
 
         T Get<T>(string name) => (T)typeof(frmMainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 

@@ -36,10 +36,8 @@ namespace SyteZa.Tests
             Settings.Default.GameCodeSelected = "ETS2";
             Settings.Default.SaveEditorBackupsFolder = Path.Combine(root, "backups");
             form = new frmMainForm();
-            // The constructor starts the splash's own UI thread, which only Shown ends: end it here.
-            Form splash = Get<Form>("ol");
-            splash?.Invoke((MethodInvoker)splash.Close);
-            Get<Thread>("ok")?.Join(5000);
+            // The constructor shows the splash, which only Shown closes: close it here.
+            Get<Form>("ol")?.Close();
             Get<ComboBox>("cboProfiles").SelectedIndex = 0;
             Get<ComboBox>("cboSaves").SelectedValue = Path.GetDirectoryName(save1);
         }
