@@ -48,7 +48,7 @@ namespace SyteZa.Properties
 
     static partial class frmConfigurationMessages
     {
-        internal static string AmericanTruckSimulator => "American Truck Simulator";
+        internal static string AmericanTruckSimulator => Configuration.GameName(StringDefinitions.GameId2);
 
         internal static string SiiSiiNuxName => " - save format - ";
     }

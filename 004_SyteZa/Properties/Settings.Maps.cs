@@ -21,30 +21,6 @@ namespace SyteZa.Properties
             set => this[nameof(VTLogMapBaseLink)] = value;
         }
 
-        /// <summary>Start of the destination save name built by the map-data migration.</summary>
-        [UserScopedSetting, DefaultSettingValue("")]
-        public string SaveFilePathStart
-        {
-            get => (string)this[nameof(SaveFilePathStart)];
-            set => this[nameof(SaveFilePathStart)] = value;
-        }
-
-        /// <summary>Text between the game code and the source save name.</summary>
-        [UserScopedSetting, DefaultSettingValue("_")]
-        public string SaveFilePathMiddle
-        {
-            get => (string)this[nameof(SaveFilePathMiddle)];
-            set => this[nameof(SaveFilePathMiddle)] = value;
-        }
-
-        /// <summary>End of the destination save name.</summary>
-        [UserScopedSetting, DefaultSettingValue("")]
-        public string SaveFilePathEnd
-        {
-            get => (string)this[nameof(SaveFilePathEnd)];
-            set => this[nameof(SaveFilePathEnd)] = value;
-        }
-
         /// <summary>Dependency type of a mod in a save's dependency list ("mod|name|title").</summary>
         [UserScopedSetting, DefaultSettingValue("mod")]
         public string ModDependencyType

@@ -5,15 +5,16 @@ namespace SyteZa
     /// </summary>
     internal static partial class Configuration
     {
-        public static string DefaultGameCode() => "ETS2";
+        public static string DefaultGameCode() => Models.Resources.StringTable.GetEntry4();
 
-        public static string DefaultGameName() => GameName(DefaultGameCode());
+        public static string DefaultGameName() => Models.Resources.StringTable.GetEntry5();
 
-        public static string DefaultProcessName() => ProcessName(DefaultGameCode());
+        public static string DefaultProcessName() => Models.Resources.StringTable.GetEntry6();
 
-        public static string GameName(string gameCode) => gameCode == StringDefinitions.GameId2 ? "American Truck Simulator" : "Euro Truck Simulator 2";
+        /// <summary>The other game's name and process are those of a.bq.bau and its executable a.bq.bsg.</summary>
+        public static string GameName(string gameCode) => gameCode == StringDefinitions.GameId2 ? a.bq.bau() : DefaultGameName();
 
-        public static string ProcessName(string gameCode) => gameCode == StringDefinitions.GameId2 ? "amtrucks" : "eurotrucks2";
+        public static string ProcessName(string gameCode) => gameCode == StringDefinitions.GameId2 ? System.IO.Path.GetFileNameWithoutExtension(a.bq.bsg()) : DefaultProcessName();
 
         /// <summary>Value of a list's first row, "any".</summary>
         public static string FirstValueSelected() => "0";

@@ -101,8 +101,8 @@ namespace SyteZa
     {
         internal sealed class Game
         {
-            public static readonly Game ETS2 = new Game("Euro Truck Simulator 2");
-            public static readonly Game ATS = new Game("American Truck Simulator");
+            public static readonly Game ETS2 = new Game(Configuration.DefaultGameName());
+            public static readonly Game ATS = new Game(Configuration.GameName(StringDefinitions.GameId2));
 
             private readonly string name;
 

@@ -12,8 +12,8 @@ namespace SyteZa
         /// </summary>
         public static class GameTernary
         {
-            public const string ATS = "American Truck Simulator";
-            public const string ETS2 = "Euro Truck Simulator 2";
+            public static string ATS => Configuration.GameName(StringDefinitions.GameId2);
+            public static string ETS2 => Configuration.DefaultGameName();
         }
 
         public const string SizeSmall = "Small";

@@ -21,11 +21,11 @@ namespace Utilities
 
     static partial class GeneralTags
     {
-        internal static string SaveFilePathStart() => Settings.Default.SaveFilePathStart;
+        internal static string SaveFilePathStart() => nameof(SaveFilePathStart);
 
-        internal static string SaveFilePathMiddle() => Settings.Default.SaveFilePathMiddle;
+        internal static string SaveFilePathMiddle() => nameof(SaveFilePathMiddle);
 
-        internal static string SaveFilePathEnd() => Settings.Default.SaveFilePathEnd;
+        internal static string SaveFilePathEnd() => nameof(SaveFilePathEnd);
 
         internal static string ModDependencyType() => Settings.Default.ModDependencyType;
     }

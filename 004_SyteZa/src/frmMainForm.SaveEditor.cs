@@ -87,9 +87,7 @@ namespace SyteZa
         /// <summary>The game's folder of profiles: under the home folder set in the settings, or under Documents.</summary>
         private string GameFolder()
         {
-            bool isAts = UserGameSelected.GameCode == StringDefinitions.GameId2;
-            bool homeEnabled = isAts ? Settings.Default.IsATSHomeDirEnabled : Settings.Default.IsETS2HomeDirEnabled;
-            string home = homeEnabled ? (isAts ? Settings.Default.ATSHomeDir : Settings.Default.ETS2HomeDir) : string.Empty;
+            string home = frmModDownloader.GetGamesHomeFolder(UserGameSelected.GameName);
             if (string.IsNullOrEmpty(home))
             {
                 home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);

@@ -48,21 +48,10 @@ namespace SyteZa.Tests
         static object Call(object o, string name, params object[] args) =>
             o.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
 
-        /// <summary>
-        /// Mono posts every Windows Forms await to the thread of the process's first such context, which
-        /// an earlier test may have made; the forms' awaits are posted back to this test's thread instead.
-        /// </summary>
-        class ThisThreadContext : SynchronizationContext
-        {
-            readonly Control pump = new Control();
-            public ThisThreadContext() => pump.CreateControl();
-            public override void Post(SendOrPostCallback d, object state) => pump.BeginInvoke(d, state);
-        }
-
         static void PostToThisThread()
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            SynchronizationContext.SetSynchronizationContext(new ThisThreadContext());
+            SynchronizationContext.SetSynchronizationContext(new ControlContext());
         }
 
         static bool Wait(Func<bool> done, int seconds = 20)

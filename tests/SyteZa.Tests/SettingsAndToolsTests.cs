@@ -101,21 +101,10 @@ namespace SyteZa.Tests
 
         static void Click(Control c) => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
 
-        /// <summary>
-        /// Mono posts every WinForms await back to the first UI thread of the process, so the copy
-        /// toggle's awaits are posted to this form's thread instead while it runs.
-        /// </summary>
-        class FormContext : SynchronizationContext
-        {
-            readonly Control form;
-            public FormContext(Control form) => this.form = form;
-            public override void Post(SendOrPostCallback d, object state) => form.BeginInvoke(d, state);
-        }
-
         static void Toggle(Form f, Func<bool> done)
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            SynchronizationContext.SetSynchronizationContext(new FormContext(f));
+            SynchronizationContext.SetSynchronizationContext(new ControlContext(f));
             try
             {
                 Click(Get<ToggleSwitch>(f, "chkTruckersMp"));
@@ -212,7 +201,6 @@ namespace SyteZa.Tests
             Assert.Equal("original", File.ReadAllText(Path.Combine(root, "db", "main.db")));
             Assert.Equal("second", File.ReadAllText(Path.Combine(root, "db", "sub", "other.db")));
             Assert.False(SqLiteDatabase.RestoreDatabase(Path.Combine(root, "none.zip")));
-            new OpenFileDialog { Filter = LegacyMessages.LBT_INFO_SELECT_RESTORE_PATH }.Dispose();
             Settings.Default.bct = bct;
             Settings.Default.bsp = bsp;
         }

@@ -25,33 +25,6 @@ namespace SyteZa.Tests
             public readonly List<string> Boxes = new List<string>();
         }
 
-        /// <summary>
-        /// Mono sends every await continuation to the thread that made its first
-        /// WindowsFormsSynchronizationContext; each run's own thread gets a context of its own instead.
-        /// </summary>
-        class ThreadContext : SynchronizationContext
-        {
-            readonly Control pump = new Control();
-
-            public ThreadContext() => pump.CreateControl();
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                try
-                {
-                    pump.BeginInvoke(d, state);
-                }
-                catch (Exception)
-                {
-                    // The run has ended: what it left pending is dropped.
-                }
-            }
-
-            public override void Send(SendOrPostCallback d, object state) => pump.Invoke(d, state);
-
-            public override SynchronizationContext CreateCopy() => this;
-        }
-
         static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         static void Call(object o, string name) => o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, name.EndsWith("_Click") || name.EndsWith("_Load") ? new object[] { null, EventArgs.Empty } : null);
@@ -96,7 +69,7 @@ namespace SyteZa.Tests
                 try
                 {
                     WindowsFormsSynchronizationContext.AutoInstall = false;
-                    SynchronizationContext.SetSynchronizationContext(new ThreadContext());
+                    SynchronizationContext.SetSynchronizationContext(new ControlContext());
                     frmMainForm form = run.Form = new frmMainForm();
                     bool closing = false, started = false;
                     DateTime end = DateTime.Now.AddSeconds(40);
