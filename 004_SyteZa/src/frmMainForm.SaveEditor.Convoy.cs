@@ -74,8 +74,7 @@ namespace SyteZa
                 MessageBox.Show(MainFormDataProccess.ConvoyToolsNoPositionSaved, SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            Clipboard.SetText(File.ReadAllText(ConvoyFile()));
-            GPSPaste();
+            GPSPaste(File.ReadAllText(ConvoyFile()));
         }
 
         /// <summary>Moves the truck (and its trailers) to the chosen meeting point (column 3 of its row).</summary>
@@ -86,8 +85,7 @@ namespace SyteZa
             {
                 return;
             }
-            Clipboard.SetText(string.Join("#", StringDefinitions.GPSCodeVerification, UserGameSelected.GameCode, placement, placement).EncryptString());
-            GPSPaste();
+            GPSPaste(string.Join("#", StringDefinitions.GPSCodeVerification, UserGameSelected.GameCode, placement, placement).EncryptString());
         }
 
         private void FillConvoySizes()

@@ -11,14 +11,14 @@ namespace SyteZa
         /// <summary>
         /// Paste the clipboard contents detecting a valid content
         /// </summary>
-        private void GPSPaste()
+        private void GPSPaste(string code = null)
         {
             // Kept so the outer catch can put this reference back if a later step throws.
             var previousSaveGameFile = Globals.UserGameSavesData.SaveFile.SaveFileEditable.ToList();
 
             try
             {
-                var gpsToPaste = Clipboard.GetText();
+                var gpsToPaste = code ?? Clipboard.GetText();
 
                 //Remove spaces
                 gpsToPaste = gpsToPaste.Trim();

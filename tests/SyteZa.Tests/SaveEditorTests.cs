@@ -219,7 +219,7 @@ namespace SyteZa.Tests
             Assert.Empty(Changed());
         }
 
-        List<string> Paste(string code) => Answer(DialogResult.OK, () => { Clipboard.SetText(code); Call("GPSPaste"); });
+        List<string> Paste(string code) => Answer(DialogResult.OK, () => { Clipboard.SetText(code); Call("GPSPaste", (string)null); });
 
         static string Code(string text) => Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
 
