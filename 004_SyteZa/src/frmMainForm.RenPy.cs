@@ -120,7 +120,7 @@ namespace SyteZa
         {
             var folders = new List<string>();
             string root = Settings.Default.RenPyGamesFolder;
-            foreach (string dir in new[] { string.IsNullOrEmpty(root) ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "RenPyGames") : root, Path.GetDirectoryName(renPyProject?.GameFolder ?? string.Empty) })
+            foreach (string dir in new[] { string.IsNullOrEmpty(root) ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "RenPyGames") : root, Path.GetDirectoryName(renPyProject?.GameFolder) })
             {
                 if (!string.IsNullOrEmpty(dir) && Directory.Exists(dir))
                 {

@@ -109,6 +109,8 @@ namespace SyteZa.Tests
             Pick("cmbProjectLanguage", "german");
             Assert.Equal("german", form.renPyProject.Language);
             Assert.DoesNotContain(form.renPyProject.Files, f => f.IsTranslation);
+            form.renPyProject = null;
+            Settings.Default.RenPyGamesFolder = root;
             Pick("cmbProjectGame", Path.Combine(root, "Other"));
             Assert.Equal(Path.Combine(root, "Other"), form.renPyProject.GameFolder);
             Assert.Empty(form.renPyProject.Files);
