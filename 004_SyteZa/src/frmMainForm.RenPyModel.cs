@@ -253,6 +253,10 @@ namespace SyteZa
 
         public string Speaker { get; set; }
 
+        public string Attributes { get; set; }
+
+        public string With { get; set; }
+
         public string Text { get; set; }
 
         public string TranslatedSpeaker { get; set; }
@@ -275,9 +279,12 @@ namespace SyteZa
 
         static readonly Regex Label = new Regex(@"^\s*label\s+([A-Za-z_][\w.]*)\s*(\([^)]*\))?\s*:");
 
-        static readonly Regex Say = new Regex(@"^(\s+)(?:([A-Za-z_]\w*)\s+)?" + Quoted + @"\s*$");
+        // A say statement: speaker, image attributes, what is said and a with clause.
+        const string Statement = @"(?:([A-Za-z_]\w*)((?:\s+[-@\w]+)*)\s+)?" + Quoted + @"(\s+with\s+\S.*?)?\s*$";
 
-        static readonly Regex Comment = new Regex(@"^\s+#\s*(?:([A-Za-z_]\w*)\s+)?" + Quoted + @"\s*$");
+        static readonly Regex Say = new Regex(@"^(\s+)" + Statement);
+
+        static readonly Regex Comment = new Regex(@"^(\s+)#\s*" + Statement);
 
         static readonly Regex Translate = new Regex(@"^translate\s+(\w+)\s+(\w+)\s*:");
 
@@ -292,6 +299,8 @@ namespace SyteZa
         static string Escape(string s) => s.Replace("\\", "\\\\").Replace("\"", "\\\"");
 
         public static string Code(string speaker, string text) => (string.IsNullOrEmpty(speaker) ? string.Empty : speaker + " ") + "\"" + Escape(text ?? string.Empty) + "\"";
+
+        static string Code(RenPyLine line, string speaker, string text) => Code(string.IsNullOrEmpty(speaker) ? speaker : speaker + line.Attributes, text) + line.With;
 
         public static string Id(string label, string code)
         {
@@ -328,7 +337,7 @@ namespace SyteZa
                     unique = id + "_" + n;
                 }
 
-                file.Lines.Add(new RenPyLine { File = file, Label = label, LineNumber = i + 1, Id = unique, Speaker = speaker, Text = Unescape(m.Groups[3].Value) });
+                file.Lines.Add(new RenPyLine { File = file, Label = label, LineNumber = i + 1, Id = unique, Speaker = speaker, Attributes = m.Groups[3].Value, Text = Unescape(m.Groups[4].Value), With = m.Groups[5].Value });
             }
         }
 
@@ -375,8 +384,10 @@ namespace SyteZa
                 m = Comment.Match(text[i]);
                 if (m.Success)
                 {
-                    block.Speaker = m.Groups[1].Success ? m.Groups[1].Value : null;
-                    block.Text = Unescape(m.Groups[2].Value);
+                    block.Speaker = m.Groups[2].Success ? m.Groups[2].Value : null;
+                    block.Attributes = m.Groups[3].Value;
+                    block.Text = Unescape(m.Groups[4].Value);
+                    block.With = m.Groups[5].Value;
                     continue;
                 }
 
@@ -384,7 +395,7 @@ namespace SyteZa
                 if (m.Success)
                 {
                     block.TranslatedSpeaker = m.Groups[2].Success ? m.Groups[2].Value : string.Empty;
-                    block.Translation = block.SavedTranslation = Unescape(m.Groups[3].Value);
+                    block.Translation = block.SavedTranslation = Unescape(m.Groups[4].Value);
                 }
             }
         }
@@ -439,12 +450,12 @@ namespace SyteZa
                 {
                     if (text[i].Trim().Length > 0 && !text[i].TrimStart().StartsWith("#"))
                     {
-                        text[i] = "    " + Code(speaker, translation);
+                        text[i] = "    " + Code(line, speaker, translation);
                         return;
                     }
                 }
 
-                text.Insert(end, "    " + Code(speaker, translation));
+                text.Insert(end, "    " + Code(line, speaker, translation));
                 return;
             }
 
@@ -453,8 +464,8 @@ namespace SyteZa
                 "# game/" + line.File.RelativePath.Replace('\\', '/') + ":" + line.LineNumber,
                 "translate " + language + " " + line.Id + ":",
                 string.Empty,
-                "    # " + Code(line.Speaker, line.Text),
-                "    " + Code(speaker, translation),
+                "    # " + Code(line, line.Speaker, line.Text),
+                "    " + Code(line, speaker, translation),
                 string.Empty,
             });
         }

@@ -31,7 +31,7 @@ namespace SyteZa.Tests
             tl = Path.Combine(game, "game", "tl", "french", "script.rpy");
             Directory.CreateDirectory(Path.GetDirectoryName(tl));
             File.WriteAllText(script, "define e = Character(\"Eileen\")\n\nlabel start:\n    e \"Hello there.\"\n    \"It is a quiet day.\"\n    e \"See you.\"\n    return\n");
-            File.WriteAllText(Path.Combine(game, "game", "other.rpy"), "label other:\n    e \"Another line.\"\n    return\n");
+            File.WriteAllText(Path.Combine(game, "game", "other.rpy"), "label other:\n    e happy \"Another line.\" with dissolve\n    return\n");
             File.WriteAllText(tl, "# game/script.rpy:4\ntranslate french " + RenPySyntax.Id("start", "e \"Hello there.\"") + ":\n\n    # e \"Hello there.\"\n    e \"Bonjour.\"\n");
             EndSplash(form);
             Settings.Default.RenPyVSCodePath = "code";
@@ -241,7 +241,7 @@ namespace SyteZa.Tests
             Call("btnMassActionFileAdd_Click");
             Assert.Equal("Files: 1", Get<Label>("lblMassActionCountRemove").Text);
             Call("btnMassActionFileNamesToDialogue_Click");
-            Assert.Contains("\"Eileen: Another line.\"", File.ReadAllText(Path.Combine(game, "game", "tl", "french", "other.rpy")));
+            Assert.Contains("\"Eileen: Another line.\" with dissolve", File.ReadAllText(Path.Combine(game, "game", "tl", "french", "other.rpy")));
             Assert.Contains("e \"Bonjour.\"", File.ReadAllText(tl));
         }
 
@@ -277,6 +277,7 @@ namespace SyteZa.Tests
             var project = new RenPyProject { GameFolder = output, Language = "french" };
             project.Reload();
             Assert.Equal(new[] { "Another line.", "Bonjour.", "It is a quiet day.", "See you." }, project.TranslationLines.Select(l => l.Translation).OrderBy(t => t));
+            Assert.Contains("    e happy \"Another line.\" with dissolve", File.ReadAllLines(Path.Combine(output, "game", "tl", "french", "other.rpy")));
             Assert.Equal(form.renPyProject.Files[1].Lines.Select(l => l.Id), project.Files.First(f => f.RelativePath == "script.rpy").Lines.Select(l => l.Id));
             Directory.Delete(Path.Combine(output, "game", "tl"), true);
             Call("xliRPYOnlyUntranslatedDialogue_Click");
