@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using SyteZa.Properties;
+using UtfUnknown;
 
 namespace SyteZa
 {
@@ -94,25 +95,9 @@ namespace SyteZa
 
         internal static string RenPyDetectEncoding(byte[] bytes)
         {
-            if (bytes.Length >= 3 && bytes[0] == 0xEF && bytes[1] == 0xBB && bytes[2] == 0xBF)
-            {
-                return RenPyEncodings[1];
-            }
-
-            if (bytes.Length >= 2 && (bytes[0] == 0xFF && bytes[1] == 0xFE || bytes[0] == 0xFE && bytes[1] == 0xFF))
-            {
-                return RenPyEncodings[2];
-            }
-
-            try
-            {
-                new UTF8Encoding(false, true).GetString(bytes);
-                return RenPyEncodings[0];
-            }
-            catch (DecoderFallbackException)
-            {
-                return RenPyEncodings[3];
-            }
+            DetectionDetail detected = CharsetDetector.DetectFromBytes(bytes).Detected;
+            string name = detected?.EncodingName ?? "utf-8";
+            return name.StartsWith("utf-16") ? RenPyEncodings[2] : name == "utf-8" || name == "ascii" ? RenPyEncodings[detected?.HasBOM == true ? 1 : 0] : RenPyEncodings[3];
         }
 
         private static void RenPySelectLanguageCode(ComboBox combo, string language)
