@@ -20,8 +20,6 @@ namespace SyteZa
         /// selection.
         /// </summary>
         private float _oldFont = 0.0f;
-        /// <summary>Font size picked in the list; written to the settings only by Save.</summary>
-        private float _newFont = 0.0f;
         /// <summary>
         /// Outcome of the last backup or restore, written on a worker thread and read after the
         /// await.
@@ -96,12 +94,12 @@ namespace SyteZa
             // Both sides are rounded to whole numbers before comparing, e.g. 9.25 becomes 9 and
             // 10.25 becomes 10. Because the listed sizes are exactly 1 apart, this still tells
             // every entry apart.
-            if (Convert.ToInt32(fontDefault.SelectedValue) != Convert.ToInt32(_newFont))
+            if (Convert.ToInt32(fontDefault.SelectedValue) != Convert.ToInt32(_oldFont))
             {
                 // SelectedValue holds the boxed float key of the chosen pair, so it can only be
                 // unboxed as float. This changes the in-memory setting only; it is written to disk
                 // by a later Save().
-                _newFont = (float)fontDefault.SelectedValue;
+                Properties.Settings.Default.FontSize = (float)fontDefault.SelectedValue;
             }
         }
 
@@ -126,7 +124,6 @@ namespace SyteZa
             Properties.Settings.Default.BetaUpdate = checkBoxBetaUpdates.Checked;
             Properties.Settings.Default.RouteRealDistanceWarning = checkBoxWarning.Checked;
             Properties.Settings.Default.IsGameCustomPathEnabled = checkBoxGameCustomPath.Checked;
-            Properties.Settings.Default.FontSize = _newFont;
             // Custom paths are kept only while the option stays enabled. Unticking it erases both
             // paths when saving.
             if (!checkBoxGameCustomPath.Checked)
@@ -136,7 +133,7 @@ namespace SyteZa
             }
             Properties.Settings.Default.Save();
             /* Mensaje de notificación de guardado de cambios */
-            MessageBox.Show(Properties.SettingsFormMessages.SettingsSaved, Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(Properties.SettingsFormMessages.SettingsSaved, this.Name.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
             Close();
         }
 
@@ -281,7 +278,6 @@ namespace SyteZa
         {
             //Tamaños para el comboBox
             _oldFont = Properties.Settings.Default.FontSize;
-            _newFont = _oldFont;
             Dictionary<float, string> FontList = new Dictionary<float, string>
             {
                 { 8.25f, SharedData.SizeSmall },
@@ -323,7 +319,6 @@ namespace SyteZa
                     Properties.Settings.Default.Language = SharedData.ISO;
                     Properties.Settings.Default.IsFirstStart = true;
                     Properties.Settings.Default.IsSearchUpdateEnabled = false;
-                    Properties.Settings.Default.BetaUpdate = false;
                     Properties.Settings.Default.GameCodeSelected = Configuration.DefaultGameCode();
                     // 8.25 matches the smallest entry that FontFilling offers, so the combo box
                     // can select it on the next load.
@@ -342,8 +337,8 @@ namespace SyteZa
                     Properties.Settings.Default.IsETS2HomeDirEnabled = false;
                     Properties.Settings.Default.Save();
                     MessageBox.Show(Properties.SettingsFormMessages.RestoreFactorySuccess, Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK);
-                    // IsReset tells the caller that a reset happened. When the form was opened
-                    // with ShowDialog, assigning DialogResult closes it.
+                    // IsProgramNeedsRestart tells the caller that a reset happened. When the form
+                    // was opened with ShowDialog, assigning DialogResult closes it.
                     IsProgramNeedsRestart = true;
                     this.DialogResult = DialogResult.OK;
                 }
@@ -426,8 +421,8 @@ namespace SyteZa
                     {
                         /* Si existe carpeta */
                         var folderPath = dialog.SelectedPath.Trim();
-                        // A folder is accepted only if it contains a subdirectory named dirName
-                        // followed by Messages.CONFIG_FILE_NAME.
+                        // A folder is accepted only if its subdirectory named dirName holds the
+                        // file Messages.CONFIG_FILE_NAME.
                         if (File.Exists(Path.Combine(folderPath, string.Concat(dirName, Messages.CONFIG_FILE_NAME))))
                         {
                             return folderPath;
@@ -864,7 +859,7 @@ namespace SyteZa
         private DialogResult ShowMessage_AutoClosingCMessageBox(string title, MessageBoxButtons btns)
         {
             // Callback passed to AutoClosingMessageBox.Factory. title is the title given to the
-            // factory, and the text is always UploadingBackup.
+            // factory, and the text is always ImportInProgress.
             return MessageBox.Show(this, Properties.SettingsFormMessages.ImportInProgress, title, btns, MessageBoxIcon.Warning);
         }
     }

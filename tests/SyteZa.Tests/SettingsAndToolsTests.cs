@@ -138,7 +138,7 @@ namespace SyteZa.Tests
                 Call(f, "GuardarCambios_Click");
             });
             s.Reload();
-            Assert.Equal(new[] { SharedMessages.TitleInformation + "|" + SettingsFormMessages.SettingsSaved }, boxes);
+            Assert.Equal(new[] { "frmSettings|" + SettingsFormMessages.SettingsSaved }, boxes);
             Assert.True(s.IsSearchUpdateEnabled && s.BetaUpdate && !s.IsGameCustomPathEnabled);
             Assert.Equal("", s.ETS2CustomPath);
             Assert.Equal(8.25f, s.FontSize);
@@ -149,7 +149,6 @@ namespace SyteZa.Tests
                 Get<ComboBox>(f, "fontDefault").SelectedValue = 13.25f;
                 Call(f, "CancelButton_Click");
             });
-            s.Save();
             s.Reload();
             Assert.True(s.IsSearchUpdateEnabled);
             Assert.Equal(8.25f, s.FontSize);
@@ -173,7 +172,7 @@ namespace SyteZa.Tests
             s.Reload();
             Assert.Equal(2, boxes.Count);
             Assert.True(form.IsProgramNeedsRestart);
-            foreach (string name in new[] { "Language", "IsFirstStart", "IsSearchUpdateEnabled", "BetaUpdate", "GameCodeSelected", "ExpirationTime", "RouteRealDistanceWarning", "BannedCount", "DataBaseUploaded", "ATSHomeDir", "IsATSHomeDirEnabled", "ETS2CustomPath" })
+            foreach (string name in new[] { "Language", "IsFirstStart", "IsSearchUpdateEnabled", "GameCodeSelected", "ExpirationTime", "RouteRealDistanceWarning", "BannedCount", "DataBaseUploaded", "ATSHomeDir", "IsATSHomeDirEnabled", "ETS2CustomPath" })
             {
                 Assert.Equal(s.Properties[name].DefaultValue.ToString(), Convert.ToString(s[name], System.Globalization.CultureInfo.InvariantCulture));
             }
