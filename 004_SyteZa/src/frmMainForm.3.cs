@@ -611,23 +611,9 @@ namespace SyteZa
         {
             try
             {
-                // The splash form belongs to the splash thread, so closing it is marshalled there
-                // when needed.
-                if (this.ol.InvokeRequired == true)
-                {
-                    this.ol.Invoke((MethodInvoker)delegate { this.ol.Close(); });
-                }
-                else
-                {
-                    this.ol.Close();
-                }
+                this.ol.Close();
 
                 this.ol.Dispose();
-
-                // The thread reference is cleared here, so this method expects exactly one prior
-                // call to OpenSplashScreen.
-                this.ok?.Abort();
-                this.ok = null;
 
                 this.Show();
             }

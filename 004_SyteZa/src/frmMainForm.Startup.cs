@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ContentSync;
@@ -28,11 +27,10 @@ namespace SyteZa
         /// <summary>The user's state, shared by every part of the main window.</summary>
         internal static UserConfigurationData of;
 
-        /// <summary>Overlay panel, its message, its worker; splash thread and splash form.</summary>
+        /// <summary>Overlay panel, its message, its worker; splash form.</summary>
         private Panel oh;
         private string oi;
         private BackgroundWorker oj;
-        private Thread ok;
         private frmSplashScreen ol;
 
         /// <summary>Set when the membership check of Load has ended, whatever its result.</summary>

@@ -13,7 +13,7 @@ namespace SyteZa
         /// </summary>
         private void GPSPaste(string code = null)
         {
-            // Kept so the outer catch can put this reference back if a later step throws.
+            // A copy kept so the catches can put the lines back if a later step throws.
             var previousSaveGameFile = Globals.UserGameSavesData.SaveFile.SaveFileEditable.ToList();
 
             try
@@ -40,8 +40,8 @@ namespace SyteZa
                     return;
                 }
 
-                // Split always returns at least one field, so index 0 exists. A code holding only
-                // the marker throws on index 1 and lands in the outer catch.
+                // Split always returns at least one field, so index 0 exists. A code with fewer
+                // than three fields carries no point and is reported as a paste error.
                 if (gpsPoints[0].Equals(StringDefinitions.GPSCodeVerification) && gpsPoints.Length > 2)
                 {
                     if (gpsPoints[1].Equals(Globals.UserGameSelected.GameCode))
@@ -260,8 +260,8 @@ namespace SyteZa
             }
             catch (Exception e)
             {
-                // Put the save back to the reference held before the paste, then log and report
-                // the failure.
+                // Put the save back to the copy taken before the paste, then log and report the
+                // failure.
                 Globals.UserGameSavesData.SaveFile.SaveFileEditable = previousSaveGameFile;
                 ActionsLog.WriteExceptionLog(e.Message);
                 MessageBox.Show(Properties.MainFormDataProccess.ConvoyToolsSharedGPSPastedError, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
