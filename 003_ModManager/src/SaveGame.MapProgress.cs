@@ -1,7 +1,9 @@
 namespace Models
 {
+    using System;
     using System.Collections.Generic;
     using System.Linq;
+    using SyteZa;
 
     /// <summary>
     /// Map progress of a text save (the arrays of its `economy` unit) for the map-data migration:
@@ -26,25 +28,14 @@ namespace Models
 
         public List<SaveFileDependency> SaveFileDependencies { get; set; } = new List<SaveFileDependency>();
 
-        /// <summary>Reads the map progress and the dependencies from the lines of a text save.</summary>
+        /// <summary>
+        /// Reads the map progress and the dependencies from the lines of a text save (game.sii,
+        /// with info.sii's lines after it): an array is read wherever it stands.
+        /// </summary>
         public static SaveGame ReadMapProgress(IEnumerable<string> lines)
         {
-            Dictionary<string, List<string>> arrays = new Dictionary<string, List<string>>();
-            foreach (string line in lines.Select(l => l.Trim()))
-            {
-                int bracket = line.IndexOf('[');
-                int colon = line.IndexOf(':');
-                if (bracket > 0 && colon > bracket)
-                {
-                    string key = line.Substring(0, bracket);
-                    if (!arrays.ContainsKey(key))
-                    {
-                        arrays[key] = new List<string>();
-                    }
-                    arrays[key].Add(line.Substring(colon + 1).Trim());
-                }
-            }
-            List<string> Array(string key) => arrays.TryGetValue(key, out List<string> values) ? values : new List<string>();
+            List<string> all = lines.ToList();
+            List<string> Array(string key) => SaveFileLines.Array(all, Tuple.Create(-1, all.Count), key);
 
             SaveGame save = new SaveGame { DiscoveredItemsList = Array(DiscoveredItemsKey), CutScenesList = Array(CutScenesKey) };
             List<string> counts = Array(VisitedCitiesCountKey);
@@ -98,6 +89,7 @@ namespace Models
         public List<string> WriteMapProgress(IEnumerable<string> lines)
         {
             List<string> result = lines.ToList();
+            Tuple<int, int> economy = SaveFileLines.Units(result, "economy")[0];
             List<SaveGameCity> visited = CitiesList.FindAll(c => c.Visited);
             Dictionary<string, List<string>> arrays = new Dictionary<string, List<string>>
             {
@@ -110,20 +102,12 @@ namespace Models
             };
             foreach (KeyValuePair<string, List<string>> array in arrays)
             {
-                int at = result.FindIndex(l => l.Trim().StartsWith(array.Key + ":"));
-                string indent = " ";
-                if (at < 0)
+                if (SaveFileLines.Find(result, economy, array.Key) < 0)
                 {
-                    at = result.FindIndex(l => l.Trim().StartsWith("economy :")) + 1;
+                    result.Insert(economy.Item1 + 1, " " + array.Key + ": 0");
+                    economy = Tuple.Create(economy.Item1, economy.Item2 + 1);
                 }
-                else
-                {
-                    indent = result[at].Substring(0, result[at].Length - result[at].TrimStart().Length);
-                    result.RemoveAll(l => l.Trim().StartsWith(array.Key + ":") || l.Trim().StartsWith(array.Key + "["));
-                }
-                List<string> block = new List<string> { indent + array.Key + ": " + array.Value.Count };
-                block.AddRange(array.Value.Select((value, i) => indent + array.Key + "[" + i + "]: " + value));
-                result.InsertRange(at, block);
+                economy = Tuple.Create(economy.Item1, economy.Item2 + SaveFileLines.SetArray(result, economy, array.Key, array.Value));
             }
             return result;
         }
