@@ -301,7 +301,8 @@ namespace Game.ModManagement
             return lines != null && lines.Length > 0 && lines[0].Trim().TrimStart('\uFEFF') == "SiiNunit";
         }
 
-        private static int ParseInt(string value)
+        /// <summary>The whole number a value holds, or 0.</summary>
+        internal static int ParseInt(string value)
         {
             int number;
             return int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out number) ? number : 0;

@@ -337,14 +337,14 @@ namespace SyteZa
             if (line >= 0)
             {
                 save.LocationLines[StringDefinitions.MoneyKey] = line;
-                save.MoneyAccount = ParseInt(SaveFileLines.Value(lines[line]));
+                save.MoneyAccount = Game.ModManagement.ProfileService.ParseInt(SaveFileLines.Value(lines[line]));
             }
 
             line = SaveFileLines.Find(lines, economy, StringDefinitions.ExperienceKey);
             if (line >= 0)
             {
                 save.LocationLines[StringDefinitions.ExperienceKey] = line;
-                save.ExperiencePoints = ParseInt(SaveFileLines.Value(lines[line]));
+                save.ExperiencePoints = Game.ModManagement.ProfileService.ParseInt(SaveFileLines.Value(lines[line]));
             }
 
             foreach (string skill in StringDefinitions.LevelledSkills)
@@ -353,7 +353,7 @@ namespace SyteZa
                 if (line >= 0)
                 {
                     save.LocationLines[skill] = line;
-                    save.PlayerSkills[skill] = (sbyte)Math.Min(6, Math.Max(0, ParseInt(SaveFileLines.Value(lines[line]))));
+                    save.PlayerSkills[skill] = (sbyte)Math.Min(6, Math.Max(0, Game.ModManagement.ProfileService.ParseInt(SaveFileLines.Value(lines[line]))));
                 }
             }
 
@@ -361,7 +361,7 @@ namespace SyteZa
             if (line >= 0)
             {
                 save.LocationLines[StringDefinitions.AdrKey] = line;
-                int adr = ParseInt(SaveFileLines.Value(lines[line]));
+                int adr = Game.ModManagement.ProfileService.ParseInt(SaveFileLines.Value(lines[line]));
                 for (int bit = 0; bit < 6; bit++)
                 {
                     save.PlayerAdrSkills[StringDefinitions.AdrCheckPrefix + bit] = (adr & (1 << bit)) != 0;
@@ -412,11 +412,6 @@ namespace SyteZa
         private static string ValueAt(List<string> lines, Dictionary<string, int> locationLines, string key)
         {
             return locationLines.TryGetValue(key, out int line) ? SaveFileLines.Value(lines[line]) : string.Empty;
-        }
-
-        private static int ParseInt(string value)
-        {
-            return int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out int number) ? number : 0;
         }
 
         /// <summary>Puts the values edited (money, experience, skills) into their lines.</summary>
