@@ -2,7 +2,6 @@
 // the caller's own function, that closes itself when its time is up. Only the members called.
 using System;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace SyteZa
@@ -55,26 +54,8 @@ namespace SyteZa
 
         private void CloseBox()
         {
-            // Mono draws the message box as a form; Windows as a native dialog found by its title.
-            Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Text == _caption && f.Modal);
-            if (box != null)
-            {
-                box.Close();
-            }
-            else if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-            {
-                IntPtr window = FindWindow("#32770", _caption);
-                if (window != IntPtr.Zero)
-                {
-                    SendMessage(window, 0x0010, IntPtr.Zero, IntPtr.Zero);
-                }
-            }
+            // Mono draws the message box as a form, found by its title.
+            Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Text == _caption && f.Modal)?.Close();
         }
-
-        [DllImport("user32.dll", SetLastError = true)]
-        private static extern IntPtr FindWindow(string className, string windowName);
-
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        private static extern IntPtr SendMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);
     }
 }
