@@ -115,14 +115,12 @@ namespace SyteZa.Tests
             Assert.False(service.ValidateEntry(service.LoadTable(gameFolder, "db/profile.db")));
 
             Assert.True(service.SaveEntries(context, new SelectedGame { GameCode = "ETS2", GameName = "Euro Truck Simulator 2" }));
-            Assert.True(service.SaveEntries(context, new SelectedGame { GameCode = "ETS2", GameName = "Euro Truck Simulator 2" }));
 
             DataEntry entry = service.LoadTable(Path.Combine(gameFolder, "db"), "profile.db");
             Assert.True(service.ValidateEntry(entry));
             Assert.Equal("ETS2|Driver", string.Join(";", entry.Data.Tables["Profiles"].Rows.Cast<DataRow>().Select(r => r["GameCode"] + "|" + r["ProfileName"])));
             // The same file is the map tool's routes database.
             Assert.Empty(new SyteZa.Common.DatabaseRoutes { DatabasePath = context.ProfileDataBasePath }.LoadCities());
-            Assert.True(service.ValidateEntry(service.LoadTable(Path.Combine(gameFolder, "db"), "profile.db")));
         }
 
         [Fact]

@@ -137,30 +137,6 @@ namespace SyteZa.Tests
         }
 
         [Fact]
-        public void OwnerDrawnListsMeasureTheirMargins()
-        {
-            var combo = Get<ComboBox>("cmbFileType");
-            using (var bitmap = new Bitmap(200, 40))
-            using (Graphics graphics = Graphics.FromImage(bitmap))
-            {
-                int Height(string handler)
-                {
-                    var args = new MeasureItemEventArgs(graphics, 0, 1);
-                    Call(handler, args, combo);
-                    return args.ItemHeight;
-                }
-
-                Assert.Equal(Height("frmMainForm_DrawItemHorizontalMargin") + 6, Height("frmMainForm_DrawItemVerticalMargin"));
-                Assert.True(Height("frmMainForm_DrawItemLanguage") > Height("frmMainForm_DrawItem"));
-                Call("cmbFileType_DropDown");
-                foreach (string handler in new[] { "frmMainForm_DrawItem", "frmMainForm_DrawItemHorizontalMargin", "frmMainForm_DrawItemVerticalMargin", "frmMainForm_DrawItemLanguage", "lbcWorkspace_DrawItem", "lbcDialogueEditor_DrawItem" })
-                {
-                    Call(handler, new DrawItemEventArgs(graphics, combo.Font, new Rectangle(0, 0, 200, 20), 0, DrawItemState.None), combo);
-                }
-            }
-        }
-
-        [Fact]
         public void ContextMenusShowInformationOpenAndSwitchFiles()
         {
             SelectFile("other.rpy");

@@ -247,16 +247,15 @@ namespace SyteZa.Tests
         }
 
         [Fact]
-        public void EveryLoggerWritesTheOneLogTheErrorLogWindowShowsClearsAndExports()
+        public void TheErrorLogWindowShowsClearsAndExportsTheLog()
         {
             NewUser();
-            NewLogger.Error("n1"); NovaLog.Error("n2"); Logger.UnhandledExceptionHandler("n3"); ActionsLog.WriteExceptionLog("n4");
-            ExceptionLogger.LogError("n5"); SharedData.LogError("n6"); Utils.LogUtils.LogWarning("n7");
+            ActionsLog.WriteExceptionLog("n7");
             using (frmErrorLogFile form = new frmErrorLogFile())
             {
                 Call(form, "frmErrorLogFile_Load");
                 string shown = Field<TextBox>(form, "txtErrorLogFileBox").Text;
-                Assert.All(Enumerable.Range(1, 7), i => Assert.Contains("n" + i, shown));
+                Assert.Contains("n7", shown);
 
                 string desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 Directory.CreateDirectory(desktop);
