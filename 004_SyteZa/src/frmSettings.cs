@@ -16,8 +16,7 @@ namespace SyteZa
     public class frmSettings : Form
     {
         /// <summary>
-        /// Font size read from settings when the list was filled; used to detect a real change of
-        /// selection.
+        /// Font size read from settings when the list was filled; selected in the list.
         /// </summary>
         private float _oldFont = 0.0f;
         /// <summary>
@@ -94,7 +93,7 @@ namespace SyteZa
             // Both sides are rounded to whole numbers before comparing, e.g. 9.25 becomes 9 and
             // 10.25 becomes 10. Because the listed sizes are exactly 1 apart, this still tells
             // every entry apart.
-            if (Convert.ToInt32(fontDefault.SelectedValue) != Convert.ToInt32(_oldFont))
+            if (Convert.ToInt32(fontDefault.SelectedValue) != Convert.ToInt32(Properties.Settings.Default.FontSize))
             {
                 // SelectedValue holds the boxed float key of the chosen pair, so it can only be
                 // unboxed as float. This changes the in-memory setting only; it is written to disk

@@ -126,7 +126,7 @@ namespace SyteZa.Tests
             s.IsSearchUpdateEnabled = s.BetaUpdate = false;
             s.IsGameCustomPathEnabled = true;
             s.ETS2CustomPath = "x";
-            s.FontSize = 10.25f;
+            s.FontSize = 8.25f;
             s.Save();
             var boxes = Drive(() => new frmSettings(), f =>
             {
