@@ -36,6 +36,10 @@ namespace SyteZa
         public const string CurrentJobKey = "current_job";
         public const string UnitsCountKey = "units_count";
         public const string CargoMassKey = "cargo_mass";
+        public const string CargoKey = "cargo";
+        public const string SourceCompanyKey = "source_company";
+        public const string TargetCompanyKey = "target_company";
+        public const string MyTruckKey = "my_truck";
 
         // Skills of the economy unit: five levelled skills (0-6) and the ADR classes (bits of "adr").
         public const string SkillButtonSufix = "_btn";

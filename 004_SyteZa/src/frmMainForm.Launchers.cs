@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using ContentSync;
 using Models;
 
 namespace SyteZa
@@ -14,7 +17,36 @@ namespace SyteZa
             tsmiTools.DropDownItems.Insert(2, new ToolStripMenuItem(Properties.ToolLaunchers.ModManager, null, (s, a) => OpenProfileTool(() => new frmModManager(of.UserGameSelected, of.UserGameProfilesData))) { Name = "tsmiModManager" });
             tsmiTools.DropDownItems.Insert(3, new ToolStripMenuItem(Properties.ToolLaunchers.MapTool, null, (s, a) => OpenProfileTool(() => new frmMapTool(of.UserGameSelected, of.UserGameProfilesData))) { Name = "tsmiMapTool" });
             tsmiTools.DropDownItems.Insert(4, new ToolStripMenuItem(Properties.ToolLaunchers.MapDataMigration, null, (s, a) => OpenProfileTool(() => new frmMapDataMigration(new GamePaths(), of.UserGameSelected, new List<string> { Path.GetDirectoryName(of.UserGameProfilesData.ProfileSelectedPath) }))) { Name = "tsmiMapDataMigration" });
-            tsmiTools.DropDownItems.Insert(5, new ToolStripMenuItem(Properties.ToolLaunchers.VTLogMap, null, (s, a) => OpenProfileTool(() => new frmVTLogMap(of.UserGameProfilesData.ProfileName, of.UserGameProfilesData.ProfileName, cboLocation.Text, cboBusinessCenter.Text, cboBase.Text, cboTrailer.Text))) { Name = "tsmiVTLogMap" });
+            tsmiTools.DropDownItems.Insert(5, new ToolStripMenuItem(Properties.ToolLaunchers.VTLogMap, null, (s, a) => OpenProfileTool(CreateVTLogMap)) { Name = "tsmiVTLogMap" });
+        }
+
+        /// <summary>
+        /// The VTLog map of the read save's job (source_company and target_company: company.volatile.NAME.CITY), from the
+        /// source city to the target city, with the player's truck and the signed-in member as the driver.
+        /// </summary>
+        private frmVTLogMap CreateVTLogMap()
+        {
+            List<string> lines = UserGameSavesData.SaveFile?.SaveFileEditable ?? new List<string>();
+            Tuple<int, int> player = SaveFileLines.Units(lines, "player").FirstOrDefault();
+            string JobValue(string key)
+            {
+                int line = ReferencedUnitLine(lines, player, StringDefinitions.CurrentJobKey, key);
+                return line < 0 ? string.Empty : SaveFileLines.Value(lines[line]);
+            }
+            string[] source = JobValue(StringDefinitions.SourceCompanyKey).Split('.');
+            string target = JobValue(StringDefinitions.TargetCompanyKey).Split('.').Last();
+            int truckLine = SaveFileLines.Find(lines, player, StringDefinitions.MyTruckKey);
+            return new frmVTLogMap(truckLine < 0 ? string.Empty : SaveFileLines.Value(lines[truckLine]),
+                of.UserInformation?.VtLogUser?.Username ?? of.UserInformation?.SteamApiPlayer?.PersonaName,
+                CityCountry(source.Last()), source.Last(), source.ElementAtOrDefault(2), JobValue(StringDefinitions.CargoKey), CityCountry(target), target);
+        }
+
+        /// <summary>Name of the city's country: the workbook's Cities sheet (Value, Name, Countries) gives its row in Countries (Value, Name).</summary>
+        private static string CityCountry(string city)
+        {
+            string SheetCell(string sheet, string value, int column) => ExcelWorkbook.GetTable(AppDomain.CurrentDomain.BaseDirectory, sheet, false)?
+                .Rows.Cast<DataRow>().FirstOrDefault(row => row[0].ToString() == value)?[column].ToString() ?? string.Empty;
+            return SheetCell(StringDefinitions.SheetCountries, SheetCell(StringDefinitions.SheetCities, city, 2), 1);
         }
 
         /// <summary>

@@ -297,6 +297,25 @@ namespace SyteZa.Tests
         }
 
         [Fact]
+        public void VTLogMap_OpensOnTheJobOfTheSaveRead_AndDrawsItsRoute()
+        {
+            File.WriteAllText(save1, Game.Replace(" assigned_trailer_connected: true\n", " assigned_trailer_connected: true\n my_truck: _nameless.v1\n current_job: _nameless.pj\n")
+                .Replace(" cargo: cargo.apples\n}\n", " cargo: cargo.apples\n}\n\nplayer_job : _nameless.pj {\n source_company: company.volatile.posped.berlin\n target_company: company.volatile.trans.hamburg\n cargo: cargo.apples\n}\n"));
+            Read();
+            frmMainForm.of.UserInformation.VtLogUser = new MemberDetails { Username = "Ana" };
+            Call("AddToolLaunchers");
+            string[] shown = null;
+            MessageBoxes.Answer<frmVTLogMap>(map =>
+            {
+                ((CheckBox)map.Controls.Find("enableMapCheckBox", true)[0]).Checked = true;
+                shown = new[] { "unitIDTextBox", "driverNameTextBox", "currentLocationTextBox", "currentJobTextBox" }.Select(box => map.Controls.Find(box, true)[0].Text)
+                    .Append(((Microsoft.Web.WebView2.WinForms.WebView2)map.Controls.Find("vtLogMapWebView2", true)[0]).Source.ToString()).ToArray();
+                map.Close();
+            }, () => Get<ToolStripMenuItem>("tsmiTools").DropDownItems["tsmiVTLogMap"].PerformClick());
+            Assert.Equal(new[] { "_nameless.v1", "Ana", "posped", "cargo.apples", Settings.Default.WebServicesUrl + Settings.Default.VTLogMapBaseLink + "Germany/hamburg?from=berlin" }, shown);
+        }
+
+        [Fact]
         public void RoutesData_WatchesTheChosenProfilesSaveFolders()
         {
             string title = null, watched = null;
