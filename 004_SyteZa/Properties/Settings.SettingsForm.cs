@@ -158,5 +158,13 @@ namespace SyteZa.Properties
             get => (string)this[nameof(TruckersMpRegistryKey)];
             set => this[nameof(TruckersMpRegistryKey)] = value;
         }
+
+        /// <summary>Registry key (under the current user) of the Steam client's registration.</summary>
+        [UserScopedSetting, DefaultSettingValue(@"Software\Valve\Steam")]
+        public string SteamRegistryKey
+        {
+            get => (string)this[nameof(SteamRegistryKey)];
+            set => this[nameof(SteamRegistryKey)] = value;
+        }
     }
 }

@@ -18,14 +18,10 @@ namespace SyteZa
         private const string LocalConfigFileName = "config_local.cfg";
 
         /// <summary>
-        /// Reads the game's config.cfg (in its home folder) when it is not read yet.
+        /// Reads the selected game's config.cfg (in its home folder), each time the form opens.
         /// </summary>
         private void SetGameOptions()
         {
-            if (_gameConfig.GameConfigFile != null)
-            {
-                return;
-            }
             string path = Path.Combine(_gameConfig.GameHomeDirPath, ConfigFileName);
             string[] lines = File.ReadAllLines(path);
             _gameConfig.GameConfigFile = new GameConfigFile
@@ -42,34 +38,28 @@ namespace SyteZa
         }
 
         /// <summary>
-        /// Reads the profile's config.cfg and config_local.cfg when they are not read yet.
+        /// Reads the selected profile's config.cfg and config_local.cfg, each time the form opens.
         /// </summary>
         private void SetProfileOptions()
         {
-            if (_profileConfig.ProfileConfigFile == null)
+            string path = Path.Combine(_profileConfig.ProfileSelectedPath, ConfigFileName);
+            string[] lines = File.ReadAllLines(path);
+            _profileConfig.ProfileConfigFile = new ProfileConfig
             {
-                string path = Path.Combine(_profileConfig.ProfileSelectedPath, ConfigFileName);
-                string[] lines = File.ReadAllLines(path);
-                _profileConfig.ProfileConfigFile = new ProfileConfig
-                {
-                    ProfileConfigPath = path,
-                    ProfileConfigLines = lines,
-                    G_phys_mirrors = ReadConfigValue(lines, "g_phys_mirrors"),
-                    G_cargo_load_require_park_brake = ReadConfigValue(lines, "g_cargo_load_require_park_brake")
-                };
-            }
-            if (_profileConfig.ProfileConfigLocalFile == null)
+                ProfileConfigPath = path,
+                ProfileConfigLines = lines,
+                G_phys_mirrors = ReadConfigValue(lines, "g_phys_mirrors"),
+                G_cargo_load_require_park_brake = ReadConfigValue(lines, "g_cargo_load_require_park_brake")
+            };
+            string localPath = Path.Combine(_profileConfig.ProfileSelectedPath, LocalConfigFileName);
+            string[] localLines = File.ReadAllLines(localPath);
+            _profileConfig.ProfileConfigLocalFile = new LocalProfileConfig
             {
-                string path = Path.Combine(_profileConfig.ProfileSelectedPath, LocalConfigFileName);
-                string[] lines = File.ReadAllLines(path);
-                _profileConfig.ProfileConfigLocalFile = new LocalProfileConfig
-                {
-                    ProfileConfigLocalPath = path,
-                    ProfileConfigLocalLines = lines,
-                    G_cam_window_lock = ReadConfigValue(lines, "g_cam_window_lock"),
-                    R_steering_wheel = ReadConfigValue(lines, "r_steering_wheel")
-                };
-            }
+                ProfileConfigLocalPath = localPath,
+                ProfileConfigLocalLines = localLines,
+                G_cam_window_lock = ReadConfigValue(localLines, "g_cam_window_lock"),
+                R_steering_wheel = ReadConfigValue(localLines, "r_steering_wheel")
+            };
         }
 
         /// <summary>

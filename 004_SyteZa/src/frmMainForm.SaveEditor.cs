@@ -220,6 +220,11 @@ namespace SyteZa
                 if (!SaveFileLines.IsTextSave(path))
                 {
                     MessageBox.Show(frmMainMessages.MainFormSaveFileEncrypted, SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    // The game's save format is told, and the developer tools are offered to change it.
+                    using (frmDeveloperTools developerTools = DeveloperTools())
+                    {
+                        developerTools?.SaveFile();
+                    }
                     return;
                 }
 

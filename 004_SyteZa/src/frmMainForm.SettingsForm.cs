@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
+using Models;
 
 namespace SyteZa
 {
@@ -20,50 +22,60 @@ namespace SyteZa
             base.OnLoad(e);
         }
 
-        /// <summary>
-        /// Opens the developer tools for the selected game (its install: the custom path, chosen on
-        /// first use while custom paths are allowed, else Steam's) and profile.
-        /// </summary>
+        /// <summary>Opens the developer tools for the selected game and profile.</summary>
         private void DeveloperToolsClick()
         {
             try
             {
-                if (string.IsNullOrEmpty(of.UserGameSelected.GameCode) || string.IsNullOrEmpty(of.UserGameProfilesData.ProfileSelectedPath))
+                using (frmDeveloperTools developerTools = DeveloperTools())
                 {
-                    MessageBox.Show(Properties.frmDeveloperToolsMessages.GameRequired, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    return;
-                }
-                if (string.IsNullOrEmpty(of.UserGameSelected.GameInstallPath))
-                {
-                    bool isAts = of.UserGameSelected.GameName == Properties.frmConfigurationMessages.AmericanTruckSimulator;
-                    string custom = isAts ? Properties.Settings.Default.ATSCustomPath : Properties.Settings.Default.ETS2CustomPath;
-                    if (Properties.Settings.Default.IsGameCustomPathEnabled && string.IsNullOrEmpty(custom))
-                    {
-                        // The custom path is asked for once and kept in the game's setting.
-                        custom = SelectGameCustomPath(of.UserGameSelected.GameName) ?? string.Empty;
-                        if (isAts)
-                        {
-                            Properties.Settings.Default.ATSCustomPath = custom;
-                        }
-                        else
-                        {
-                            Properties.Settings.Default.ETS2CustomPath = custom;
-                        }
-                        Properties.Settings.Default.Save();
-                    }
-                    of.UserGameSelected.GameInstallPath = Properties.Settings.Default.IsGameCustomPathEnabled && !string.IsNullOrEmpty(custom)
-                        ? custom
-                        : Path.Combine(of.UserConfiguration.SteamClientInstallPath, "steamapps", "common", of.UserGameSelected.GameName);
-                }
-                using (frmDeveloperTools developerTools = new frmDeveloperTools(of.UserConfiguration, of.UserGameSelected, of.UserGameProfilesData))
-                {
-                    developerTools.ShowDialog();
+                    developerTools?.ShowDialog();
                 }
             }
             catch (Exception ex)
             {
                 FormMainMethods.ShowMessageBoxAndLogError(ex.Message);
             }
+        }
+
+        /// <summary>
+        /// The developer tools for the selected game and profile, null (after a warning) without them. Works out
+        /// the game's install (the custom path, chosen on first use while custom paths are allowed, else Steam's,
+        /// under the Steam client's registered folder) and its version, that of the game's executable there.
+        /// </summary>
+        private frmDeveloperTools DeveloperTools()
+        {
+            if (string.IsNullOrEmpty(of.UserGameSelected.GameCode) || string.IsNullOrEmpty(of.UserGameProfilesData.ProfileSelectedPath))
+            {
+                MessageBox.Show(Properties.frmDeveloperToolsMessages.GameRequired, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return null;
+            }
+            bool isAts = of.UserGameSelected.GameName == Properties.frmConfigurationMessages.AmericanTruckSimulator;
+            of.UserConfiguration.SteamClientInstallPath = new ApplicationConfigModel().GetSteamClientInstallPath();
+            if (string.IsNullOrEmpty(of.UserGameSelected.GameInstallPath))
+            {
+                string custom = isAts ? Properties.Settings.Default.ATSCustomPath : Properties.Settings.Default.ETS2CustomPath;
+                if (Properties.Settings.Default.IsGameCustomPathEnabled && string.IsNullOrEmpty(custom))
+                {
+                    // The custom path is asked for once and kept in the game's setting.
+                    custom = SelectGameCustomPath(of.UserGameSelected.GameName) ?? string.Empty;
+                    if (isAts)
+                    {
+                        Properties.Settings.Default.ATSCustomPath = custom;
+                    }
+                    else
+                    {
+                        Properties.Settings.Default.ETS2CustomPath = custom;
+                    }
+                    Properties.Settings.Default.Save();
+                }
+                of.UserGameSelected.GameInstallPath = Properties.Settings.Default.IsGameCustomPathEnabled && !string.IsNullOrEmpty(custom)
+                    ? custom
+                    : Path.Combine(of.UserConfiguration.SteamClientInstallPath, "steamapps", "common", of.UserGameSelected.GameName);
+            }
+            string executable = Path.Combine(of.UserGameSelected.GameInstallPath, isAts ? a.bq.bsg() : a.bq.bsh());
+            of.UserConfiguration.SteamInstalledGameVersion = File.Exists(executable) ? FileVersionInfo.GetVersionInfo(executable).FileVersion ?? string.Empty : string.Empty;
+            return new frmDeveloperTools(of.UserConfiguration, of.UserGameSelected, of.UserGameProfilesData);
         }
     }
 }

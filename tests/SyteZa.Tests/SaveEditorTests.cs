@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Models;
 using SyteZa.Properties;
 using Xunit;
@@ -45,6 +46,8 @@ namespace SyteZa.Tests
         public void Dispose()
         {
             form.Dispose();
+            // The main window's user data is static: the next test works the game's install out again.
+            frmMainForm.Globals.UserGameSelected.GameInstallPath = null;
             Settings.Default.IsETS2HomeDirEnabled = false;
             Settings.Default.ETS2HomeDir = string.Empty;
             Settings.Default.SaveEditorBackupsFolder = "SyteZa/Backups";
@@ -328,6 +331,53 @@ namespace SyteZa.Tests
             Assert.Equal("Euro Truck Simulator 2", title);
             Assert.Equal(Path.Combine(alpha, "save", "1") + "; " + Path.Combine(alpha, "save", "2"), watched);
             Assert.EndsWith("_416C706861.db", frmMainForm.Globals.UserGameProfilesData.ProfileDataBasePath);
+        }
+
+        [Fact]
+        public void DeveloperTools_ShowTheVersionOfTheGameUnderTheSteamClientsRegisteredFolder()
+        {
+            Read();
+            string steam = Path.Combine(root, "Steam"), install = Path.Combine(steam, "steamapps", "common", "Euro Truck Simulator 2"), shown = null;
+            Directory.CreateDirectory(Path.Combine(install, "bin", "win_x64"));
+            File.Copy(typeof(frmMainForm).Assembly.Location, Path.Combine(install, "bin", "win_x64", "eurotrucks2.exe"));
+            File.WriteAllText(Path.Combine(root, "Euro Truck Simulator 2", "config.cfg"), "");
+            File.WriteAllText(Path.Combine(alpha, "config.cfg"), "");
+            File.WriteAllText(Path.Combine(alpha, "config_local.cfg"), "");
+            Settings.Default.SteamRegistryKey = @"Software\SyteZaTests\" + Path.GetFileName(root);
+            try
+            {
+                Registry.CurrentUser.CreateSubKey(Settings.Default.SteamRegistryKey).SetValue("SteamPath", steam);
+                MessageBoxes.Answer(DialogResult.OK, () => MessageBoxes.Answer<frmDeveloperTools>(tools =>
+                {
+                    shown = tools.Controls.Find("lblGameVersionValue", true)[0].Text;
+                    tools.Close();
+                }, () => Call("DeveloperToolsClick")));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\SyteZaTests", false);
+                Settings.Default.SteamRegistryKey = @"Software\Valve\Steam";
+            }
+            Assert.Equal(install, frmMainForm.Globals.UserGameSelected.GameInstallPath);
+            Assert.Equal(typeof(frmMainForm).Assembly.GetName().Version.ToString(), shown);
+        }
+
+        [Fact]
+        public void BinarySave_OffersTheDeveloperToolsThatSwitchSavesToText()
+        {
+            Read();
+            string config = Path.Combine(root, "Euro Truck Simulator 2", "config.cfg");
+            File.WriteAllText(config, "uset g_save_format \"0\"\n");
+            File.WriteAllText(Path.Combine(alpha, "config.cfg"), "");
+            File.WriteAllText(Path.Combine(alpha, "config_local.cfg"), "");
+            File.WriteAllBytes(save1, new byte[] { 0x53, 0x63, 0x73, 0x43, 0, 1, 2, 3 });
+            List<string> boxes = MessageBoxes.Answer(DialogResult.Yes, () => MessageBoxes.Answer<frmDeveloperTools>(tools =>
+            {
+                ((ToggleSwitch)tools.Controls.Find("chkSaveFileFormat", true)[0]).Checked = true;
+                tools.Close();
+            }, Read), true);
+            Assert.Contains(boxes, b => b.EndsWith(frmDeveloperToolsMessages.SaveFileFormatWrong));
+            Assert.Contains("uset g_save_format \"2\"", File.ReadAllLines(config));
         }
 
         [Fact]

@@ -260,6 +260,28 @@ namespace SyteZa.Tests
         }
 
         [Fact]
+        public void EachOpening_ShowsAndSavesTheChosenProfilesOwnFiles()
+        {
+            string other = Path.Combine(home, "profiles", "p2");
+            Directory.CreateDirectory(other);
+            File.WriteAllText(Path.Combine(other, "config.cfg"), "uset g_phys_mirrors \"0\"\n");
+            File.WriteAllText(Path.Combine(other, "config_local.cfg"), "uset r_steering_wheel \"1\"\n");
+            var game = new SelectedGame { GameName = "Euro Truck Simulator 2", GameHomeDirPath = home, GameInstallPath = install };
+            var chosen = new ProfileData2 { ProfileName = "p1", ProfileSelectedPath = profile };
+            Drive(() => new frmDeveloperTools(steam, game, chosen), f => Assert.True(Get<ToggleSwitch>(f, "chkPhysicalMirrors").Checked));
+            chosen.ProfileSelectedPath = other;
+            Drive(() => new frmDeveloperTools(steam, game, chosen), f =>
+            {
+                Assert.False(Get<ToggleSwitch>(f, "chkPhysicalMirrors").Checked);
+                Assert.True(Get<ToggleSwitch>(f, "chkSteeringWheel").Checked);
+                Get<ToggleSwitch>(f, "chkPhysicalMirrors").Checked = true;
+                Call(f, "BtnSave_Click");
+            });
+            Assert.Equal("uset g_phys_mirrors \"1\"", File.ReadAllText(Path.Combine(other, "config.cfg")).Trim());
+            Assert.Contains("uset g_phys_mirrors \"1\"", File.ReadAllLines(Path.Combine(profile, "config.cfg")));
+        }
+
+        [Fact]
         public void UnsavedChanges_AreAskedAboutOnClose_AndSavedOnYes()
         {
             var boxes = Drive(Tools, f => Get<ToggleSwitch>(f, "chkPhysicalMirrors").Checked = false, t => DialogResult.Yes);

@@ -5,13 +5,29 @@ using SyteZa.Properties;
 namespace Models
 {
     /// <summary>
-    /// The game folder that TruckersMP starts, kept in the registry per game.
+    /// The game folder that TruckersMP starts, kept in the registry per game, and the Steam client's
+    /// own registration.
     /// </summary>
     public class ApplicationConfigModel
     {
         private static string ValueName(string gameName)
         {
             return gameName == frmConfigurationMessages.AmericanTruckSimulator ? "InstallLocationATS" : "InstallLocationETS2";
+        }
+
+        /// <summary>A value of the Steam client's registration, or of its <paramref name="subKey"/>; null when missing.</summary>
+        private static object SteamValue(string name, string subKey = "")
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Settings.Default.SteamRegistryKey + subKey))
+            {
+                return key?.GetValue(name);
+            }
+        }
+
+        /// <summary>The Steam client's folder; empty when Steam is not registered.</summary>
+        public string GetSteamClientInstallPath()
+        {
+            return SteamValue("SteamPath") as string ?? string.Empty;
         }
 
         /// <summary>
