@@ -68,6 +68,11 @@ namespace SyteZa
             this.tbpSaveEditor.Controls.Add(this.gp);
             this.tbpSaveEditor.Controls.SetChildIndex(this.gp, menuIndex);
 
+            if (string.IsNullOrEmpty(Settings.Default.SteamId))
+            {
+                // A new user is identified from the Steam client's signed-in user.
+                Settings.Default.SteamId = new Models.ApplicationConfigModel().GetSteamActiveUserId();
+            }
             of.UserInformation = new UserInformationJson { SteamId = Settings.Default.SteamId };
             this.PreloadForm();
         }

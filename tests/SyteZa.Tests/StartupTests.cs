@@ -6,6 +6,7 @@ using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Models;
 using SyteZa.Properties;
 using Xunit;
@@ -32,9 +33,10 @@ namespace SyteZa.Tests
         static UserInformation User => frmMainForm.of.UserInformation;
 
         /// <summary>A new user in a new data folder; the stand-in knows its Steam player.</summary>
-        static string NewUser()
+        static string NewUser(string id = null)
         {
-            string url = WebServicesHost.Start(), id = "7656" + DateTime.Now.Ticks.ToString().Substring(5);
+            string url = WebServicesHost.Start();
+            id = id ?? "7656" + DateTime.Now.Ticks.ToString().Substring(5);
             Settings s = Settings.Default;
             s.DataFolderName = Path.Combine(Path.GetTempPath(), "M2b-" + id);
             s.VTLogInstallationRelativePath = Path.Combine(s.DataFolderName, "VTLog", "VTLogClient.json");
@@ -142,6 +144,27 @@ namespace SyteZa.Tests
             Assert.False(User.IsVTLogVtcMember || Settings.Default.IsVtcUserValid || User.IsUserEnabled);
             Assert.False(Field<Button>(run.Form, "fixEditedModelButton").Enabled);
             Assert.Contains(id, File.ReadAllText(Directory.GetFiles(ConstantValues.VTLogExceptionDirectoryPath).Single()));
+        }
+
+        [Fact]
+        public void NewUser_IsIdentifiedFromTheSteamClientsSignedInUser()
+        {
+            long account = DateTime.Now.Ticks % 1000000000 + 1;
+            string id = NewUser((76561197960265728 + account).ToString());
+            Settings.Default.SteamId = string.Empty;
+            Settings.Default.SteamRegistryKey = @"Software\SyteZaTests\" + id;
+            try
+            {
+                Registry.CurrentUser.CreateSubKey(Settings.Default.SteamRegistryKey + @"\ActiveProcess").SetValue("ActiveUser", (int)account, RegistryValueKind.DWord);
+                Run run = Start(r => Panel(r) && r.Boxes.Any(b => b.Contains(frmUserAccountInfoMessages.DonationInvalidExternalUser)));
+                Assert.Equal("Driver " + id + " (" + id + ")", Field<Label>(run.Form, "nc").Text);
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\SyteZaTests", false);
+                Settings.Default.SteamRegistryKey = @"Software\Valve\Steam";
+            }
+            Assert.Equal(id, Settings.Default.SteamId);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Microsoft.Win32;
 using SyteZa.Properties;
@@ -28,6 +29,16 @@ namespace Models
         public string GetSteamClientInstallPath()
         {
             return SteamValue("SteamPath") as string ?? string.Empty;
+        }
+
+        /// <summary>
+        /// The 64-bit Steam id of the user signed in to the Steam client (its 32-bit account id plus the
+        /// ids' base); empty when none is registered.
+        /// </summary>
+        public string GetSteamActiveUserId()
+        {
+            long accountId = Convert.ToInt64(SteamValue("ActiveUser", @"\ActiveProcess")) & uint.MaxValue;
+            return accountId == 0 ? string.Empty : (76561197960265728 + accountId).ToString();
         }
 
         /// <summary>
