@@ -87,17 +87,17 @@ namespace SyteZa.Tests
         {
             WebServicesHost.Start();
 
-            Assert.Equal("Second Driver", (await PlayerLookup.FindPlayerAsync("76561190000000002")).PersonaName);
+            Assert.Equal("Second Driver", (await PlayerLookup.FindPlayerAsync("76561197960265730")).PersonaName);
             Assert.Null(await PlayerLookup.FindPlayerAsync("76561190000009999"));
 
             ProfileService profiles = new ProfileService();
-            Assert.Equal("Stand-in Driver", (await profiles.FetchProfileAsync("76561190000000001")).Response.Name);
+            Assert.Equal("Stand-in Driver", (await profiles.FetchProfileAsync("76561197960265729")).Response.Name);
             Assert.Null((await profiles.FetchProfileAsync("76561190000009999")).Response);
-            UserProfile profile = profiles.LookupProfile("76561190000000001");
+            UserProfile profile = profiles.LookupProfile("76561197960265729");
             Assert.Equal(101, profile.Id);
             Assert.False(profile.Vtc.InVTC);
             Assert.Null(profiles.LookupProfile("76561190000009999"));
-            Assert.True(profiles.CheckProfile(Utils.Strings.baseUri + "api/player/76561190000000001", "response.banned", "False"));
+            Assert.True(profiles.CheckProfile(Utils.Strings.baseUri + "api/player/76561197960265729", "response.banned", "False"));
         }
 
         [Fact]
