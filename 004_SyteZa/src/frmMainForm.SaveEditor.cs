@@ -866,17 +866,17 @@ namespace SyteZa
 
         private void ShowHelp()
         {
-            Process.Start(Settings.Default.WebServicesUrl + Settings.Default.SaveEditorHelpPage);
+            MyWebBrowser.StartAsync(Settings.Default.WebServicesUrl + Settings.Default.SaveEditorHelpPage);
         }
 
         private void ShowChangeLog()
         {
-            Process.Start(Settings.Default.WebServicesUrl + Settings.Default.SaveEditorChangeLogPage);
+            MyWebBrowser.StartAsync(Settings.Default.WebServicesUrl + Settings.Default.SaveEditorChangeLogPage);
         }
 
         private void ShowDocumentation()
         {
-            Process.Start(Settings.Default.WebServicesUrl + Settings.Default.SaveEditorDocumentationPage);
+            MyWebBrowser.StartAsync(Settings.Default.WebServicesUrl + Settings.Default.SaveEditorDocumentationPage);
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -77,7 +76,7 @@ namespace SyteZa
         {
             if (string.IsNullOrEmpty(this.downloadUrl) == false)
             {
-                Process.Start(this.downloadUrl);
+                MyWebBrowser.StartAsync(this.downloadUrl);
             }
 
             this.DialogResult = DialogResult.OK;
