@@ -54,8 +54,8 @@ namespace WebServices
         [Route("GET", "^avatars/(?<id>[^/]+)$")]
         static Reply Avatar(Call call) => Bytes(Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAgAAAAICAIAAABLbSncAAAAEUlEQVR4nGPQqDiBFTEMLQkAAtVaAcSRe60AAAAASUVORK5CYII="), "image/png");
 
-        /// <summary>The web pages the program opens in a browser (client download, help, change log, documentation, convoys).</summary>
-        [Route("GET", "^(?<page>vtlog/download|help|changelog|docs|convoys)$")]
+        /// <summary>The web pages the program opens in a browser (client download, help, change log, documentation, convoys, donation, VTLog account).</summary>
+        [Route("GET", "^(?<page>vtlog/download|help|changelog|docs|convoys|donate|vtlog/account)$")]
         static Reply Page(Call call) => Text("<html><body><h1>" + call.Match.Groups["page"].Value + "</h1><p>Stand-in page.</p></body></html>", "text/html");
     }
 }
