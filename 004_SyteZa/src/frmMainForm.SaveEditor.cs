@@ -137,6 +137,7 @@ namespace SyteZa
             }
 
             selectedProfilePath = cboProfiles.SelectedValue?.ToString() ?? string.Empty;
+            UserGameProfilesData.ProfileSelectedPath = selectedProfilePath;
             UserGameProfilesData.ProfileName = cboProfiles.SelectedValue == null ? string.Empty : cboProfiles.Text;
             // The profile's database: a file in the program's databases folder, per game and profile folder.
             UserGameProfilesData.ProfileDataBasePath = selectedProfilePath.Length == 0 ? string.Empty

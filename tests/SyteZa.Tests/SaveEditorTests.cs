@@ -89,6 +89,7 @@ namespace SyteZa.Tests
         {
             Assert.Equal(new[] { "Alpha", "Beta" }, ((System.Data.DataTable)Get<ComboBox>("cboProfiles").DataSource).Rows.Cast<System.Data.DataRow>().Select(r => r["Name"]));
             Assert.Equal(2, Get<ComboBox>("cboSaves").Items.Count);
+            Assert.Equal(alpha, frmMainForm.Globals.UserGameProfilesData.ProfileSelectedPath);
             Read();
             Assert.Equal(1000, Data.MoneyAccount);
             Assert.Equal(6, Data.SkillPointsEarned);
