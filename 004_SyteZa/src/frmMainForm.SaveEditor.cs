@@ -748,7 +748,15 @@ namespace SyteZa
             }
             finally
             {
-                UserConfiguration.SaveBackupEnabled = false;
+                // Cleared on the window's thread, behind the progress reports queued there, which show only while it is set.
+                if (InvokeRequired)
+                {
+                    BeginInvoke((MethodInvoker)(() => UserConfiguration.SaveBackupEnabled = false));
+                }
+                else
+                {
+                    UserConfiguration.SaveBackupEnabled = false;
+                }
             }
         }
 

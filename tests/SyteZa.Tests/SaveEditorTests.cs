@@ -143,20 +143,17 @@ namespace SyteZa.Tests
         [Fact]
         public void Backup_IsCreatedAndRestored()
         {
-            List<int> progress = new List<int>();
-            Call("CreateBackup", new SyncProgress(progress.Add));
+            // The backup's reports, and the window's end of the backup, wait in this thread's queue until it has ended.
+            _ = form.Handle;
+            SynchronizationContext.SetSynchronizationContext(new ControlContext());
+            Call("tsmiCreateBackup_Click", null, EventArgs.Empty);
+            Thread.Sleep(1000);
+            for (DateTime end = DateTime.Now.AddSeconds(10); Get<ProgressBar>("pgbCircular").Value < 100 && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+            Assert.Equal(100, Get<ProgressBar>("pgbCircular").Value);
             string zip = Directory.GetFiles(Path.Combine(root, "backups", "ETS2")).Single();
-            Assert.Equal(100, progress.Last());
             File.WriteAllText(save1, "changed");
             Answer(DialogResult.Yes, () => Call("RestoreBackup", zip));
             Assert.Equal(Game, File.ReadAllText(save1));
-        }
-
-        class SyncProgress : IProgress<int>
-        {
-            readonly Action<int> report;
-            public SyncProgress(Action<int> report) { this.report = report; }
-            public void Report(int value) => report(value);
         }
 
         [Fact]
