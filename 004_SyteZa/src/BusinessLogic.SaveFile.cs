@@ -1,6 +1,7 @@
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Linq;
+using Game.ModManagement;
 
 namespace SyteZa.BusinessLogic
 {
@@ -10,27 +11,23 @@ namespace SyteZa.BusinessLogic
     public class SaveFile
     {
         /// <summary>
-        /// One row per text save (game.sii) under <paramref name="location"/>: its path
-        /// (SaveFileXmlTags.FileValue) and its save folder's name (SaveFileXmlTags.FileName);
+        /// One row per save (game.sii) of the profile <paramref name="location"/>: its path
+        /// (SaveFileXmlTags.FileValue) and the save's name the main window shows (SaveFileXmlTags.FileName);
         /// null when there is none.
         /// </summary>
         public DataTable SaveFileByLocationDb(string location)
         {
-            if (!Directory.Exists(location))
-            {
-                return null;
-            }
-            string[] files = Directory.GetFiles(location, Constants.SharedMessages.file_nhsf, SearchOption.AllDirectories).OrderBy(f => f).ToArray();
-            if (files.Length == 0)
+            List<SaveEntry> saves = ProfileService.ReadSaveEntries(location);
+            if (saves.Count == 0)
             {
                 return null;
             }
             DataTable table = new DataTable();
             table.Columns.Add(Utilities.DataManipulation.SaveFileXmlTags.FileValue());
             table.Columns.Add(Utilities.DataManipulation.SaveFileXmlTags.FileName());
-            foreach (string file in files)
+            foreach (SaveEntry save in saves)
             {
-                table.Rows.Add(file, Path.GetFileName(Path.GetDirectoryName(file)));
+                table.Rows.Add(Path.Combine(location, SiiText.SavesFolder, save.FolderName, SiiText.GameFile), save.Name);
             }
             return table;
         }

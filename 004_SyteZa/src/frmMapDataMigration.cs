@@ -466,14 +466,14 @@ namespace SyteZa
         }
 
         /// <summary>
-        /// Lists the locations (the profile folders) of the folder chosen as type.
+        /// Lists the locations (the profile folders) of the folder chosen as type, by the profile names the main window shows.
         /// </summary>
         private static void BindLocations(ComboBox locations, ComboBox type)
         {
             string folder = type.SelectedValue?.ToString();
             locations.DisplayMember = nameof(DirectoryInfo.Name);
             locations.ValueMember = nameof(DirectoryInfo.FullName);
-            locations.DataSource = folder != null && Directory.Exists(folder) ? new DirectoryInfo(folder).GetDirectories().OrderBy(d => d.Name).ToList() : null;
+            locations.DataSource = folder != null && Directory.Exists(folder) ? new DirectoryInfo(folder).GetDirectories().OrderBy(d => d.Name).Select(d => new { d.FullName, Name = Game.ModManagement.SiiText.DecodeFolderName(d.Name) }).ToList() : null;
         }
 
         private void SourceTypeOnChange()

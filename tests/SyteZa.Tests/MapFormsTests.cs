@@ -177,15 +177,16 @@ namespace SyteZa.Tests
         public void MapDataMigration_CopiesTheMapProgressIntoTheDestinationSave()
         {
             string profiles = Path.Combine(root, "profiles");
-            string source = Path.Combine(Directory.CreateDirectory(Path.Combine(profiles, "A", "save", "1")).FullName, "game.sii");
-            string destination = Path.Combine(Directory.CreateDirectory(Path.Combine(profiles, "B", "save", "1")).FullName, "game.sii");
+            string source = Path.Combine(Directory.CreateDirectory(Path.Combine(profiles, "416C706861", "save", "1")).FullName, "game.sii");
+            string destination = Path.Combine(Directory.CreateDirectory(Path.Combine(profiles, "42657461", "save", "1")).FullName, "game.sii");
             File.WriteAllText(source, Save("berlin", "hamburg", 1, "discovered_items: 2", "discovered_items[0]: 11", "discovered_items[1]: 12", "visited_cities: 2", "visited_cities[0]: berlin",
                 "visited_cities[1]: paris", "visited_cities_count: 2", "visited_cities_count[0]: 3", "visited_cities_count[1]: 1", "unlocked_dealers: 1", "unlocked_dealers[0]: paris", "unlocked_recruitments: 0"));
-            File.WriteAllText(Path.Combine(Path.GetDirectoryName(source), "info.sii"), "SiiNunit\n{\nsave_container : _nameless.9 {\n dependencies: 1\n dependencies[0]: \"mod|promods|ProMods\"\n}\n}\n");
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(source), "info.sii"), "SiiNunit\n{\nsave_container : _nameless.9 {\n name: \"Ferry\"\n dependencies: 1\n dependencies[0]: \"mod|promods|ProMods\"\n}\n}\n");
             File.WriteAllText(destination, Save("lyon", "paris", 1, "money_account: 500", "visited_cities: 1", "visited_cities[0]: lyon", "visited_cities_count: 1", "visited_cities_count[0]: 1"));
             frmMapDataMigration form = new frmMapDataMigration(new GamePaths(), new SelectedGame { GameCode = "ets2" }, new List<string> { profiles });
             form.Show();
             Get<ComboBox>(form, "cmbDestinationSource").SelectedIndex = 1;
+            Assert.Equal(new[] { "Alpha", "Ferry", "Beta", "1" }, new[] { "cmbSourceSource", "cmbSourceSaveFile", "cmbDestinationSource", "cmbDestinationSaveFile" }.Select(c => Get<ComboBox>(form, c).Text));
 
             Get<Button>(form, "btnLoadSource").PerformClick();
             Get<Button>(form, "btnLoadDestination").PerformClick();
