@@ -31,6 +31,8 @@ namespace SyteZa
         bool hideForm, watching, processRunning, stopRequested;
         /// <summary>Saves waiting to be patched; the head entry is the one being patched.</summary>
         List<SaveFileWatched> savedFilesWatched;
+        /// <summary>Per save, its file's write time as the last patch left it.</summary>
+        readonly Dictionary<string, DateTime> patchedSaves = new Dictionary<string, DateTime>();
 
         public frmDistancesRoutesData(string ingameName, string fileName, List<string> routesFiles, string folder, bool hideForm = false)
         {
@@ -261,7 +263,15 @@ namespace SyteZa
             {
                 while (savedFilesWatched.Count > 0)
                 {
+                    // A save still as its last patch left it (the patch's own write, or one write seen twice) is not a new save.
+                    string path = savedFilesWatched[0].SaveFilePath;
+                    if (patchedSaves.TryGetValue(path, out DateTime patched) && patched == File.GetLastWriteTimeUtc(path))
+                    {
+                        savedFilesWatched.RemoveAt(0);
+                        continue;
+                    }
                     new PatchRouteData().Patch(savedFilesWatched[0], ingameName, worker);
+                    patchedSaves[path] = File.GetLastWriteTimeUtc(path);
                     // Counts every file patched since the form opened. Stopping does not reset it.
                     filesProcessed++;
                     UpdateFileProgress(filesProcessed, Path.GetFileName(savedFilesWatched[0].SaveFilePath));

@@ -125,6 +125,10 @@ namespace SyteZa.Tests
             Assert.Contains("shortest_distance_km: 289", File.ReadAllText(game));
             Wait(() => Get<Label>(form, "LblDirectoryStatusMode").Text != "0" && Get<Label>(form, "LblStatus").Text.Length > 0);
             Assert.Equal("Patched", Get<Label>(form, "LblStatus").Text);
+            // The patch's own write of the save is not a new save.
+            for (DateTime end = DateTime.Now.AddSeconds(2); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+            Wait(() => !Get<bool>(form, "processRunning"));
+            Assert.Equal("1", Get<Label>(form, "LblDirectoryStatusMode").Text);
             Answer(DialogResult.OK, () => { Call(form, "BtnStartOrStop_Click", null, EventArgs.Empty); Wait(() => !Get<bool>(form, "watching")); });
             Assert.False(Get<bool>(form, "watching"));
             form.Close();
