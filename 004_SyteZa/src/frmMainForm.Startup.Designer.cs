@@ -70,8 +70,10 @@ namespace SyteZa
 
             if (string.IsNullOrEmpty(Settings.Default.SteamId))
             {
-                // A new user is identified from the Steam client's signed-in user.
+                // A new user is identified from the Steam client's signed-in user, and kept: the window's
+                // first start upgrades the settings from the saved file next.
                 Settings.Default.SteamId = new Models.ApplicationConfigModel().GetSteamActiveUserId();
+                Settings.Default.Save();
             }
             of.UserInformation = new UserInformationJson { SteamId = Settings.Default.SteamId };
             this.PreloadForm();

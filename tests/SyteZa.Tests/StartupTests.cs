@@ -152,6 +152,7 @@ namespace SyteZa.Tests
             long account = DateTime.Now.Ticks % 1000000000 + 1;
             string id = NewUser((76561197960265728 + account).ToString());
             Settings.Default.SteamId = string.Empty;
+            Settings.Default.UpgradeSettings = true;
             Settings.Default.SteamRegistryKey = @"Software\SyteZaTests\" + id;
             try
             {
