@@ -52,27 +52,24 @@ namespace SyteZa
             }
             bool isAts = of.UserGameSelected.GameName == Properties.frmConfigurationMessages.AmericanTruckSimulator;
             of.UserConfiguration.SteamClientInstallPath = new ApplicationConfigModel().GetSteamClientInstallPath();
-            if (string.IsNullOrEmpty(of.UserGameSelected.GameInstallPath))
+            string custom = isAts ? Properties.Settings.Default.ATSCustomPath : Properties.Settings.Default.ETS2CustomPath;
+            if (Properties.Settings.Default.IsGameCustomPathEnabled && string.IsNullOrEmpty(custom))
             {
-                string custom = isAts ? Properties.Settings.Default.ATSCustomPath : Properties.Settings.Default.ETS2CustomPath;
-                if (Properties.Settings.Default.IsGameCustomPathEnabled && string.IsNullOrEmpty(custom))
+                // The custom path is asked for once and kept in the game's setting.
+                custom = SelectGameCustomPath(of.UserGameSelected.GameName) ?? string.Empty;
+                if (isAts)
                 {
-                    // The custom path is asked for once and kept in the game's setting.
-                    custom = SelectGameCustomPath(of.UserGameSelected.GameName) ?? string.Empty;
-                    if (isAts)
-                    {
-                        Properties.Settings.Default.ATSCustomPath = custom;
-                    }
-                    else
-                    {
-                        Properties.Settings.Default.ETS2CustomPath = custom;
-                    }
-                    Properties.Settings.Default.Save();
+                    Properties.Settings.Default.ATSCustomPath = custom;
                 }
-                of.UserGameSelected.GameInstallPath = Properties.Settings.Default.IsGameCustomPathEnabled && !string.IsNullOrEmpty(custom)
-                    ? custom
-                    : Path.Combine(of.UserConfiguration.SteamClientInstallPath, "steamapps", "common", of.UserGameSelected.GameName);
+                else
+                {
+                    Properties.Settings.Default.ETS2CustomPath = custom;
+                }
+                Properties.Settings.Default.Save();
             }
+            of.UserGameSelected.GameInstallPath = Properties.Settings.Default.IsGameCustomPathEnabled && !string.IsNullOrEmpty(custom)
+                ? custom
+                : Path.Combine(of.UserConfiguration.SteamClientInstallPath, "steamapps", "common", of.UserGameSelected.GameName);
             string executable = Path.Combine(of.UserGameSelected.GameInstallPath, isAts ? a.bq.bsg() : a.bq.bsh());
             of.UserConfiguration.SteamInstalledGameVersion = File.Exists(executable) ? FileVersionInfo.GetVersionInfo(executable).FileVersion ?? string.Empty : string.Empty;
             return new frmDeveloperTools(of.UserConfiguration, of.UserGameSelected, of.UserGameProfilesData);

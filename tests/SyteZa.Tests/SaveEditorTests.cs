@@ -46,8 +46,6 @@ namespace SyteZa.Tests
         public void Dispose()
         {
             form.Dispose();
-            // The main window's user data is static: the next test works the game's install out again.
-            frmMainForm.Globals.UserGameSelected.GameInstallPath = null;
             Settings.Default.IsETS2HomeDirEnabled = false;
             Settings.Default.ETS2HomeDir = string.Empty;
             Settings.Default.SaveEditorBackupsFolder = "SyteZa/Backups";
@@ -345,6 +343,8 @@ namespace SyteZa.Tests
             try
             {
                 Registry.CurrentUser.CreateSubKey(Settings.Default.SteamRegistryKey).SetValue("SteamPath", steam);
+                // As the tools of the game chosen before left it.
+                frmMainForm.Globals.UserGameSelected.GameInstallPath = Path.Combine(steam, "steamapps", "common", "American Truck Simulator");
                 MessageBoxes.Answer(DialogResult.OK, () => MessageBoxes.Answer<frmDeveloperTools>(tools =>
                 {
                     shown = tools.Controls.Find("lblGameVersionValue", true)[0].Text;
