@@ -279,8 +279,8 @@ namespace SyteZa
 
         static readonly Regex Label = new Regex(@"^\s*label\s+([A-Za-z_][\w.]*)\s*(\([^)]*\))?\s*:");
 
-        // A say statement: speaker, image attributes, what is said and a with clause.
-        const string Statement = @"(?:([A-Za-z_]\w*)((?:\s+[-@\w]+)*)\s+)?" + Quoted + @"(\s+with\s+\S.*?)?\s*$";
+        // A say statement: speaker, image attributes, what is said, a with clause (and its expression) and a comment.
+        const string Statement = @"(?:([A-Za-z_]\w*)((?:\s+[-@\w]+)*)\s+)?" + Quoted + @"(\s+with\s+(\S.*?))?\s*(?:#.*)?$";
 
         static readonly Regex Say = new Regex(@"^(\s+)" + Statement);
 
@@ -330,14 +330,17 @@ namespace SyteZa
                     continue;
                 }
 
+                // Ren'Py hashes the statement as it rebuilds it: its parts, "@" among them, separated by one space.
                 string speaker = m.Groups[2].Success ? m.Groups[2].Value : null;
-                string id = Id(label, text[i].Trim()), unique = id;
+                string attributes = string.Concat(m.Groups[3].Value.Replace("@", " @ ").Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Select(a => " " + a));
+                string with = m.Groups[6].Success ? " with " + m.Groups[6].Value : string.Empty;
+                string id = Id(label, (speaker == null ? string.Empty : speaker + attributes + " ") + "\"" + m.Groups[4].Value + "\"" + with), unique = id;
                 for (int n = 1; !ids.Add(unique); n++)
                 {
                     unique = id + "_" + n;
                 }
 
-                file.Lines.Add(new RenPyLine { File = file, Label = label, LineNumber = i + 1, Id = unique, Speaker = speaker, Attributes = m.Groups[3].Value, Text = Unescape(m.Groups[4].Value), With = m.Groups[5].Value });
+                file.Lines.Add(new RenPyLine { File = file, Label = label, LineNumber = i + 1, Id = unique, Speaker = speaker, Attributes = attributes, Text = Unescape(m.Groups[4].Value), With = with });
             }
         }
 

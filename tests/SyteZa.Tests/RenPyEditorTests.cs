@@ -185,6 +185,15 @@ namespace SyteZa.Tests
         }
 
         [Fact]
+        public void SourceLinesAreHashedAsRenPyRebuildsThemAndReadPastAComment()
+        {
+            var file = new RenPyFile();
+            RenPySyntax.ReadSource(file, new[] { "label start:", "    e  happy   \"Spaced.\"", "    e @sad \"Sad.\" with  dissolve", "    e \"Commented.\" # a note" });
+            Assert.Equal(new[] { "start_c68a8ea2", "start_1fe5469b", "start_85d5f59c" }, file.Lines.Select(l => l.Id));
+            Assert.Equal(new[] { " happy", " @ sad", string.Empty }, file.Lines.Select(l => l.Attributes));
+        }
+
+        [Fact]
         public void LinesAreAddedAndDeleted()
         {
             Pick("cmbLabelLinesRenPySL", "Hello there.");
