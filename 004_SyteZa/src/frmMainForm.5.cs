@@ -238,7 +238,7 @@ namespace SyteZa
                             MessageBoxIcon.Stop);
 
                         UserConfiguration.IsConfigurationLoaded = false;
-                                UserConfiguration.IsExitConfirmationEnabled = false;
+                        UserConfiguration.IsExitConfirmationEnabled = false;
 
                         if (this.InvokeRequired)
                         {
