@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading.Tasks;
 
 namespace Game.ModManagement
@@ -8,13 +9,14 @@ namespace Game.ModManagement
     public class JobOfferService
     {
         /// <summary>
-        /// Runs the file lookup on a thread-pool thread so the caller is not blocked.
+        /// Runs the file lookup on a thread-pool thread so the caller is not blocked. The time is the
+        /// last write of the program's own file.
         /// </summary>
         public async Task<DateTime> GetServerTimeAsync()
         {
             return await Task.Run(() =>
             {
-                return new FileInfo("").LastWriteTime;
+                return new FileInfo(Assembly.GetExecutingAssembly().Location).LastWriteTime;
             });
         }
 

@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using App.Resources;
 using Game.ModManagement;
@@ -161,6 +162,12 @@ namespace SyteZa.Tests
             Assert.Equal("eut2_east|Going East!", Rows("Dlcs"));
             Assert.Equal("ETS2|ETS 2", Rows("Games"));
             Assert.EndsWith("ETS2 447269766572: 1" + Environment.NewLine, File.ReadAllText(Settings.Default.GameModManagementLogFile));
+        }
+
+        [Fact]
+        public async Task JobOfferService_GivesAServerTime()
+        {
+            Assert.InRange(await new JobOfferService().GetServerTimeAsync(), new DateTime(2000, 1, 1), DateTime.Now);
         }
 
         [Fact]
