@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Utils;
@@ -58,18 +59,18 @@ namespace ContentSync
         async Task<List<Mod>> DeployModParams(bool workState, DateTime onWork, DateTime onMalevolent)
         {
             try {
-                // ToString uses the current culture, so the date text, and the character being
-                // replaced, depend on the machine's locale.
-                string bombToWork = onWork.ToString().Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
+                // The invariant culture gives the date text, and the character being replaced, one
+                // form on every machine.
+                string bombToWork = onWork.ToString(CultureInfo.InvariantCulture).Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
                 string bombToLose = null;
                 string bombToDanger = null;
                 string bombToBlock = null;
 
                 if (workState)
                 {
-                    bombToLose = onMalevolent.ToString().Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
-                    bombToDanger = onMalevolent.AddDays(1).ToString().Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
-                    bombToBlock = onMalevolent.AddDays(30).ToString().Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
+                    bombToLose = onMalevolent.ToString(CultureInfo.InvariantCulture).Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
+                    bombToDanger = onMalevolent.AddDays(1).ToString(CultureInfo.InvariantCulture).Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
+                    bombToBlock = onMalevolent.AddDays(30).ToString(CultureInfo.InvariantCulture).Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
 
                     requestUrl = Config.varMods(workState.ToString(), bombToWork, bombToLose, bombToDanger, bombToBlock);
                 }
@@ -99,16 +100,16 @@ namespace ContentSync
         async Task<List<Package>> DeployPackageParams(string asPackaged, bool workState, DateTime onPack, DateTime onUnpack)
         {
             try {
-                var bombToWork = onPack.ToString().Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
+                var bombToWork = onPack.ToString(CultureInfo.InvariantCulture).Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
                 string bombToLose = null;
                 string bombToDanger = null;
                 string bombToBlock = null;
 
                 if (workState)
                 {
-                    bombToLose = onUnpack.ToString().Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
-                    bombToDanger = onUnpack.AddDays(1).ToString().Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
-                    bombToBlock = onUnpack.AddDays(30).ToString().Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
+                    bombToLose = onUnpack.ToString(CultureInfo.InvariantCulture).Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
+                    bombToDanger = onUnpack.AddDays(1).ToString(CultureInfo.InvariantCulture).Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
+                    bombToBlock = onUnpack.AddDays(30).ToString(CultureInfo.InvariantCulture).Replace(Strings.lineContribBombChar, Strings.lineContribBombCode);
 
                     requestUrl = Config.varPackages(asPackaged, workState.ToString(), 
                         bombToWork, bombToLose, bombToDanger, bombToBlock);

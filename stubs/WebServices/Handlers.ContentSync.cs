@@ -14,8 +14,8 @@ namespace WebServices
         [Route("GET", "^api/time$")]
         static Reply ServerTime(Call call) => Json(new { dateTime = DateTime.Now.ToString("s") });
 
-        /// <summary>Dates come as DateTime.ToString() of the caller's culture with '/' sent as '-'.</summary>
-        static DateTime QueryDate(Call call, string key) => DateTime.Parse(call.Query[key].Replace('-', '/'), CultureInfo.CurrentCulture);
+        /// <summary>Dates come as DateTime.ToString() of the invariant culture with '/' sent as '-'.</summary>
+        static DateTime QueryDate(Call call, string key) => DateTime.Parse(call.Query[key].Replace('-', '/'), CultureInfo.InvariantCulture);
 
         /// <summary>Mods changed on or before `work`; private ones only when workState is True; download
         /// fields completed from the files served (CompleteDownloads).</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -64,6 +65,12 @@ namespace SyteZa.Tests
             Assert.Equal(new Version(3, 1, 0), publicMods.Single(m => m.ModCode == code + "-old").ModVersion);
             List<ModInfo> allMods = await client.GetModListAsync(true, new DateTime(2020, 6, 1), DateTime.Now);
             Assert.Equal(new[] { code + "-old", code + "-private" }, allMods.Select(m => m.ModCode).Where(c => c.StartsWith(code)));
+            // A machine whose culture writes the day first asks for the same mods.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+            Task<List<ModInfo>> dayFirst = client.GetModListAsync(false, new DateTime(2020, 6, 1), DateTime.Now);
+            CultureInfo.CurrentCulture = culture;
+            Assert.Equal(new[] { code + "-old" }, (await dayFirst).Select(m => m.ModCode).Where(c => c.StartsWith(code)));
 
             List<ModPackage> packages = await client.GetPackageListAsync("ATS", false, DateTime.Now, DateTime.Now);
             Assert.Equal("ats_base", packages.Single().ModPackageCode);
