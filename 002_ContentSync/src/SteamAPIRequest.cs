@@ -116,16 +116,13 @@ namespace ContentSync
     public class GroupMemberScraper
     {
         private static string baseUrl = aj.acm();
-        private static string requestUrl = string.Empty;
         private static short groupId = 5719;
         private static string defaultToken = aj.acn();
         public static async Task<GroupMember> FetchMemberAsync(string steamId)
         {
             try
             {
-                // requestUrl is a static field shared by every call on this class, including
-                // FetchMembersAsync.
-                requestUrl = $"{baseUrl}{aj.aeg()}{steamId}";
+                string requestUrl = $"{baseUrl}{aj.aeg()}{steamId}";
                 if (ApiSession.ApiClient == null) ApiSession.InitializeApiClient();
                 // The client is initialized a second time after the token is set, so this order
                 // has to stay.
@@ -155,7 +152,7 @@ namespace ContentSync
             List<GroupMember> result;
             try
             {
-                requestUrl = string.Format(aj.aef(), baseUrl, groupId);
+                string requestUrl = string.Format(aj.aef(), baseUrl, groupId);
                 if (ApiSession.ApiClient == null) ApiSession.InitializeApiClient();
                 if (string.IsNullOrEmpty(ApiSession.Token))
                 {
@@ -189,7 +186,7 @@ namespace ContentSync
         public static List<GroupMember> ScrapeMembers()
         {
             List<GroupMember> list = new();
-            System.Net.WebClient webClient = new System.Net.WebClient();
+            using System.Net.WebClient webClient = new System.Net.WebClient();
             string html = webClient.DownloadString(string.Format(aj.ace(), groupId));
             HtmlAgilityPack.HtmlDocument htmlDocument = new HtmlAgilityPack.HtmlDocument();
             htmlDocument.LoadHtml(html);

@@ -14,7 +14,6 @@ namespace ContentSync
         #region REST API
 
         static readonly string apiPath = Strings.baseUri;
-        static string apiPathAdditional = string.Empty;
 
         /// <summary>
         /// Requests profiles for steamId and returns the entry whose SteamId equals it, or null if
@@ -23,9 +22,7 @@ namespace ContentSync
         public static async Task<Steam> GetSteamUserAsync(string steamId)
         {
             try {
-                // apiPathAdditional is static, so concurrent lookups can overwrite each other's
-                // path before the request is sent.
-                apiPathAdditional = Config.varSteamByID(steamId);
+                string apiPathAdditional = Config.varSteamByID(steamId);
 
                 if (ApiClient == null)
                     InitializeApiClient();
@@ -47,7 +44,7 @@ namespace ContentSync
         {
             try 
             {
-                apiPathAdditional = Config.varSteamByUname(uid);
+                string apiPathAdditional = Config.varSteamByUname(uid);
 
                 if (ApiClient == null)
                     InitializeApiClient();
