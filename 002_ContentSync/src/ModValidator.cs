@@ -11,13 +11,12 @@ namespace ContentSync
         #region Mod Dependency Methods
 
         /// <summary>
-        /// True only when both lists hold the same entries with the same count; order is ignored.
-        /// Duplicates are not fully checked, e.g. [a,a,b] and [a,b,b] both have count 3 and pass.
+        /// True only when both lists hold the same entries, each as many times; order is ignored.
         /// </summary>
         public static bool HasMatchingDependencies(ModExtendedModel modModel)
         {
-            return modModel.OriginalDependenciesList.All(modModel.ActualDependenciesList.Contains) &&
-                   modModel.ActualDependenciesList.Count == modModel.OriginalDependenciesList.Count;
+            return modModel.OriginalDependenciesList.OrderBy(d => d, StringComparer.Ordinal)
+                   .SequenceEqual(modModel.ActualDependenciesList.OrderBy(d => d, StringComparer.Ordinal));
         }
 
         #endregion
