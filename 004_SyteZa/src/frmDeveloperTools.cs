@@ -299,10 +299,22 @@ namespace SyteZa
                 if (ValidateFreeSpace())
                 {
                     ShowCopyProgress();
-                    // The await lets the UI thread keep pumping messages during the copy.
-                    // ShowCopyProgress has already hidden the main panel and the control box, so
-                    // the dialog cannot be used or closed from its title bar meanwhile.
-                    await CopyGameInstallAsync();
+                    try
+                    {
+                        // The await lets the UI thread keep pumping messages during the copy.
+                        // ShowCopyProgress has already hidden the main panel and the control box, so
+                        // the dialog cannot be used or closed from its title bar meanwhile.
+                        await CopyGameInstallAsync();
+                    }
+                    catch (Exception ex)
+                    {
+                        // A copy that throws fails like one that reports failure: the toggle goes
+                        // back off (its handlers are still detached) and the error is shown.
+                        chkTruckersMp.Checked = false;
+                        LogWarning($"{Properties.frmDeveloperToolsMessages.TruckersMPGetNameException}{ex.Message}");
+                        MessageBox.Show(Properties.frmDeveloperToolsMessages.TruckersMPCompatibilityError,
+                            Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                     HideCopyProgress();
                 }
                 else
