@@ -413,8 +413,8 @@ namespace SyteZa
             try
             {
                 // A registered install path that differs from the game's own path marks the mod as
-                // running from a separate copy.
-                if (!_gameConfig.GameInstallPath.Equals(_oldInstallPath))
+                // running from a separate copy; no registered path marks none.
+                if (!string.IsNullOrEmpty(_oldInstallPath) && !_gameConfig.GameInstallPath.Equals(_oldInstallPath))
                 {
                     _isTruckersMpBeta = true;
                     lblTruckersMpModPath.Visible = true;
