@@ -510,7 +510,7 @@ namespace SyteZa
             try
             {
                 // When registration fails, the given folder is deleted recursively, including
-                // everything in it.
+                // everything in it, unless it is the game install itself.
                 if (new ApplicationConfigModel().CreateMpInstallDirectory(_gameConfig.GameName, pathTmp))
                 {
                     MessageBox.Show(Properties.frmDeveloperToolsMessages.TruckersMPCompatibilityEnabled,
@@ -612,7 +612,7 @@ namespace SyteZa
             var result = await FileTransferManager.CopyWithProgressAsync(_gameConfig.GameInstallPath, _newFolderTruckersMpTmp,
                                 DisplayTransferProgress, false, true);
             // Only a successful copy is registered. For any other result nothing is registered and
-            // only HideCopyProgress runs afterwards.
+            // the else branch below takes the toggle back off.
             if (result == TransferResult.Success)
             {
                 // Registration must run before VerifyGameInstallationUnlocked, which reads the
