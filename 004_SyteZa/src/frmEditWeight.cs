@@ -12,10 +12,11 @@ namespace SyteZa {
         }
 
         private void ReadWeight() {
-            if (!textBoxWeight.Text.Equals(a.bq.bcn())) {
+            if (!textBoxWeight.Text.Equals(a.bq.bcn()) && double.TryParse(textBoxWeight.Text, out double kilograms)) {
                 // Kilograms times 1000 give grams, then divide by unit grams: "3" with unitWeight
-                // 250 gives 12 units; the outer conversion rounds to the nearest whole unit.
-                unitsCount = System.Convert.ToInt32(System.Convert.ToInt32(textBoxWeight.Text) * 1000 / unitWeight);
+                // 250 gives 12 units, "4.5" 18; the conversion rounds to the nearest whole unit.
+                // Text that is no number is taken as no weight: the dialog cancels.
+                unitsCount = System.Convert.ToInt32(kilograms * 1000 / unitWeight);
                 weightEntered = true;
             }
         }

@@ -256,13 +256,20 @@ namespace SyteZa.Tests
         }
 
         [Fact]
-        public void EditWeight_CancelsOnAnEmptyBox()
+        public void EditWeight_CancelsOnAnEmptyBoxOrText_TakesFractionalKilograms()
         {
             frmEditWeight form = new frmEditWeight(250f);
             form.Show();
             Get<TextBox>(form, "textBoxWeight").Text = string.Empty;
             Get<Button>(form, "buttonSaveEdit").PerformClick();
             Assert.Equal(DialogResult.Cancel, form.DialogResult);
+            Get<TextBox>(form, "textBoxWeight").Text = "heavy";
+            Get<Button>(form, "buttonSaveEdit").PerformClick();
+            Assert.Equal(DialogResult.Cancel, form.DialogResult);
+            Get<TextBox>(form, "textBoxWeight").Text = 4.5.ToString();
+            Get<Button>(form, "buttonSaveEdit").PerformClick();
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal(18, form.unitsCount);
             form.Dispose();
         }
     }
