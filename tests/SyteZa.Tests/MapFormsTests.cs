@@ -221,12 +221,24 @@ namespace SyteZa.Tests
             string destination = Path.Combine(Directory.CreateDirectory(Path.Combine(profiles, "B", "save", "1")).FullName, "game.sii");
             File.WriteAllText(source, Save("berlin", "hamburg", 1, "visited_cities: 1", "visited_cities[0]: berlin", "dependencies: 1", "dependencies[0]: \"mod|x|X\""));
             File.WriteAllText(destination, Save("lyon", "paris", 1, "visited_cities: 0"));
+            File.Copy(source, Path.Combine(Directory.CreateDirectory(Path.Combine(profiles, "A", "save", "2")).FullName, "game.sii"));
+            File.Copy(destination, Path.Combine(Directory.CreateDirectory(Path.Combine(profiles, "B", "save", "2")).FullName, "game.sii"));
             string before = File.ReadAllText(destination);
             frmMapDataMigration form = new frmMapDataMigration(new GamePaths(), new SelectedGame(), new List<string> { profiles });
             form.Show();
+            Get<ComboBox>(form, "cmbSourceSource").SelectedIndex = 1;
+            Get<ComboBox>(form, "cmbSourceSource").SelectedIndex = 0;
+            Get<ComboBox>(form, "cmbDestinationSource").SelectedIndex = 0;
             Get<ComboBox>(form, "cmbDestinationSource").SelectedIndex = 1;
             Get<Button>(form, "btnLoadSource").PerformClick();
             Get<Button>(form, "btnLoadDestination").PerformClick();
+            // Picking another save after a load asks once; No puts the loaded one back.
+            Assert.Equal(new[] { "Warning", "Warning" }, Answer(DialogResult.No, () =>
+            {
+                Get<ComboBox>(form, "cmbSourceSaveFile").SelectedIndex = 1;
+                Get<ComboBox>(form, "cmbDestinationSaveFile").SelectedIndex = 1;
+            }));
+            Assert.Equal(new[] { 0, 0 }, new[] { "cmbSourceSaveFile", "cmbDestinationSaveFile" }.Select(c => Get<ComboBox>(form, c).SelectedIndex));
 
             List<string> boxes = Answer(DialogResult.No, () => Get<Button>(form, "btnMigrateDestination").PerformClick());
 
