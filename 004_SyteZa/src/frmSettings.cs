@@ -16,7 +16,8 @@ namespace SyteZa
     public class frmSettings : Form
     {
         /// <summary>
-        /// Font size read from settings when the list was filled; selected in the list.
+        /// Font size read from settings when the list was filled; selected in the list, and put back
+        /// in the settings by Cancel.
         /// </summary>
         private float _oldFont = 0.0f;
         /// <summary>
@@ -143,6 +144,7 @@ namespace SyteZa
         /// <param name="e"></param>
         private void CancelButton_Click(object sender, EventArgs e)
         {
+            Properties.Settings.Default.FontSize = _oldFont;
             Close();
         }
 

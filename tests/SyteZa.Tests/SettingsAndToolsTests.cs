@@ -149,6 +149,7 @@ namespace SyteZa.Tests
                 Get<ComboBox>(f, "fontDefault").SelectedValue = 13.25f;
                 Call(f, "CancelButton_Click");
             });
+            Assert.Equal(8.25f, s.FontSize);
             s.Reload();
             Assert.True(s.IsSearchUpdateEnabled);
             Assert.Equal(8.25f, s.FontSize);
