@@ -95,8 +95,8 @@ namespace SyteZa
             unitIDTextBox.Text = _unitID;
         }
         /// <summary>
-        /// Navigate goes through CoreWebView2, which exists only after the control has finished
-        /// initialising from the Source set in Load.
+        /// The route is set as Source, like the city map: CoreWebView2 exists only after the control
+        /// has finished initialising from the Source set in Load, and Source waits for that.
         /// </summary>
         private void ShowRouteToDestination()
         {
@@ -108,7 +108,7 @@ namespace SyteZa
                 {
                     // The destination city goes in the path, and the current city follows
                     // Q_Param_Label.
-                    vtLogMapWebView2.CoreWebView2.Navigate(_vtLogMapBasePath + _currentCountry + GlobalConstants.SlashLabel + _routeCity + GlobalConstants.Q_Param_Label + _currentCity);
+                    vtLogMapWebView2.Source = new Uri(_vtLogMapBasePath + _currentCountry + GlobalConstants.SlashLabel + _routeCity + GlobalConstants.Q_Param_Label + _currentCity);
                 }
                 else
                 {
