@@ -126,9 +126,10 @@ namespace SyteZa
 					MessageBox.Show(SyteZa.Properties.frmModManagerMessages.ModListEmpty, SyteZa.Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
-				Logger.UnhandledExceptionHandler("Error copying the mod list to the clipboard");
+				Logger.UnhandledExceptionHandler("Error copying the mod list to the clipboard: " + ex.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 
