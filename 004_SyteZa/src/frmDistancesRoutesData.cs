@@ -33,6 +33,8 @@ namespace SyteZa
         List<SaveFileWatched> savedFilesWatched;
         /// <summary>Per save, its file's write time as the last patch left it.</summary>
         readonly Dictionary<string, DateTime> patchedSaves = new Dictionary<string, DateTime>();
+        /// <summary>Guards savedFilesWatched and processRunning, shared by the watcher threads and the worker.</summary>
+        readonly object queueLock = new object();
 
         public frmDistancesRoutesData(string ingameName, string fileName, List<string> routesFiles, string folder, bool hideForm = false)
         {
@@ -106,13 +108,16 @@ namespace SyteZa
                 watchedfile = e.FullPath.Replace(SharedMessages.NhsfSinglePlayerFolder, string.Empty);
             }
 
-            if (savedFilesWatched.Count == 0)
+            lock (queueLock)
             {
-                savedFilesWatched.Add(new SaveFileWatched { SaveFilePath = watchedfile, SaveFileData = new SaveFile() });
-            }
-            else if (savedFilesWatched.Where(x => x.SaveFilePath.Equals(watchedfile)).Count() == 0)
-            {
-                savedFilesWatched.Add(new SaveFileWatched { SaveFilePath = watchedfile, SaveFileData = new SaveFile() });
+                if (savedFilesWatched.Count == 0)
+                {
+                    savedFilesWatched.Add(new SaveFileWatched { SaveFilePath = watchedfile, SaveFileData = new SaveFile() });
+                }
+                else if (savedFilesWatched.Where(x => x.SaveFilePath.Equals(watchedfile)).Count() == 0)
+                {
+                    savedFilesWatched.Add(new SaveFileWatched { SaveFilePath = watchedfile, SaveFileData = new SaveFile() });
+                }
             }
             // Blocks this watcher thread for one second before processing starts.
             Thread.Sleep(1000);
@@ -136,13 +141,16 @@ namespace SyteZa
                 watchedfile = e.FullPath.Replace(SharedMessages.NhsfSinglePlayerFolder, string.Empty);
             }
 
-            if (savedFilesWatched.Count == 0)
+            lock (queueLock)
             {
-                savedFilesWatched.Add(new SaveFileWatched { SaveFilePath = watchedfile, SaveFileData = new SaveFile() });
-            }
-            else if (savedFilesWatched.Where(x => x.SaveFilePath.Equals(watchedfile)).Count() == 0)
-            {
-                savedFilesWatched.Add(new SaveFileWatched { SaveFilePath = watchedfile, SaveFileData = new SaveFile() });
+                if (savedFilesWatched.Count == 0)
+                {
+                    savedFilesWatched.Add(new SaveFileWatched { SaveFilePath = watchedfile, SaveFileData = new SaveFile() });
+                }
+                else if (savedFilesWatched.Where(x => x.SaveFilePath.Equals(watchedfile)).Count() == 0)
+                {
+                    savedFilesWatched.Add(new SaveFileWatched { SaveFilePath = watchedfile, SaveFileData = new SaveFile() });
+                }
             }
             Thread.Sleep(1000);
             StartProcess();
@@ -178,22 +186,25 @@ namespace SyteZa
         }
 
         /// <summary>
-        /// A worker starts only when the list holds exactly one entry. While a worker runs, it
+        /// A worker starts only when none runs and the list holds an entry. While a worker runs, it
         /// drains the list, so files queued in the meantime are picked up by its loop instead of a
         /// second worker.
         /// </summary>
         private void StartProcess()
         {
-            if (!processRunning && savedFilesWatched.Count > 0)
+            lock (queueLock)
             {
-                BackgroundWorker worker = new BackgroundWorker();
-                worker.WorkerSupportsCancellation = true; 
-                worker.WorkerReportsProgress = true;
-                worker.DoWork += new DoWorkEventHandler(Worker_DoWork);
-                worker.ProgressChanged += new ProgressChangedEventHandler(Worker_ProgressChanged);
-                worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(Worker_RunWorkerCompleted);
-                processRunning = true;
-                worker.RunWorkerAsync();
+                if (!processRunning && savedFilesWatched.Count > 0)
+                {
+                    BackgroundWorker worker = new BackgroundWorker();
+                    worker.WorkerSupportsCancellation = true; 
+                    worker.WorkerReportsProgress = true;
+                    worker.DoWork += new DoWorkEventHandler(Worker_DoWork);
+                    worker.ProgressChanged += new ProgressChangedEventHandler(Worker_ProgressChanged);
+                    worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(Worker_RunWorkerCompleted);
+                    processRunning = true;
+                    worker.RunWorkerAsync();
+                }
             }
         }
         /// <summary>
@@ -203,12 +214,15 @@ namespace SyteZa
         /// </summary>
         private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            processRunning = false;
             bool succeeded = e.Error == null && (bool)e.Result;
-            if (!succeeded && savedFilesWatched.Count > 0)
+            lock (queueLock)
             {
-                // The save that failed is dropped, so it is not patched again and again.
-                savedFilesWatched.RemoveAt(0);
+                if (!succeeded && savedFilesWatched.Count > 0)
+                {
+                    // The save that failed is dropped, so it is not patched again and again.
+                    savedFilesWatched.RemoveAt(0);
+                }
+                processRunning = false;
             }
             Action finish = () =>
             {
@@ -253,29 +267,42 @@ namespace SyteZa
         }
         /// <summary>
         /// Always patches the head entry and removes it only after patching. The entry therefore
-        /// stays in the list while its patch runs, and StartProcess sees the list as busy. Any
-        /// exception ends the whole loop and sets Result to false.
+        /// stays in the list while its patch runs. The list is read and changed under queueLock,
+        /// which is not held while a patch runs. Any exception ends the whole loop and sets Result to false.
         /// </summary>
         private void Worker_DoWork(object sender, DoWorkEventArgs e)
         {
             var worker = sender as BackgroundWorker;
             try
             {
-                while (savedFilesWatched.Count > 0)
+                while (true)
                 {
+                    SaveFileWatched saveFile;
+                    lock (queueLock)
+                    {
+                        if (savedFilesWatched.Count == 0)
+                            break;
+                        saveFile = savedFilesWatched[0];
+                    }
                     // A save still as its last patch left it (the patch's own write, or one write seen twice) is not a new save.
-                    string path = savedFilesWatched[0].SaveFilePath;
+                    string path = saveFile.SaveFilePath;
                     if (patchedSaves.TryGetValue(path, out DateTime patched) && patched == File.GetLastWriteTimeUtc(path))
                     {
-                        savedFilesWatched.RemoveAt(0);
+                        lock (queueLock)
+                        {
+                            savedFilesWatched.RemoveAt(0);
+                        }
                         continue;
                     }
-                    new PatchRouteData().Patch(savedFilesWatched[0], ingameName, worker);
+                    new PatchRouteData().Patch(saveFile, ingameName, worker);
                     patchedSaves[path] = File.GetLastWriteTimeUtc(path);
                     // Counts every file patched since the form opened. Stopping does not reset it.
                     filesProcessed++;
-                    UpdateFileProgress(filesProcessed, Path.GetFileName(savedFilesWatched[0].SaveFilePath));
-                    savedFilesWatched.Remove(savedFilesWatched[0]);
+                    UpdateFileProgress(filesProcessed, Path.GetFileName(saveFile.SaveFilePath));
+                    lock (queueLock)
+                    {
+                        savedFilesWatched.Remove(savedFilesWatched[0]);
+                    }
                 }
                 e.Result = true;
             }
