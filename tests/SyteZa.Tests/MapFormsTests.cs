@@ -113,22 +113,26 @@ namespace SyteZa.Tests
             string db = Db();
             new DatabaseRoutes { DatabasePath = db }.SaveProvince(new CityModel[0], new[] { Tuple.Create("berlin", "hamburg", 289) }, "ets2");
             string slot = Directory.CreateDirectory(Path.Combine(root, "profiles", "54727920", "save", "1")).FullName;
-            string game = Path.Combine(slot, "game.sii");
+            string slot2 = Directory.CreateDirectory(Path.Combine(root, "profiles", "54727920", "save", "2")).FullName;
+            string game = Path.Combine(slot, "game.sii"), game2 = Path.Combine(slot2, "game.sii");
             File.WriteAllText(game, Save("berlin", "munich", 1));
-            frmDistancesRoutesData form = new frmDistancesRoutesData(db, "ETS2", new List<string> { slot }, "Try");
+            frmDistancesRoutesData form = new frmDistancesRoutesData(db, "ETS2", new List<string> { slot, slot2 }, "Try");
             form.Show();
 
             Call(form, "BtnStartOrStop_Click", null, EventArgs.Empty);
+            // Two saves within the same second are both patched.
             File.WriteAllText(game, Save("berlin", "hamburg", 1));
-            Wait(() => File.ReadAllText(game).Contains("shortest_distance_km: 289") && !Get<bool>(form, "processRunning"));
+            File.WriteAllText(game2, Save("hamburg", "berlin", 2));
+            Wait(() => File.ReadAllText(game2).Contains("shortest_distance_km: 289") && !Get<bool>(form, "processRunning"));
 
             Assert.Contains("shortest_distance_km: 289", File.ReadAllText(game));
-            Wait(() => Get<Label>(form, "LblDirectoryStatusMode").Text != "0" && Get<Label>(form, "LblStatus").Text.Length > 0);
+            Assert.Contains("shortest_distance_km: 289", File.ReadAllText(game2));
+            Wait(() => Get<Label>(form, "LblDirectoryStatusMode").Text == "2" && Get<Label>(form, "LblStatus").Text.Length > 0);
             Assert.Equal("Patched", Get<Label>(form, "LblStatus").Text);
             // The patch's own write of the save is not a new save.
             for (DateTime end = DateTime.Now.AddSeconds(2); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
             Wait(() => !Get<bool>(form, "processRunning"));
-            Assert.Equal("1", Get<Label>(form, "LblDirectoryStatusMode").Text);
+            Assert.Equal("2", Get<Label>(form, "LblDirectoryStatusMode").Text);
             Answer(DialogResult.OK, () => { Call(form, "BtnStartOrStop_Click", null, EventArgs.Empty); Wait(() => !Get<bool>(form, "watching")); });
             Assert.False(Get<bool>(form, "watching"));
             form.Close();
@@ -138,8 +142,10 @@ namespace SyteZa.Tests
         [Fact]
         public void RouteWatcher_ReportsAFailedPatch()
         {
-            string slot = Directory.CreateDirectory(Path.Combine(root, "save", "2")).FullName;
-            frmDistancesRoutesData form = new frmDistancesRoutesData(Db(), "ETS2", new List<string> { slot }, "Try");
+            string db = Db();
+            new DatabaseRoutes { DatabasePath = db }.SaveProvince(new CityModel[0], new[] { Tuple.Create("berlin", "hamburg", 289) }, "ets2");
+            string slot = Directory.CreateDirectory(Path.Combine(root, "save", "2")).FullName, slot3 = Directory.CreateDirectory(Path.Combine(root, "save", "3")).FullName;
+            frmDistancesRoutesData form = new frmDistancesRoutesData(db, "ETS2", new List<string> { slot, slot3 }, "Try");
             form.Show();
             Call(form, "BtnStartOrStop_Click", null, EventArgs.Empty);
 
@@ -147,6 +153,11 @@ namespace SyteZa.Tests
             Wait(() => Get<Label>(form, "LblStatus").Text.Length > 0);
 
             Assert.Equal("Patch failed", Get<Label>(form, "LblStatus").Text);
+            // The failed save is dropped, so a later save is still patched.
+            string game = Path.Combine(slot3, "game.sii");
+            File.WriteAllText(game, Save("berlin", "hamburg", 1));
+            Wait(() => Get<Label>(form, "LblStatus").Text == "Patched");
+            Assert.Contains("shortest_distance_km: 289", File.ReadAllText(game));
             form.Close();
         }
 
