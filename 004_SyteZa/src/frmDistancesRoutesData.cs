@@ -21,9 +21,9 @@ namespace SyteZa
     {
         ArrayList watchers;
         /// <summary>
-        /// Static, so each new form replaces the folder list for every instance.
+        /// The folders this form watches.
         /// </summary>
-        private static List<string> routesFolders = new List<string>();
+        private List<string> routesFolders = new List<string>();
 
         readonly string ingameName;
         int currentProgress;
@@ -76,8 +76,8 @@ namespace SyteZa
         }
 
         /// <summary>
-        /// Detaches both handlers from every watcher. A new delegate for the same method equals the
-        /// one that was added, so the removal matches.
+        /// Detaches both handlers from every watcher and disposes it, which releases its OS watch
+        /// handle. A new delegate for the same method equals the one that was added, so the removal matches.
         /// </summary>
         private void StopWatchers()
         {
@@ -85,6 +85,7 @@ namespace SyteZa
             {
                 watcher.Changed -= new FileSystemEventHandler(Watcher_Changed);
                 watcher.Created -= new FileSystemEventHandler(Watcher_Created);
+                watcher.Dispose();
             }
         }
 
