@@ -692,6 +692,14 @@ namespace SyteZa {
                                     downloadedParts++;
 
                                     RefreshModsBindingSource();
+                                } else {
+                                    // An unpacked file failing its hash sends the rows back to
+                                    // Install; the mod still counts as handled.
+                                    foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode)) ) {
+                                        mod.Action = Properties.frmModDownloader.ActionInstall;
+                                    }
+
+                                    downloadedParts++;
                                 }
                                 break;
                             case nameof(Constants.AppActionUpdate):
@@ -725,6 +733,12 @@ namespace SyteZa {
                                     downloadedParts++;
 
                                     RefreshModsBindingSource();
+                                } else {
+                                    foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode)) ) {
+                                        mod.Action = Properties.frmModDownloader.ActionUpdate;
+                                    }
+
+                                    downloadedParts++;
                                 }
                                 break;
                         }
@@ -796,6 +810,8 @@ namespace SyteZa {
                                             }
                                         }
                                     }
+                                } else {
+                                    multipartFileDownloadFailed = true;
                                 }
                                 break;
                             case nameof(Constants.AppActionUpdate):
@@ -843,6 +859,8 @@ namespace SyteZa {
                                             }
                                         }
                                     }
+                                } else {
+                                    multipartFileDownloadFailed = true;
                                 }
                                 break;
                         }

@@ -88,16 +88,20 @@ namespace SyteZa.Tests
 
         static ModInfo Row(frmModDownloader form, string code) => Get<ModPackage>(form, "libraryDetails").Mods.Single(m => m.ModCode == code);
 
-        /// <summary>Clicks the row's button cell and waits until the row leaves Installing/Updating.</summary>
-        static List<string> Click(frmModDownloader form, string code, DialogResult answer = DialogResult.No)
+        /// <summary>Clicks the rows' button cells in turn (the later ones queued behind the first) and waits until the rows leave Installing/Updating.</summary>
+        static List<string> Click(frmModDownloader form, string code, DialogResult answer = DialogResult.No, params string[] queued)
         {
             DataGridView grid = Get<DataGridView>(form, "dgvModsModDownloader");
-            Get<BindingSource>(form, "bindingSource").Position = Get<ModPackage>(form, "libraryDetails").Mods.IndexOf(Row(form, code));
             int column = grid.Columns["btnActivationCodeModDownloader"].Index;
+            string[] codes = queued.Prepend(code).ToArray();
             return Answer(answer, () =>
             {
-                Call(form, "dgvModsModDownloader_CellContentClick", grid, new DataGridViewCellEventArgs(column, 0));
-                Wait(() => !Get<bool>(form, "downloadInProgress") && Row(form, code).Action != Properties.frmModDownloader.ActionInstalling && Row(form, code).Action != Properties.frmModDownloader.ActionUpdating);
+                foreach (string c in codes)
+                {
+                    Get<BindingSource>(form, "bindingSource").Position = Get<ModPackage>(form, "libraryDetails").Mods.IndexOf(Row(form, c));
+                    Call(form, "dgvModsModDownloader_CellContentClick", grid, new DataGridViewCellEventArgs(column, 0));
+                }
+                Wait(() => !Get<bool>(form, "downloadInProgress") && codes.All(c => Row(form, c).Action != Properties.frmModDownloader.ActionInstalling && Row(form, c).Action != Properties.frmModDownloader.ActionUpdating));
             });
         }
 
@@ -137,7 +141,7 @@ namespace SyteZa.Tests
         }
 
         [Fact]
-        public void Downloader_RefusesACorruptArchive()
+        public void Downloader_RefusesACorruptArchiveOrFile()
         {
             using frmModDownloader form = OpenSamplePack();
             WebServicesHost.Post("test/add/corrupt_archives", "{\"Archive\":\"sample_trucks-1.0.zip\"}");
@@ -145,6 +149,14 @@ namespace SyteZa.Tests
             Assert.Contains(boxes, b => b.Contains(Properties.frmModDownloader.ErrorDownloadedFileCorrupt));
             Assert.Equal(Properties.frmModDownloader.ActionInstall, Row(form, "sample_trucks").Action);
             Assert.Empty(Directory.GetFiles(ModDir));
+
+            // An archive that unpacks to a file failing its hash (a single file, and a multi-part mod's
+            // second part), in one queue: both mods go back to Install and the queue ends.
+            Row(form, "sample_trucks").ModFileSHA256 = Row(form, "sample_map").ModFiles[1].FileSHA256 = "0";
+            Click(form, "sample_map", DialogResult.No, "sample_trucks");
+            Assert.Equal(Properties.frmModDownloader.ActionInstall, Row(form, "sample_trucks").Action);
+            Assert.Equal(Properties.frmModDownloader.ActionInstall, Row(form, "sample_map").Action);
+            Assert.False(Get<bool>(form, "downloadInProgress"));
         }
 
         [Fact]
