@@ -336,13 +336,16 @@ namespace SyteZa {
                             if ( _dialogResult == DialogResult.Yes ) {
                                 // Installed single-file mods are named "{code}-{version}" plus the
                                 // mod extension, e.g. code ABC at version 3 becomes "ABC-3" with
-                                // the extension. A file already there is replaced.
+                                // the extension. Another file already there is replaced; a found
+                                // file that already has the target name stays where it is.
                                 String _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{selectedMod.ModCode}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
-                                if ( File.Exists(_modNewPathFullName) ) {
-                                    File.Delete(_modNewPathFullName);
-                                }
+                                if ( !_modNewPathFullName.Equals(_fileExists) ) {
+                                    if ( File.Exists(_modNewPathFullName) ) {
+                                        File.Delete(_modNewPathFullName);
+                                    }
 
-                                File.Move(_fileExists, _modNewPathFullName);
+                                    File.Move(_fileExists, _modNewPathFullName);
+                                }
 
                                 foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
                                     _mod.ModVersionInstalled = selectedMod.ModVersion;
@@ -365,11 +368,13 @@ namespace SyteZa {
                                 return;
                             } else {
                                 String _modExistsPathFullName = Path.Combine(modAssemblyDir, String.Format($"{selectedMod.ModCode}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
-                                if ( File.Exists(_modExistsPathFullName) ) {
-                                    File.Delete(_modExistsPathFullName);
-                                }
+                                if ( !_modExistsPathFullName.Equals(_fileExists) ) {
+                                    if ( File.Exists(_modExistsPathFullName) ) {
+                                        File.Delete(_modExistsPathFullName);
+                                    }
 
-                                File.Copy(_fileExists, _modExistsPathFullName, true);
+                                    File.Copy(_fileExists, _modExistsPathFullName, true);
+                                }
                                 foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
                                     _mod.ModVersionInstalled = selectedMod.ModVersion;
                                     _mod.Action = Properties.frmModDownloader.ActionUpdated;
@@ -460,7 +465,11 @@ namespace SyteZa {
                                     }
                                 } else {
                                     String _modExistsPathFullName = Path.Combine(modAssemblyDir, String.Format($"{selectedMod.ModCode}-{_file.FilePart}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
-                                    File.Copy(_fileExists, _modExistsPathFullName, true);
+                                    // A found file that already has the target name is not copied
+                                    // onto itself.
+                                    if ( !_modExistsPathFullName.Equals(_fileExists) ) {
+                                        File.Copy(_fileExists, _modExistsPathFullName, true);
+                                    }
 
                                     if ( truckersMPmodeCompatible ) {
                                         File.Copy(_modExistsPathFullName, Path.Combine(modAssemblyDir, $"{_file.FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true);

@@ -152,11 +152,18 @@ namespace SyteZa.Tests
 
             // An archive that unpacks to a file failing its hash (a single file, and a multi-part mod's
             // second part), in one queue: both mods go back to Install and the queue ends.
+            string part1 = Row(form, "sample_map").ModFiles[1].FileSHA256;
             Row(form, "sample_trucks").ModFileSHA256 = Row(form, "sample_map").ModFiles[1].FileSHA256 = "0";
             Click(form, "sample_map", DialogResult.No, "sample_trucks");
             Assert.Equal(Properties.frmModDownloader.ActionInstall, Row(form, "sample_trucks").Action);
             Assert.Equal(Properties.frmModDownloader.ActionInstall, Row(form, "sample_map").Action);
             Assert.False(Get<bool>(form, "downloadInProgress"));
+
+            // Installing it again, its good part kept as found (No) where it already is.
+            Row(form, "sample_map").ModFiles[1].FileSHA256 = part1;
+            Click(form, "sample_map");
+            Assert.Equal(Properties.frmModDownloader.ActionUpdated, Row(form, "sample_map").Action);
+            Assert.StartsWith("Stand-in mod file: sample map part 0", File.ReadAllText(Path.Combine(ModDir, "sample_map-0-1.0.scs")));
         }
 
         [Fact]
