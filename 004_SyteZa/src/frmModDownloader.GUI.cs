@@ -416,6 +416,12 @@ namespace SyteZa {
                         }
 
                         String _fileExists = String.Empty;
+                        // With no multi-part mod in transfer, this mod's parts are counted from
+                        // zero.
+                        if ( newModList == null ) {
+                            mpParts = 0;
+                        }
+
                         // Each part is handled on its own: found parts are moved or copied,
                         // missing ones collected in newModList.
                         foreach ( MultipartFile _file in selectedMod.ModFiles ) {

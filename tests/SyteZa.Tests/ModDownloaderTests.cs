@@ -128,7 +128,10 @@ namespace SyteZa.Tests
         [Fact]
         public void Downloader_OlderInstalledVersionShowsUpdate_AndUpdateReplacesIt()
         {
-            using frmModDownloader form = OpenSamplePack();
+            // A private pack of two multi-part mods; the second's one part is the sample trucks' archive.
+            WebServicesHost.Post("test/add/mods", "{\"ModCode\":\"sample_roads\",\"ModName\":\"Sample roads\",\"ModVersion\":\"1.0\",\"IsSingleFile\":false,\"PrivateMod\":false,\"ModLastModified\":\"2024-01-10T00:00:00\",\"ModFiles\":[{\"FilePart\":0,\"Archive\":\"sample_trucks-1.0.zip\"}]}");
+            WebServicesHost.Post("test/add/packages", "{\"ModPackageCode\":\"ets2_roads\",\"ModPackageName\":\"Road pack\",\"Game\":\"ETS2\",\"GameName\":\"Euro Truck Simulator 2\",\"PrivatePackage\":true,\"Mods\":[{\"ModCode\":\"sample_map\"},{\"ModCode\":\"sample_roads\"}]}");
+            using frmModDownloader form = OpenSamplePack(new UserInformation { IsVTLogVtcMember = true, VtcAcceptationDate = DateTime.Now.AddDays(-100) });
             Click(form, "sample_trucks");
             File.Move(Path.Combine(ModDir, "sample_trucks-1.0.scs"), Path.Combine(ModDir, "sample_trucks-0.9.scs"));
             SelectPack(form);
@@ -138,6 +141,16 @@ namespace SyteZa.Tests
             Assert.Equal(Properties.frmModDownloader.ActionUpdated, Row(form, "sample_trucks").Action);
             Assert.False(File.Exists(Path.Combine(ModDir, "sample_trucks-0.9.scs")));
             Assert.True(File.Exists(Path.Combine(ModDir, "sample_trucks-1.0.scs")));
+
+            // Two multi-part mods updated in turn, both from the files already in the mod folder.
+            Click(form, "sample_map");
+            foreach (var (from, to) in new[] { ("sample_trucks-1.0", "sample_roads-0-0.9"), ("sample_map-0-1.0", "sample_map-0-0.9"), ("sample_map-1-1.0", "sample_map-1-0.9") })
+                File.Move(Path.Combine(ModDir, from + ".scs"), Path.Combine(ModDir, to + ".scs"));
+            SelectPack(form, Ets2, "Road pack");
+            Click(form, "sample_map");
+            Click(form, "sample_roads");
+            Assert.Equal(Properties.frmModDownloader.ActionUpdated, Row(form, "sample_map").Action);
+            Assert.Equal(Properties.frmModDownloader.ActionUpdated, Row(form, "sample_roads").Action);
         }
 
         [Fact]
