@@ -120,6 +120,16 @@ namespace SyteZa.Tests
                 Assert.True(File.Exists(Path.Combine(ModDir, file + ".scs")), file);
             Assert.StartsWith("Stand-in mod file: sample map part 1", File.ReadAllText(Path.Combine(ModDir, "sample_map-1-1.0.scs")));
 
+            // Updating from an older version replaces the TruckersMP copies already there.
+            File.Delete(Path.Combine(ModDir, "sample_map-0-1.0.scs"));
+            File.Delete(Path.Combine(ModDir, "sample_map-1-1.0.scs"));
+            File.WriteAllText(Path.Combine(ModDir, "sample_map-1-0.9.scs"), "old");
+            SelectPack(form);
+            Assert.Equal(Properties.frmModDownloader.ActionUpdate, Row(form, "sample_map").Action);
+            Click(form, "sample_map", DialogResult.Yes);
+            Assert.Equal(Properties.frmModDownloader.ActionUpdated, Row(form, "sample_map").Action);
+            Assert.False(File.Exists(Path.Combine(ModDir, "sample_map-1-0.9.scs")));
+
             SelectPack(form);
             Assert.Equal(Properties.frmModDownloader.ActionUpdated, Row(form, "sample_trucks").Action);
             Assert.Equal(Properties.frmModDownloader.ActionUpdated, Row(form, "sample_map").Action);
