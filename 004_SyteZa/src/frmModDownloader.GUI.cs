@@ -631,9 +631,9 @@ namespace SyteZa {
                                         mod.Action = Properties.frmModDownloader.ActionUpdate;
                                         break;
                                 }
-                                multipartFileDownloadFailed = false;
                             }
                         }
+                        multipartFileDownloadFailed = false;
 
                         RefreshModsBindingSource();
                         if ( chkFilterCheckForUpdates.Checked ) {
@@ -914,9 +914,9 @@ namespace SyteZa {
                                         mod.Action = Properties.frmModDownloader.ActionUpdate;
                                         break;
                                 }
-                                multipartFileDownloadFailed = false;
                             }
                         }
+                        multipartFileDownloadFailed = false;
 
                         downloadedParts++;
                         newModList = null;

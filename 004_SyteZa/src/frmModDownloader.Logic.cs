@@ -80,13 +80,6 @@ namespace SyteZa {
         }
 
         private void frmModDownloader_FormClosing(object sender, FormClosingEventArgs e) {
-            // Marking the check as cancelled keeps the worker's completion handler away from the
-            // closing form's controls.
-            if ( taskWorker != null && taskWorker.IsBusy ) {
-                taskWorker.CancelAsync();
-                cancelledChecking = true;
-            }
-
             if ( downloadInProgress ) {
                 // Yes stops the transfer and lets the form close; No keeps it open and returns
                 // focus to it.
@@ -97,6 +90,13 @@ namespace SyteZa {
                     e.Cancel = true;
                     Activate();
                 }
+            }
+
+            // Marking the check as cancelled keeps the worker's completion handler away from the
+            // closing form's controls; a form kept open keeps its check.
+            if ( taskWorker != null && taskWorker.IsBusy && !e.Cancel ) {
+                taskWorker.CancelAsync();
+                cancelledChecking = true;
             }
         }
 
