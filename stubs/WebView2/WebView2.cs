@@ -1,6 +1,6 @@
 // Replaces the Microsoft.Web.WebView2 browser control (frmVTLogMap), which needs the Windows-only
 // WebView2 runtime and cannot run on Mono. This stand-in draws no page: it shows the address it is
-// sent to, through Source or CoreWebView2.Navigate. Only the members the program calls.
+// sent to through Source. Only the members the program calls.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -17,7 +17,6 @@ namespace Microsoft.Web.WebView2.WinForms
         public WebView2()
         {
             Controls.Add(address);
-            CoreWebView2 = new CoreWebView2(this);
         }
 
         /// <summary>The page shown; setting it shows its address.</summary>
@@ -30,8 +29,6 @@ namespace Microsoft.Web.WebView2.WinForms
                 address.Text = value?.ToString() ?? string.Empty;
             }
         }
-
-        public CoreWebView2 CoreWebView2 { get; }
 
         public bool AllowExternalDrop { get; set; }
 
@@ -53,15 +50,6 @@ namespace Microsoft.Web.WebView2.WinForms
 
 namespace Microsoft.Web.WebView2.Core
 {
-    public class CoreWebView2
-    {
-        readonly WinForms.WebView2 owner;
-
-        internal CoreWebView2(WinForms.WebView2 owner) { this.owner = owner; }
-
-        public void Navigate(string uri) => owner.Source = new Uri(uri);
-    }
-
     public class CoreWebView2CreationProperties
     {
     }
