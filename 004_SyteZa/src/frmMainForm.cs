@@ -13,8 +13,16 @@ namespace SyteZa
         /// </summary>
         private void GPSPaste(string code = null)
         {
-            // A copy kept so the catches can put the lines back if a later step throws.
+            // Without a save read there is nothing to paste into; IsSaveRead tells the user so.
+            if (!IsSaveRead())
+                return;
+
+            // Copies kept so the catches can put the lines and placements back if a later step
+            // throws.
             var previousSaveGameFile = Globals.UserGameSavesData.SaveFile.SaveFileEditable.ToList();
+            var previousTruckPlacement = Globals.UserGameSavesData.SaveFile.SaveFileData.TruckPlacement;
+            var previousTrailerPlacement = Globals.UserGameSavesData.SaveFile.SaveFileData.TrailerPlacement;
+            var previousSlaveTrailersPlacements = Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailersPlacements.ToList();
 
             try
             {
@@ -260,9 +268,12 @@ namespace SyteZa
             }
             catch (Exception e)
             {
-                // Put the save back to the copy taken before the paste, then log and report the
-                // failure.
+                // Put the save and its placements back to the copies taken before the paste, then
+                // log and report the failure.
                 Globals.UserGameSavesData.SaveFile.SaveFileEditable = previousSaveGameFile;
+                Globals.UserGameSavesData.SaveFile.SaveFileData.TruckPlacement = previousTruckPlacement;
+                Globals.UserGameSavesData.SaveFile.SaveFileData.TrailerPlacement = previousTrailerPlacement;
+                Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailersPlacements = previousSlaveTrailersPlacements;
                 ActionsLog.WriteExceptionLog(e.Message);
                 MessageBox.Show(Properties.MainFormDataProccess.ConvoyToolsSharedGPSPastedError, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

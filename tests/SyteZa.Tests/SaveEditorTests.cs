@@ -225,6 +225,8 @@ namespace SyteZa.Tests
         [Fact]
         public void GpsCode_MovesTruckAndTrailer_OtherGameAndMalformedCodesAreRefused()
         {
+            // Before a save is read the paste only says so.
+            Assert.Equal(new[] { "Warning" }, Paste("not a code!"));
             Read();
             Assert.Equal(new[] { "Error" }, Paste(Code("SyteZaGPS#ATS#(9, 9, 9) (1; 0, 0, 0)")));
             Assert.Equal(new[] { "Error" }, Paste("not a code!"));
@@ -234,6 +236,13 @@ namespace SyteZa.Tests
             Assert.Equal(new[] { "Information" }, Paste(Code("SyteZaGPS#ETS2#(7, 7, 7) (1; 0, 0, 0)#(8, 8, 8) (1; 0, 0, 0)")));
             Call("WriteSaveFile");
             Assert.Equal(new[] { " truck_placement: (7, 7, 7) (1; 0, 0, 0)", " trailer_placement: (8, 8, 8) (1; 0, 0, 0)" }, Changed());
+            // A code with fewer slave points than its count fails after the truck's line is written: nothing stays.
+            File.WriteAllText(save1, Game.Replace(" slave_trailer_placements: 0\n", " slave_trailer_placements: 2\n slave_trailer_placements[0]: (0, 0, 0) (1; 0, 0, 0)\n slave_trailer_placements[1]: (0, 0, 0) (1; 0, 0, 0)\n"));
+            Read();
+            List<string> lines = frmMainForm.Globals.UserGameSavesData.SaveFile.SaveFileEditable.ToList();
+            Assert.Equal(new[] { "Error" }, Paste(Code("SyteZaGPS#ETS2#(7, 7, 7) (1; 0, 0, 0)#(8, 8, 8) (1; 0, 0, 0)#2#(9, 9, 9) (1; 0, 0, 0)")));
+            Assert.Equal(lines, frmMainForm.Globals.UserGameSavesData.SaveFile.SaveFileEditable);
+            Assert.Equal(new[] { "(1, 2, 3) (1; 0, 0, 0)", "(0, 0, 0) (1; 0, 0, 0)" }, new[] { Data.TruckPlacement, Data.SlaveTrailersPlacements[0] });
         }
 
         [Fact]
