@@ -78,8 +78,9 @@ namespace SyteZa
                 // so creating it here lets reports from the background task reach the form's
                 // thread.
                 Progress<int> progress = new Progress<int>(this.op);
-                // Exceptions thrown inside this task are not caught by the surrounding try block.
-                Task.Run(() => { this.ViewCheckForApplicationUpdate(progress, false); });
+                // Exceptions thrown inside this task are not caught by the surrounding try block;
+                // UpdateCheckFailed shows and logs them.
+                Task.Run(() => { this.ViewCheckForApplicationUpdate(progress, false); }).ContinueWith(this.UpdateCheckFailed, TaskContinuationOptions.OnlyOnFaulted);
 
                 this.ViewLoadPanelUserInformation();
 
@@ -207,9 +208,10 @@ namespace SyteZa
                             // nothing is uploaded and DataBaseUploaded stays false.
                             string[] filesToUpload = Directory.GetFiles(backupFolder);
 
-                            // When deletion was requested, the creating flag stays set through the
-                            // upload step and is cleared at the end of it.
-                            if (updaterData.DeleteDatabases == false)
+                            // When deletion was requested and there are files to upload, the
+                            // creating flag stays set through the upload step and is cleared at the
+                            // end of it.
+                            if ((updaterData.DeleteDatabases == false) || (filesToUpload.Length == 0))
                             {
                                 of.UserConfiguration.IsCreatingBackup = false;
                             }
@@ -278,6 +280,19 @@ namespace SyteZa
                     Properties.Settings.Default.Save();
                 }
             }
+        }
+
+        /// <summary>
+        /// Shows and logs the error that ended the background update check, and clears the backup
+        /// flags it may have left set.
+        /// </summary>
+        /// <param name="updateCheck">The failed update check.</param>
+        private void UpdateCheckFailed(Task updateCheck)
+        {
+            of.UserConfiguration.IsCreatingBackup = false;
+            of.UserConfiguration.IsUploadingBackup = false;
+
+            this.Invoke((MethodInvoker)delegate { FormMainMethods.ShowMessageBoxAndLogError(updateCheck.Exception.InnerException.Message); });
         }
 
         /// <summary>

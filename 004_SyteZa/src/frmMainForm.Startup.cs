@@ -90,7 +90,7 @@ namespace SyteZa
         private void CheckForUpdates()
         {
             Progress<int> progress = new Progress<int>(this.op);
-            Task.Run(() => this.ViewCheckForApplicationUpdate(progress, true));
+            Task.Run(() => this.ViewCheckForApplicationUpdate(progress, true)).ContinueWith(this.UpdateCheckFailed, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         /// <summary>Runs a dialog on the form's thread (the update check runs on a worker).</summary>

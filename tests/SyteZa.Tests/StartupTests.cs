@@ -260,6 +260,14 @@ namespace SyteZa.Tests
             Assert.Equal("1.50.1", frmMainForm.of.UserConfiguration.SteamEts2Version);
             string uploads = new WebClient().DownloadString(Settings.Default.WebServicesUrl + "backup/uploads");
             Assert.Contains("SyteZa_auto_", uploads);
+
+            // A file where the backup folder goes: the check's error is shown and logged, and no backup stays under way.
+            Directory.CreateDirectory(databases);
+            File.WriteAllText(a.bq.bsp(), "");
+            Settings.Default.DataBaseUploadedBeforeDelete = false;
+            Start(r => r.Boxes.Any(b => b.StartsWith(SharedMessages.TitleError + "|") && b.Contains(a.bq.bsp())));
+            Assert.False(frmMainForm.of.UserConfiguration.IsCreatingBackup);
+            Assert.Contains(a.bq.bsp(), File.ReadAllText(ConstantValues.LogFileExceptionPath));
         }
 
         [Fact]
