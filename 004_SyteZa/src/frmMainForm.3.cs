@@ -451,7 +451,7 @@ namespace SyteZa
                     MessageBox.Show(Properties.frmDeveloperToolsMessages.GameRequired, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
-            catch (IndexOutOfRangeException ex)
+            catch (Exception ex)
             {
                 FormMainMethods.ShowMessageBoxAndLogError(ex.Message);
             }
