@@ -1,4 +1,4 @@
-// Endpoints called by 002_ContentSync: mod server (time, mods, packages, donations and donor users by
+// Endpoints called by ContentSync: mod server (time, mods, packages, donations and donor users by
 // Steam id), Steam player summaries, player profiles, and the member API and page of a group.
 using System;
 using System.Globalization;
