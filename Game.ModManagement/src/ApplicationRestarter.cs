@@ -20,7 +20,7 @@ namespace Game.ModManagement
             {
                 // Shell execution is required for the verb to take effect. The entry assembly's
                 // CodeBase is a file URI that the shell accepts.
-                ProcessStartInfo runaSafeProcessInfo = new ProcessStartInfo
+                ProcessStartInfo elevatedProcessInfo = new ProcessStartInfo
                 {
                     UseShellExecute = true,
                     WorkingDirectory = Environment.CurrentDirectory,
@@ -30,7 +30,7 @@ namespace Game.ModManagement
 
                 try
                 {
-                    Process.Start(runaSafeProcessInfo);
+                    Process.Start(elevatedProcessInfo);
                     // The current instance exits only after the new process has started. If the
                     // start fails, the exception propagates and this instance keeps running.
                     Application.Exit();
@@ -45,9 +45,9 @@ namespace Game.ModManagement
         /// <summary>
         /// True when the name matches the pattern anywhere in the string. A null name throws.
         /// </summary>
-        public bool MatchesPattern(String aplicationName)
+        public bool MatchesPattern(String applicationName)
         {
-            if (new Regex(StringTable.LoadString42()).IsMatch(aplicationName))
+            if (new Regex(StringTable.LoadString42()).IsMatch(applicationName))
             {
                 return true;
             }
