@@ -14,11 +14,11 @@ namespace Game.ModManagement
         /// Saves the profile and tidies the career saves in one pass. Any failure propagates to the
         /// caller.
         /// </summary>
-        public void UpdateProfile(ProfileSource profileSource, GameInfo gameInfo, ProfileSettings profileSettings, ProfileContext profileContext, BackgroundWorker backgroundWorkerToFinishDictionary, Dictionary<string, string> currentSaveGameNameDictionary)
+        public void UpdateProfile(ProfileSource profileSource, GameInfo gameInfo, ProfileSettings profileSettings, ProfileContext profileContext, BackgroundWorker backgroundWorker, Dictionary<string, string> currentSaveGameNameDictionary)
         {
             try
             {
-                this.SaveProfileAndCleanEmptyCareerSavesFull(profileSource, gameInfo, profileSettings, profileContext, backgroundWorkerToFinishDictionary, currentSaveGameNameDictionary);
+                this.SaveProfileAndCleanEmptyCareerSavesFull(profileSource, gameInfo, profileSettings, profileContext, backgroundWorker, currentSaveGameNameDictionary);
             }
             catch (System.Exception e)
             {
