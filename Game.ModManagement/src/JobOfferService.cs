@@ -27,9 +27,7 @@ namespace Game.ModManagement
         {
             return await Task.Run(() =>
             {
-                List<SaveGameName> saveGameNameDictionaryFiltered = new List<SaveGameName>();
-
-                return saveGameNameDictionaryFiltered;
+                return new List<SaveGameName>();
             });
         }
     }
