@@ -125,9 +125,9 @@ namespace SyteZa.Tests
         }
 
         [Fact]
-        public void ProfileLoader2_LoadsAndSavesProfileSii()
+        public void ProfileLoader_LoadsAndSavesProfileSii()
         {
-            ProfileLoader2 loader = new ProfileLoader2();
+            ProfileLoader loader = new ProfileLoader();
             ProfileDocument document = loader.LoadProfile(Path.Combine(gameFolder, "profiles"), "Driver");
             Assert.Contains(" cached_distance: 1234", document.Lines);
 

@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace Game.ModManagement
 {
-    public partial class ProfileLoader2
+    public partial class ProfileLoader
     {
         /// <summary>
         /// Reads profile.sii of the profile in the profiles folder profilePath; the profile's folder

@@ -1,8 +1,8 @@
 namespace Game.ModManagement
 {
-    public partial class ProfileLoader2
+    public partial class ProfileLoader
     {
-        public ProfileLoader2()
+        public ProfileLoader()
         {
         }
 
