@@ -46,7 +46,7 @@ namespace Game.ModManagement
         /// Appends one line (time, game code, profile folder, the saves written) to the log file
         /// of the setting GameModManagementLogFile.
         /// </summary>
-        private void LogProcessKill(List<SaveEntry> saveEntries, string gameCode, string profileFolderName)
+        private void LogSavedProfile(List<SaveEntry> saveEntries, string gameCode, string profileFolderName)
         {
             string logFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Settings.Default.GameModManagementLogFile);
 

@@ -54,7 +54,7 @@ namespace Game.ModManagement
             new DlcFilterSet().SaveFiltered(dlcs, modEntries, games, profileContext.ProfileDataBasePath);
 
             // Logs using the game code and the last folder name of the selected profile path.
-            this.LogProcessKill(saveEntries, profileSettings.GameCode, Path.GetFileName(profileContext.ProfileSelectedPath));
+            this.LogSavedProfile(saveEntries, profileSettings.GameCode, Path.GetFileName(profileContext.ProfileSelectedPath));
         }
     }
 }
