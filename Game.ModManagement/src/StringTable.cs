@@ -3,7 +3,7 @@ using SyteZa.Properties;
 namespace App.Resources
 {
     /// <summary>
-    /// Holder of the hidden strings 001 reads. Keys return their own name; values a job needs come
+    /// Holder of the hidden strings Game.ModManagement reads. Keys return their own name; values a job needs come
     /// from the program's settings stored under the member's name.
     /// </summary>
     public static class StringTable

@@ -3,7 +3,7 @@ using System.Configuration;
 namespace SyteZa.Properties
 {
     /// <summary>
-    /// Settings read by 001 (Game.ModManagement) through App.Resources.StringTable and its log.
+    /// Settings read by Game.ModManagement through App.Resources.StringTable and its log.
     /// </summary>
     internal sealed partial class Settings
     {
