@@ -3,7 +3,7 @@ using System.Configuration;
 namespace SyteZa.Properties
 {
     /// <summary>
-    /// The program's settings. Each part adds the settings it reads in a partial file beside this one.
+    /// The program's settings. Each library or area adds the settings it reads in a partial file beside this one.
     /// </summary>
     internal sealed partial class Settings : ApplicationSettingsBase
     {

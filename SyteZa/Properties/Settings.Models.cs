@@ -3,7 +3,7 @@ using System.Configuration;
 namespace SyteZa.Properties
 {
     /// <summary>
-    /// Settings read by 003 (Models) through Models.Resources.StringTable: the default game.
+    /// Settings read by Models through Models.Resources.StringTable: the default game.
     /// </summary>
     internal sealed partial class Settings
     {
