@@ -3,7 +3,7 @@ using SyteZa.Properties;
 namespace Models.Resources
 {
     /// <summary>
-    /// Holder of the hidden strings 003 reads; each value comes from the setting stored under the member's name.
+    /// Holder of the hidden strings the Models classes read; each value comes from the setting stored under the member's name.
     /// </summary>
     public static class StringTable
     {
