@@ -3,8 +3,8 @@ using System.Linq;
 
 namespace Utils
 {
-    // Folder helpers of the developer tools. Partial: others add their own members in their own files.
-    public static partial class DirectoryUtils
+    // Folder helpers of the developer tools.
+    public static class DirectoryUtils
     {
         /// <summary>Deletes a folder with everything in it, when it exists.</summary>
         public static void DeleteDirectory(string path)

@@ -1,7 +1,7 @@
 namespace Utils
 {
-    // Log helper of the developer tools. Partial: others add their own members in their own files.
-    public static partial class LogUtils
+    // Log helper of the developer tools.
+    public static class LogUtils
     {
         /// <summary>Writes a warning to the program's error log.</summary>
         public static void LogWarning(string message)
