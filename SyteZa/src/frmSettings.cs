@@ -133,7 +133,7 @@ namespace SyteZa
             }
             Properties.Settings.Default.Save();
             /* Mensaje de notificación de guardado de cambios */
-            MessageBox.Show(Properties.SettingsFormMessages.SettingsSaved, this.Name.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(Properties.SettingsFormMessages.SettingsSaved, this.Name, MessageBoxButtons.OK, MessageBoxIcon.Information);
             Close();
         }
 
@@ -369,7 +369,7 @@ namespace SyteZa
                 using (FolderBrowserDialog folderDlg = new FolderBrowserDialog())
                 {
                     folderDlg.ShowDialog();
-                    if (!(string.IsNullOrEmpty(folderDlg.SelectedPath)))
+                    if (!string.IsNullOrEmpty(folderDlg.SelectedPath))
                     {
                         ShowAnimation(Properties.LoadingAnimationMessages.SettingsCreatingBackupDatabase, tlpSettings);
                         // The database work runs off the UI thread so the loading animation keeps
