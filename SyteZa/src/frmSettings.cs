@@ -165,7 +165,7 @@ namespace SyteZa
         /// <param name="e"></param>
         private void RestoreDatabase_Click(object sender, EventArgs e)
         {
-            PerformSave();
+            RestoreBackUp();
         }
 
         /// <summary>
@@ -388,17 +388,17 @@ namespace SyteZa
         /// <summary>
         /// De manera asíncrona restaurara la base de datos de su respectiva ruta si el usuario lo pide
         /// </summary>
-        private async void PerformSave()
+        private async void RestoreBackUp()
         {
-            OpenFileDialog folderDlg = new OpenFileDialog { Filter = LegacyMessages.LBT_INFO_SELECT_RESTORE_PATH };
+            OpenFileDialog fileDlg = new OpenFileDialog { Filter = LegacyMessages.LBT_INFO_SELECT_RESTORE_PATH };
 
-            folderDlg.ShowDialog();
-            if (folderDlg.FileName != SharedData.Empty)
+            fileDlg.ShowDialog();
+            if (fileDlg.FileName != SharedData.Empty)
             {
                 ShowAnimation(Properties.LoadingAnimationMessages.SettingsRestoringBackupDatabase, tlpSettings);
                 // Shares _resultAction with the backup path; the message shown depends on the
                 // value written by this call.
-                await Task.Run(() => _resultAction = SqLiteDatabase.RestoreDatabase(folderDlg.FileName));
+                await Task.Run(() => _resultAction = SqLiteDatabase.RestoreDatabase(fileDlg.FileName));
                 ShowAnimation(tlpSettings);
                 if (_resultAction) MessageBox.Show(Properties.SettingsFormMessages.RestoreDatabaseSuccess, Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else MessageBox.Show(Properties.SettingsFormMessages.RestoreDatabaseFail, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
