@@ -167,9 +167,9 @@ namespace SyteZa
         {
             // The dispatch uses each control's Name, which the designer sets to the same text as
             // the field. Renaming a field without its Name string makes its case never match.
-            var nameObj = ((Control)sender).Name;
+            var controlName = ((Control)sender).Name;
 
-            switch (nameObj)
+            switch (controlName)
             {
                 case nameof(chkDeveloperMenu):
                     if (chkDeveloperMenu.Checked)
