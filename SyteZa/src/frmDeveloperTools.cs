@@ -29,7 +29,7 @@ namespace SyteZa
         private System.ComponentModel.IContainer components;
 
         private TableLayoutPanel coreLayoutPanel;
-        private TableLayoutPanel _layoutPanel1;
+        private TableLayoutPanel _copyProgressLayout;
         private ProgressBar _barProgressCopy;
         private Label lblTittle;
         private GroupBox groupConfig;
@@ -650,15 +650,15 @@ namespace SyteZa
             // the copy runs. HideCopyProgress restores it.
             ControlBox = false;
 
-            _layoutPanel1 = new TableLayoutPanel();
+            _copyProgressLayout = new TableLayoutPanel();
 
-            _layoutPanel1.ColumnCount = 1;
-            _layoutPanel1.RowCount = 2;
-            _layoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 90F));
-            _layoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 10F));
-            _layoutPanel1.Dock = DockStyle.Fill;
+            _copyProgressLayout.ColumnCount = 1;
+            _copyProgressLayout.RowCount = 2;
+            _copyProgressLayout.RowStyles.Add(new RowStyle(SizeType.Percent, 90F));
+            _copyProgressLayout.RowStyles.Add(new RowStyle(SizeType.Percent, 10F));
+            _copyProgressLayout.Dock = DockStyle.Fill;
 
-            Panel pnlControl1 = new Panel();
+            Panel loadingPanel = new Panel();
 
             frmLoadingForm loadForm = new frmLoadingForm(Properties.frmDeveloperToolsMessages.TruckersMPConfiguring)
             {
@@ -667,16 +667,16 @@ namespace SyteZa
                 TopMost = true
             };
 
-            pnlControl1 = new Panel();
-            pnlControl1.Controls.Add(loadForm);
-            pnlControl1.Dock = DockStyle.Fill;
+            loadingPanel = new Panel();
+            loadingPanel.Controls.Add(loadForm);
+            loadingPanel.Dock = DockStyle.Fill;
 
-            _layoutPanel1.Controls.Add(pnlControl1, 0, 0);
+            _copyProgressLayout.Controls.Add(loadingPanel, 0, 0);
 
             _barProgressCopy = new ProgressBar { Dock = DockStyle.Fill };
-            _layoutPanel1.Controls.Add(_barProgressCopy, 0, 1);
+            _copyProgressLayout.Controls.Add(_barProgressCopy, 0, 1);
 
-            Controls.Add(_layoutPanel1);
+            Controls.Add(_copyProgressLayout);
             loadForm.Show();
         }
 
@@ -687,7 +687,7 @@ namespace SyteZa
         {
             // Disposing the panel removes it and its children, the loading form and the bar, from
             // the form's Controls.
-            _layoutPanel1.Dispose();
+            _copyProgressLayout.Dispose();
             _barProgressCopy.Dispose();
             coreLayoutPanel.Visible = true;
             ControlBox = true;
