@@ -667,7 +667,6 @@ namespace SyteZa
                 TopMost = true
             };
 
-            loadingPanel = new Panel();
             loadingPanel.Controls.Add(loadForm);
             loadingPanel.Dock = DockStyle.Fill;
 
