@@ -14,7 +14,7 @@ using Xunit;
 namespace SyteZa.Tests
 {
     /// <summary>
-    /// Settings dialog (issue 12) and developer tools (issue 15), each job through the form's own
+    /// Settings dialog and developer tools, each job through the form's own
     /// handlers; the forms run on their own thread and every message box is answered.
     /// </summary>
     [Collection("frmMainForm")]
@@ -328,7 +328,7 @@ namespace SyteZa.Tests
                 ToggleSwitch toggle = Get<ToggleSwitch>(f, "chkTruckersMp");
                 Toggle(f, () => !toggle.Checked);
                 Assert.False(toggle.Checked);
-                // As the first commit left it: still on after the failed copy; then registration fails.
+                // Put back on as if the failed copy had left it on; then registration fails.
                 Call(f, "RemoveEventHandler");
                 toggle.Checked = true;
                 Call(f, "AddEventHandler");
