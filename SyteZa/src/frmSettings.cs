@@ -376,7 +376,7 @@ namespace SyteZa
                         // drawing. The result is read from _resultAction after the await, back on
                         // the UI thread.
                         await Task.Run(() => _resultAction = SqLiteDatabase.BackupDatabase(folderDlg.SelectedPath, false, null));
-                        ShowAnimation(tlpSettings);
+                        HideAnimation(tlpSettings);
                         if (_resultAction) MessageBox.Show(Properties.SettingsFormMessages.BackupDatabaseCreated, Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         else MessageBox.Show(Properties.SettingsFormMessages.BackupDatabaseFail, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -399,7 +399,7 @@ namespace SyteZa
                 // Shares _resultAction with the backup path; the message shown depends on the
                 // value written by this call.
                 await Task.Run(() => _resultAction = SqLiteDatabase.RestoreDatabase(fileDlg.FileName));
-                ShowAnimation(tlpSettings);
+                HideAnimation(tlpSettings);
                 if (_resultAction) MessageBox.Show(Properties.SettingsFormMessages.RestoreDatabaseSuccess, Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else MessageBox.Show(Properties.SettingsFormMessages.RestoreDatabaseFail, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -476,10 +476,10 @@ namespace SyteZa
         /// <summary>
         /// Oculta la animación de carga y vuelve a mostrar el panel indicado
         /// </summary>
-        private void ShowAnimation(TableLayoutPanel panel)
+        private void HideAnimation(TableLayoutPanel panel)
         {
             // Disposing the panel removes it from the form and disposes the embedded loading form.
-            // This overload must follow the message overload, which is what creates _panelLoading.
+            // This must follow ShowAnimation, which is what creates _panelLoading.
             _panelLoading.Dispose();
             panel.Visible = true;
         }
