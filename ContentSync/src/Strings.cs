@@ -3,7 +3,7 @@ using SyteZa.Properties;
 namespace Utils
 {
     /// <summary>
-    /// Texts of 002_ContentSync: web and database constants, the local database schema and resource keys.
+    /// Texts of ContentSync: web and database constants, the local database schema and resource keys.
     /// </summary>
     public static partial class Strings
     {
