@@ -29,8 +29,7 @@ namespace ContentSync
                     PlayerListResponse response = JsonConvert.DeserializeObject<PlayerListResponse>(json);
                     // Returns null both on a failed status and when no returned player has exactly
                     // this id; the match is case-sensitive ordinal.
-                    SteamPlayer result = response.Response.Players.FirstOrDefault(x => x.Steamid.Equals(steamID));
-                    return result;
+                    return response.Response.Players.FirstOrDefault(x => x.Steamid.Equals(steamID));
                 }
                 else
                 {
