@@ -2,7 +2,7 @@ using System.Configuration;
 
 namespace SyteZa.Properties
 {
-    // Settings read by 002_ContentSync (Utils.Strings, Utils.Config, a.aj). Web paths are relative to WebServicesUrl.
+    // Settings read by ContentSync (Utils.Strings, Utils.Config, a.aj). Web paths are relative to WebServicesUrl.
     internal sealed partial class Settings
     {
         /// <summary>Password of the local database.</summary>
