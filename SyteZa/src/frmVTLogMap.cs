@@ -1,5 +1,4 @@
 using Microsoft.Web.WebView2.WinForms;
-using MyCheckBox;
 using SyteZa.Properties;
 using System;
 using System.ComponentModel;
@@ -25,7 +24,7 @@ namespace SyteZa
         private TextBox driverNameTextBox;
         private Label autoritiesLabel;
         private Button vtLogCloseButton;
-        private MyCheckBox.CheckBox enableMapCheckBox;
+        private CheckBox enableMapCheckBox;
 
         private string _unitID = string.Empty;
         private string _driverName = string.Empty;
@@ -157,7 +156,7 @@ namespace SyteZa
             this.unitIDTextBox = new System.Windows.Forms.TextBox();
             this.driverNameTextBox = new System.Windows.Forms.TextBox();
             this.autoritiesLabel = new System.Windows.Forms.Label();
-            this.enableMapCheckBox = new MyCheckBox.CheckBox();
+            this.enableMapCheckBox = new System.Windows.Forms.CheckBox();
             this.vtLogCloseButton = new System.Windows.Forms.Button();
             this.vtLogMapWebView2 = new Microsoft.Web.WebView2.WinForms.WebView2();
             this.vtLogMapTable.SuspendLayout();
