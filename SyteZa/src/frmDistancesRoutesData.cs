@@ -25,7 +25,7 @@ namespace SyteZa
         /// </summary>
         private List<string> routesFolders = new List<string>();
 
-        readonly string ingameName;
+        readonly string databasePath;
         int currentProgress;
         int filesProcessed;
         bool hideForm, watching, processRunning, stopRequested;
@@ -36,19 +36,19 @@ namespace SyteZa
         /// <summary>Guards savedFilesWatched and processRunning, shared by the watcher threads and the worker.</summary>
         readonly object queueLock = new object();
 
-        public frmDistancesRoutesData(string ingameName, string fileName, List<string> routesFiles, string folder, bool hideForm = false)
+        public frmDistancesRoutesData(string databasePath, string gameName, List<string> routesFolders, string folder, bool hideForm = false)
         {
             watchers = new ArrayList();
             savedFilesWatched = new List<SaveFileWatched>();
 
-            this.ingameName = ingameName;
+            this.databasePath = databasePath;
             // Keeps the caller's list, not a copy.
-            routesFolders = routesFiles;
+            this.routesFolders = routesFolders;
             this.hideForm = hideForm;
 
             InitializeComponent();
 
-            LblTitleFile.Text = fileName;
+            LblTitleFile.Text = gameName;
             LblTitlePath.Text = folder;
         }
 
@@ -295,7 +295,7 @@ namespace SyteZa
                         }
                         continue;
                     }
-                    new PatchRouteData().Patch(saveFile, ingameName, worker);
+                    new PatchRouteData().Patch(saveFile, databasePath, worker);
                     patchedSaves[path] = File.GetLastWriteTimeUtc(path);
                     // Counts every file patched since the form opened. Stopping does not reset it.
                     filesProcessed++;
