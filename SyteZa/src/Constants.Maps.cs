@@ -4,7 +4,7 @@ namespace SyteZa
     static partial class Constants
     {
         /// <summary>Names the route watcher uses for the game's save files and folders.</summary>
-        internal static class SharedMessages
+        internal static class SaveFileNames
         {
             /// <summary>The text save of a save slot; the watcher's file filter.</summary>
             internal const string file_nhsf = "game.sii";

@@ -67,7 +67,7 @@ namespace SyteZa
                 watcher.Path = sFolder;
                 // Only last-write changes raise Changed for files that match the filter.
                 watcher.NotifyFilter = NotifyFilters.LastWrite;
-                watcher.Filter = SharedMessages.file_nhsf;
+                watcher.Filter = SaveFileNames.file_nhsf;
                 watcher.Changed += new FileSystemEventHandler(Watcher_Changed);
                 watcher.Created += new FileSystemEventHandler(Watcher_Created);
                 watcher.EnableRaisingEvents = true;
@@ -100,13 +100,13 @@ namespace SyteZa
                 return;
 
             string watchedfile;
-            if (e.FullPath.Contains(SharedMessages.NhsfNovaModFolder))
+            if (e.FullPath.Contains(SaveFileNames.NhsfNovaModFolder))
             {
-                watchedfile = e.FullPath.Replace(SharedMessages.NhsfModFolder, string.Empty);
+                watchedfile = e.FullPath.Replace(SaveFileNames.NhsfModFolder, string.Empty);
             }
             else
             {
-                watchedfile = e.FullPath.Replace(SharedMessages.NhsfSinglePlayerFolder, string.Empty);
+                watchedfile = e.FullPath.Replace(SaveFileNames.NhsfSinglePlayerFolder, string.Empty);
             }
 
             lock (queueLock)
@@ -133,13 +133,13 @@ namespace SyteZa
                 return;
 
             string watchedfile;
-            if (e.FullPath.Contains(SharedMessages.NhsfNovaModFolder))
+            if (e.FullPath.Contains(SaveFileNames.NhsfNovaModFolder))
             {
-                watchedfile = e.FullPath.Replace(SharedMessages.NhsfModFolder, string.Empty);
+                watchedfile = e.FullPath.Replace(SaveFileNames.NhsfModFolder, string.Empty);
             }
             else
             {
-                watchedfile = e.FullPath.Replace(SharedMessages.NhsfSinglePlayerFolder, string.Empty);
+                watchedfile = e.FullPath.Replace(SaveFileNames.NhsfSinglePlayerFolder, string.Empty);
             }
 
             lock (queueLock)
