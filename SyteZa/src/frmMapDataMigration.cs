@@ -362,9 +362,9 @@ namespace SyteZa
             _destinationSaveFile = string.Concat(Utilities.GeneralTags.SaveFilePathStart(), _getGameData.GameCode, Utilities.GeneralTags.SaveFilePathMiddle(), _sourceSaveFile, Utilities.GeneralTags.SaveFilePathEnd());
         }
 
-        private bool SourceSaveFileFilter(Models.SaveFile obj)
+        private bool SourceSaveFileFilter(Models.SaveFile saveFile)
         {
-            return obj.SaveFilePath.Equals(_sourcePath);
+            return saveFile.SaveFilePath.Equals(_sourcePath);
         }
 
         /// <summary>
@@ -405,9 +405,9 @@ namespace SyteZa
             }
         }
 
-        private bool DestinationSaveFileFilter(Models.SaveFile obj)
+        private bool DestinationSaveFileFilter(Models.SaveFile saveFile)
         {
-            return obj.SaveFilePath.Equals(_destinationPath);
+            return saveFile.SaveFilePath.Equals(_destinationPath);
         }
 
         private void MigrateData()
