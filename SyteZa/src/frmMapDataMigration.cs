@@ -25,7 +25,7 @@ namespace SyteZa
         private string _destinationPath;
         private string _destinationSaveFile;
         private bool _saveFilesLoaded;
-        private Panel _settingsPanel;
+        private Panel _loadingPanel;
         private string _backgroundMessageToDisplay;
         private BackgroundWorker _loadingBackgroundWorker;
         private Models.GamePaths _gameLocalization;
@@ -540,18 +540,18 @@ namespace SyteZa
             // Runs from DoWork on a thread-pool thread, so changes to controls owned by the UI
             // thread go through Invoke when InvokeRequired is true.
             var loadingForm = new frmLoadingForm(_backgroundMessageToDisplay) { Dock = DockStyle.Fill, TopLevel = false, TopMost = true, };
-            _settingsPanel = new Panel();
-            _settingsPanel.Controls.Add(loadingForm);
-            _settingsPanel.Dock = DockStyle.Fill;
+            _loadingPanel = new Panel();
+            _loadingPanel.Controls.Add(loadingForm);
+            _loadingPanel.Dock = DockStyle.Fill;
             if (loadingPanelTableLayoutPanel.InvokeRequired)
             {
-                loadingPanelTableLayoutPanel.Invoke(((MethodInvoker)delegate { loadingPanelTableLayoutPanel.Controls.Add(_settingsPanel, 0, 0); }));
-                loadingPanelTableLayoutPanel.Invoke(((MethodInvoker)delegate { loadingPanelTableLayoutPanel.SetColumnSpan(_settingsPanel, 2); }));
+                loadingPanelTableLayoutPanel.Invoke(((MethodInvoker)delegate { loadingPanelTableLayoutPanel.Controls.Add(_loadingPanel, 0, 0); }));
+                loadingPanelTableLayoutPanel.Invoke(((MethodInvoker)delegate { loadingPanelTableLayoutPanel.SetColumnSpan(_loadingPanel, 2); }));
             }
             else
             {
-                loadingPanelTableLayoutPanel.Controls.Add(_settingsPanel, 0, 0);
-                loadingPanelTableLayoutPanel.SetColumnSpan(_settingsPanel, 2);
+                loadingPanelTableLayoutPanel.Controls.Add(_loadingPanel, 0, 0);
+                loadingPanelTableLayoutPanel.SetColumnSpan(_loadingPanel, 2);
             }
             if (loadingForm.InvokeRequired)
             {
@@ -564,7 +564,7 @@ namespace SyteZa
         }
 
         /// <summary>
-        /// Only valid after LoadingStatus has run, because _settingsPanel and
+        /// Only valid after LoadingStatus has run, because _loadingPanel and
         /// _loadingBackgroundWorker are null before that. Disposing the panel removes it, with the
         /// loading form, from the table.
         /// </summary>
@@ -573,13 +573,13 @@ namespace SyteZa
             // Layout is suspended so that removing the loading panel and showing the main panel
             // cause one layout pass instead of two.
             SuspendLayout();
-            if (_settingsPanel.InvokeRequired)
+            if (_loadingPanel.InvokeRequired)
             {
-                _settingsPanel.Invoke((MethodInvoker)(() => { _settingsPanel.Dispose(); }));
+                _loadingPanel.Invoke((MethodInvoker)(() => { _loadingPanel.Dispose(); }));
             }
             else
             {
-                _settingsPanel.Dispose();
+                _loadingPanel.Dispose();
             }
             if (mainFormTableLayoutPanel.InvokeRequired)
             {
