@@ -28,18 +28,18 @@ namespace SyteZa
         private Panel _loadingPanel;
         private string _backgroundMessageToDisplay;
         private BackgroundWorker _loadingBackgroundWorker;
-        private Models.GamePaths _gameLocalization;
-        private Models.SelectedGame _getGameData;
+        private Models.GamePaths _gamePaths;
+        private Models.SelectedGame _selectedGame;
         /// <summary>The loaded saves, source and destination, with their map progress.</summary>
         private Models.SaveGamesData _gameData = new Models.SaveGamesData { SaveFilesList = new List<Models.SaveFile>() };
 
         /// <summary>
         /// Form for <see cref="frmMapDataMigration"/>
         /// </summary>
-        /// <param name="gameLocalization">Game localization</param>
-        /// <param name="getGameData">Game source</param>
+        /// <param name="gamePaths">Game paths</param>
+        /// <param name="selectedGame">Game source</param>
         /// <param name="moddedGames">Modded games on the current location</param>
-        public frmMapDataMigration(Models.GamePaths gameLocalization, Models.SelectedGame getGameData, List<string> moddedGames)
+        public frmMapDataMigration(Models.GamePaths gamePaths, Models.SelectedGame selectedGame, List<string> moddedGames)
         {
             _sourceType = string.Empty;
             _sourcePath = string.Empty;
@@ -48,8 +48,8 @@ namespace SyteZa
             _destinationPath = string.Empty;
             _destinationSaveFile = string.Empty;
             _backgroundMessageToDisplay = string.Empty;
-            _gameLocalization = gameLocalization;
-            _getGameData = getGameData;
+            _gamePaths = gamePaths;
+            _selectedGame = selectedGame;
             // Each combo box gets its own copy. Two ComboBoxes bound to the same list object share
             // one CurrencyManager through the form's BindingContext, so picking an entry in one
             // would move the other.
@@ -359,7 +359,7 @@ namespace SyteZa
             // Path.GetFileName keeps only the last segment; for example, @"C:\Saves\slot1.sav"
             // gives "slot1.sav". The destination name is built from that source file name and
             // GameCode between the three SaveFilePath tags, not from the destination selection.
-            _destinationSaveFile = string.Concat(Utilities.GeneralTags.SaveFilePathStart(), _getGameData.GameCode, Utilities.GeneralTags.SaveFilePathMiddle(), _sourceSaveFile, Utilities.GeneralTags.SaveFilePathEnd());
+            _destinationSaveFile = string.Concat(Utilities.GeneralTags.SaveFilePathStart(), _selectedGame.GameCode, Utilities.GeneralTags.SaveFilePathMiddle(), _sourceSaveFile, Utilities.GeneralTags.SaveFilePathEnd());
         }
 
         private bool SourceSaveFileFilter(Models.SaveFile saveFile)
