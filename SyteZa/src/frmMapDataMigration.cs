@@ -503,7 +503,7 @@ namespace SyteZa
             {
                 if (progressLabel.InvokeRequired)
                 {
-                    progressLabel.Invoke(((MethodInvoker)(() => { progressLabel.Text = backgroundMessage; })));
+                    progressLabel.Invoke((MethodInvoker)(() => { progressLabel.Text = backgroundMessage; }));
                 }
                 else
                 {
@@ -512,7 +512,7 @@ namespace SyteZa
             }
             if (progressBar.InvokeRequired)
             {
-                progressBar.Invoke(((MethodInvoker)(() => { progressBar.Value = progress; })));
+                progressBar.Invoke((MethodInvoker)(() => { progressBar.Value = progress; }));
             }
             else
             {
@@ -545,8 +545,8 @@ namespace SyteZa
             _loadingPanel.Dock = DockStyle.Fill;
             if (loadingPanelTableLayoutPanel.InvokeRequired)
             {
-                loadingPanelTableLayoutPanel.Invoke(((MethodInvoker)delegate { loadingPanelTableLayoutPanel.Controls.Add(_loadingPanel, 0, 0); }));
-                loadingPanelTableLayoutPanel.Invoke(((MethodInvoker)delegate { loadingPanelTableLayoutPanel.SetColumnSpan(_loadingPanel, 2); }));
+                loadingPanelTableLayoutPanel.Invoke((MethodInvoker)delegate { loadingPanelTableLayoutPanel.Controls.Add(_loadingPanel, 0, 0); });
+                loadingPanelTableLayoutPanel.Invoke((MethodInvoker)delegate { loadingPanelTableLayoutPanel.SetColumnSpan(_loadingPanel, 2); });
             }
             else
             {
