@@ -7,9 +7,9 @@ namespace SyteZa
 {
 	public class frmModDownloaderActivationCode : System.Windows.Forms.Form
 	{
+		private string packageName;
 		private string activationCode;
-		private string catUserOrgName;
-		private string catUserOrgNamePass;
+		private string truckersMPActivationCode;
 		private IContainer components;
 		private System.Windows.Forms.TableLayoutPanel tblLayout;
 		private System.Windows.Forms.Label lblInformation;
@@ -17,17 +17,17 @@ namespace SyteZa
 		private System.Windows.Forms.Button btnCopyUserOrgPass;
 		private System.Windows.Forms.Button btnClose;
 
-		public frmModDownloaderActivationCode(string activationCode, string catUserOrgName, string catUserOrgNamePass)
+		public frmModDownloaderActivationCode(string packageName, string activationCode, string truckersMPActivationCode)
 		{
 			InitializeComponent();
+			this.packageName = packageName;
 			this.activationCode = activationCode;
-			this.catUserOrgName = catUserOrgName;
-			this.catUserOrgNamePass = catUserOrgNamePass;
+			this.truckersMPActivationCode = truckersMPActivationCode;
 		}
 
-		private void OnBtnCopyUserOrgClick(object sender, EventArgs e) => CopyToClipboard(catUserOrgName);
+		private void OnBtnCopyUserOrgClick(object sender, EventArgs e) => CopyToClipboard(activationCode);
 
-		private void OnBtnCopyUserOrgPassClick(object sender, EventArgs e) => CopyToClipboard(catUserOrgNamePass);
+		private void OnBtnCopyUserOrgPassClick(object sender, EventArgs e) => CopyToClipboard(truckersMPActivationCode);
 
 		private void OnBtnCloseClick(object sender, EventArgs e) => Close();
 
@@ -39,7 +39,7 @@ namespace SyteZa
 				Clipboard.SetText(text);
 
 				_ = MessageBox.Show(
-					Properties.frmModDownloader.ActivationCodeCopied + "«" + activationCode + "»" + Environment.NewLine + Environment.NewLine + Properties.frmModDownloader.ActivationCodeReminder,
+					Properties.frmModDownloader.ActivationCodeCopied + "«" + packageName + "»" + Environment.NewLine + Environment.NewLine + Properties.frmModDownloader.ActivationCodeReminder,
 					SharedMessages.TitleInformation,
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Information);
