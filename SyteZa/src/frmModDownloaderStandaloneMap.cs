@@ -11,10 +11,10 @@ namespace SyteZa
 {
 	public class frmModDownloaderStandaloneMap : System.Windows.Forms.Form
 	{
-		private string activationCode;
+		private string packageName;
 		private string destinationPath = string.Empty;
-		private string accManager = string.Empty;
-		private string userContentAccMangr;
+		private string gameName = string.Empty;
+		private string activationCode;
 		private string fileURL;
 
 		private readonly string tempFolder = Path.GetTempPath();
@@ -28,16 +28,16 @@ namespace SyteZa
 		private System.Windows.Forms.Button btnDownloadMapPackage;
 		private System.Windows.Forms.Button btnClose;
 
-		public frmModDownloaderStandaloneMap(string game, string catCode, string catUserAccMgr, string dwnLink)
+		public frmModDownloaderStandaloneMap(string gameName, string packageName, string activationCode, string downloadUrl)
 		{
 			InitializeComponent();
-			accManager = game;
-			activationCode = catCode;
-			userContentAccMangr = catUserAccMgr;
-			fileURL = dwnLink;
+			this.gameName = gameName;
+			this.packageName = packageName;
+			this.activationCode = activationCode;
+			fileURL = downloadUrl;
 		}
 
-		private void OnBtnCopyUserOrgClick(object sender, EventArgs e) => CopyToClipboard(userContentAccMangr);
+		private void OnBtnCopyUserOrgClick(object sender, EventArgs e) => CopyToClipboard(activationCode);
 
 		private void OnBtnDownloadMapPackageClick(object sender, EventArgs e) => DownloadStandaloneMap();
 
@@ -51,7 +51,7 @@ namespace SyteZa
 				Clipboard.SetText(text);
 
 				_ = MessageBox.Show(
-					Properties.frmModDownloader.ActivationCodeCopied + "«" + activationCode + "»" + Environment.NewLine + Environment.NewLine + Properties.frmModDownloader.ActivationCodeReminder,
+					Properties.frmModDownloader.ActivationCodeCopied + "«" + packageName + "»" + Environment.NewLine + Environment.NewLine + Properties.frmModDownloader.ActivationCodeReminder,
 					SharedMessages.TitleInformation,
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Information);
@@ -66,13 +66,13 @@ namespace SyteZa
 		{
 			try
 			{
-				DialogResult r = MessageBox.Show(frmModDownloaderStandaloneMapMessages.DownloadCleanProfile, SharedMessages.TitleWarning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+				DialogResult answer = MessageBox.Show(frmModDownloaderStandaloneMapMessages.DownloadCleanProfile, SharedMessages.TitleWarning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 
-				if (r == DialogResult.Yes)
+				if (answer == DialogResult.Yes)
 				{
 					string gameFolder = string.Empty;
 
-					if (accManager.Equals(GameRelated.Game.ETS2.GenGameName()))
+					if (gameName.Equals(GameRelated.Game.ETS2.GenGameName()))
 					{
 						if (!Settings.Default.IsETS2HomeDirEnabled)
 						{
@@ -95,7 +95,7 @@ namespace SyteZa
 						}
 					}
 
-					destinationPath = Path.Combine(gameFolder, accManager + GameRelatedMap.Map.BaseFolder);
+					destinationPath = Path.Combine(gameFolder, gameName + GameRelatedMap.Map.BaseFolder);
 
 					DownloadHideDestMap();
 				}
@@ -120,12 +120,12 @@ namespace SyteZa
 		private void OnFileInfoReceived(object sender, EventArgs e)
 		{
 			// Returns the file path minus the file name
-			string directoryToLocaly = Path.GetDirectoryName(standaloneMapDownloader.FullFileName);
-			string fileToLocaly = standaloneMapDownloader.Info.ServerFileName + ".zip";
+			string folderPath = Path.GetDirectoryName(standaloneMapDownloader.FullFileName);
+			string fileName = standaloneMapDownloader.Info.ServerFileName + ".zip";
 
 			// Returns full file path
-			string itemPathToLocaly = Path.Combine(directoryToLocaly, fileToLocaly);
-			standaloneMapDownloader.FullFileName = itemPathToLocaly;
+			string filePath = Path.Combine(folderPath, fileName);
+			standaloneMapDownloader.FullFileName = filePath;
 		}
 
 		private void DownloadError(object sender, ErrorEventArgs e)
