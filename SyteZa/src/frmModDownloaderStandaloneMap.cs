@@ -97,7 +97,7 @@ namespace SyteZa
 
 					destinationPath = Path.Combine(gameFolder, gameName + GameRelatedMap.Map.BaseFolder);
 
-					DownloadHideDestMap();
+					StartCleanProfileDownload();
 				}
 			}
 			catch (Exception ex)
@@ -106,7 +106,7 @@ namespace SyteZa
 			}
 		}
 
-		private void DownloadHideDestMap()
+		private void StartCleanProfileDownload()
 		{
 			standaloneMapDownloader = new HttpDownloader(fileURL, tempFolder);
 
