@@ -18,8 +18,8 @@ namespace SyteZa {
         /// Matches a package to the game chosen in the game combo, whose SelectedValue is the Game
         /// member set in RefreshTask.
         /// </summary>
-        private Boolean MineTypeInExtensions(ModPackage x) {
-            return x.Game.Equals(cmbGameModDownloader.SelectedValue);
+        private Boolean IsPackageOfSelectedGame(ModPackage package) {
+            return package.Game.Equals(cmbGameModDownloader.SelectedValue);
         }
 
         /// <summary>

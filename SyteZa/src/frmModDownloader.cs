@@ -44,7 +44,7 @@ namespace SyteZa {
                 return;
             }
 
-            List<ModPackage> _packages = libraries.FindAll(MineTypeInExtensions);
+            List<ModPackage> _packages = libraries.FindAll(IsPackageOfSelectedGame);
             string _gameName = _packages[0].GameName;
             game = new SelectedGame {
                 GameCode = _packages[0].Game,
