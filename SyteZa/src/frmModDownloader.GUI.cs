@@ -354,7 +354,7 @@ namespace SyteZa {
 
                                 // Recorded files of the same mod with a lower version are removed
                                 // once the new one is in place.
-                                foreach ( Mod _oldMod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
+                                foreach ( Mod _oldMod in recordedModFiles.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
                                     if ( File.Exists(_oldMod.ModLocalPath) ) {
                                         File.Delete(_oldMod.ModLocalPath);
                                     }
@@ -380,7 +380,7 @@ namespace SyteZa {
                                     _mod.Action = Properties.frmModDownloader.ActionUpdated;
                                 }
 
-                                foreach ( Mod _oldMod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
+                                foreach ( Mod _oldMod in recordedModFiles.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
                                     if ( File.Exists(_oldMod.ModLocalPath) ) {
                                         File.Delete(_oldMod.ModLocalPath);
                                     }
@@ -456,7 +456,7 @@ namespace SyteZa {
                                         }
                                     }
 
-                                    foreach ( Mod _oldMod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
+                                    foreach ( Mod _oldMod in recordedModFiles.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
                                         // Only the same part of older versions is removed.
                                         foreach ( MultipartFile _multipartFile in _oldMod.ModFiles.FindAll(a => a.FilePart == _file.FilePart) ) {
                                             if ( File.Exists(_multipartFile.FileLocalPath) ) {
@@ -489,7 +489,7 @@ namespace SyteZa {
                                         }
                                     }
 
-                                    foreach ( Mod _oldMod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
+                                    foreach ( Mod _oldMod in recordedModFiles.FindAll(a => a.ModCode != null && a.ModCode.Equals(selectedMod.ModCode) && a.ModVersion < selectedMod.ModVersion) ) {
                                         foreach ( MultipartFile _multipartFile in _oldMod.ModFiles.FindAll(a => a.FilePart == _file.FilePart) ) {
                                             if ( File.Exists(_multipartFile.FileLocalPath) ) {
                                                 File.Delete(_multipartFile.FileLocalPath);
@@ -536,12 +536,12 @@ namespace SyteZa {
         /// nothing matches.
         /// </summary>
         private String GetMod(String ModFileSHA256) {
-            if ( tempListOfModsToDownload != null ) {
-                foreach ( Mod _mod in tempListOfModsToDownload.FindAll(a => a.IsSingleFile && a.ModFileSHA256.Equals(ModFileSHA256)) ) {
+            if ( recordedModFiles != null ) {
+                foreach ( Mod _mod in recordedModFiles.FindAll(a => a.IsSingleFile && a.ModFileSHA256.Equals(ModFileSHA256)) ) {
                     return _mod.ModLocalPath;
                 }
 
-                foreach ( Mod _mod in tempListOfModsToDownload.FindAll(a => !a.IsSingleFile) ) {
+                foreach ( Mod _mod in recordedModFiles.FindAll(a => !a.IsSingleFile) ) {
                     foreach ( MultipartFile _file in _mod.ModFiles.FindAll(a => a.FileSHA256.Equals(ModFileSHA256)) ) {
                         return _file.FileLocalPath;
                     }
@@ -801,23 +801,23 @@ namespace SyteZa {
                                     // The verified part is recorded under its mod code and version
                                     // so GetMod can later find it by hash; parts of the same
                                     // version are appended to one entry.
-                                    if ( tempListOfModsToDownload != null ) {
-                                        if ( tempListOfModsToDownload.Where(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion).Count() == 0 ) {
-                                            tempListOfModsToDownload.Add(new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart));
+                                    if ( recordedModFiles != null ) {
+                                        if ( recordedModFiles.Where(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion).Count() == 0 ) {
+                                            recordedModFiles.Add(new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart));
                                         } else {
-                                            foreach ( Mod mod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion) ) {
+                                            foreach ( Mod mod in recordedModFiles.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion) ) {
                                                 mod.ModFiles.Add(new MultipartFile(newModList[0].FilePart, newModList[0].FileSHA256, _modNewPathFullName));
                                             }
                                         }
                                     } else {
-                                        tempListOfModsToDownload = new List<Mod> { new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart) };
+                                        recordedModFiles = new List<Mod> { new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart) };
                                     }
 
 
-                                    if ( tempListOfModsToDownload != null ) {
+                                    if ( recordedModFiles != null ) {
                                         // Install removes only the same part from older recorded
                                         // versions.
-                                        foreach ( Mod mod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion < newListOfModsToDownload[currentIndex].ModVersion) ) {
+                                        foreach ( Mod mod in recordedModFiles.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion < newListOfModsToDownload[currentIndex].ModVersion) ) {
                                             foreach ( MultipartFile multipartFile in mod.ModFiles.FindAll(a => a.FilePart == newModList[0].FilePart) ) {
                                                 if ( File.Exists(multipartFile.FileLocalPath) ) {
                                                     File.Delete(multipartFile.FileLocalPath);
@@ -851,22 +851,22 @@ namespace SyteZa {
                                         File.Delete(_modOldPathFullName);
                                     }
 
-                                    if ( tempListOfModsToDownload != null ) {
-                                        if ( tempListOfModsToDownload.Where(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion).Count() == 0 ) {
-                                            tempListOfModsToDownload.Add(new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart));
+                                    if ( recordedModFiles != null ) {
+                                        if ( recordedModFiles.Where(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion).Count() == 0 ) {
+                                            recordedModFiles.Add(new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart));
                                         } else {
-                                            foreach ( Mod mod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion) ) {
+                                            foreach ( Mod mod in recordedModFiles.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion) ) {
                                                 mod.ModFiles.Add(new MultipartFile(newModList[0].FilePart, newModList[0].FileSHA256, _modNewPathFullName));
                                             }
                                         }
                                     } else {
-                                        tempListOfModsToDownload = new List<Mod> { new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart) };
+                                        recordedModFiles = new List<Mod> { new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart) };
                                     }
 
 
                                     // Update removes every part of older recorded versions.
-                                    if ( tempListOfModsToDownload != null ) {
-                                        foreach ( Mod mod in tempListOfModsToDownload.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion < newListOfModsToDownload[currentIndex].ModVersion) ) {
+                                    if ( recordedModFiles != null ) {
+                                        foreach ( Mod mod in recordedModFiles.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion < newListOfModsToDownload[currentIndex].ModVersion) ) {
                                             foreach ( MultipartFile multipartFile in mod.ModFiles ) {
                                                 if ( File.Exists(multipartFile.FileLocalPath) ) {
                                                     File.Delete(multipartFile.FileLocalPath);

@@ -35,12 +35,12 @@ namespace SyteZa {
         /// <summary>
         /// Download queue; currentIndex points at the mod being fetched. newModList holds the parts
         /// still pending for the current multi-part mod, its head being the part in transfer, and
-        /// is null between multi-part mods. tempListOfModsToDownload records files on disk by hash
+        /// is null between multi-part mods. recordedModFiles records files on disk by hash
         /// so GetMod can reuse them.
         /// </summary>
         private List<Mod> newListOfModsToDownload = new List<Mod>();
         private List<MultipartFile> newModList = null;
-        private List<Mod> tempListOfModsToDownload;
+        private List<Mod> recordedModFiles;
 
         /// <summary>
         /// These counters are bytes, so they hold 0 to 255.

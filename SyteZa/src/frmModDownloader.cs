@@ -76,7 +76,7 @@ namespace SyteZa {
         /// </summary>
         private bool VerifyModFiles() {
             try {
-                tempListOfModsToDownload = new List<Mod>();
+                recordedModFiles = new List<Mod>();
                 string[] _files = Directory.GetFiles(modAssemblyDir, "*" + ConstantsNovaTask.ModExtension);
                 for ( int i = 0; i < _files.Length; i++ ) {
                     if ( taskWorker.CancellationPending ) {
@@ -93,15 +93,15 @@ namespace SyteZa {
                         if ( _catalogMod.IsSingleFile ) {
                             // "{code}-{version}"
                             if ( Version.TryParse(_rest, out Version _version) ) {
-                                tempListOfModsToDownload.Add(new Mod(_catalogMod.ModCode, _files[i], _version, _sha) { IsSingleFile = true });
+                                recordedModFiles.Add(new Mod(_catalogMod.ModCode, _files[i], _version, _sha) { IsSingleFile = true });
                             }
                         } else {
                             // "{code}-{part}-{version}"
                             int _dash = _rest.IndexOf('-');
                             if ( _dash > 0 && byte.TryParse(_rest.Substring(0, _dash), out byte _part) && Version.TryParse(_rest.Substring(_dash + 1), out Version _version) ) {
-                                Mod _recorded = tempListOfModsToDownload.Find(a => !a.IsSingleFile && a.ModCode == _catalogMod.ModCode && a.ModVersion == _version);
+                                Mod _recorded = recordedModFiles.Find(a => !a.IsSingleFile && a.ModCode == _catalogMod.ModCode && a.ModVersion == _version);
                                 if ( _recorded == null ) {
-                                    tempListOfModsToDownload.Add(new Mod(_catalogMod.ModCode, _files[i], _version, _sha, _part));
+                                    recordedModFiles.Add(new Mod(_catalogMod.ModCode, _files[i], _version, _sha, _part));
                                 } else {
                                     _recorded.ModFiles.Add(new MultipartFile(_part, _sha, _files[i]));
                                 }
@@ -111,7 +111,7 @@ namespace SyteZa {
                 }
 
                 foreach ( Mod _mod in libraryDetails.Mods.Where(a => !a.IsWorkshop) ) {
-                    List<Mod> _recorded = tempListOfModsToDownload.FindAll(a => a.ModCode == _mod.ModCode);
+                    List<Mod> _recorded = recordedModFiles.FindAll(a => a.ModCode == _mod.ModCode);
                     Mod _current = _recorded.Find(a => a.ModVersion == _mod.ModVersion);
                     bool _installed = _current != null && ( _mod.IsSingleFile
                         ? _current.ModFileSHA256 == _mod.ModFileSHA256
