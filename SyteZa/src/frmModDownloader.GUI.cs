@@ -418,12 +418,12 @@ namespace SyteZa {
                         String _fileExists = String.Empty;
                         // With no multi-part mod in transfer, this mod's parts are counted from
                         // zero.
-                        if ( newModList == null ) {
+                        if ( pendingParts == null ) {
                             mpParts = 0;
                         }
 
                         // Each part is handled on its own: found parts are moved or copied,
-                        // missing ones collected in newModList.
+                        // missing ones collected in pendingParts.
                         foreach ( MultipartFile _file in selectedMod.ModFiles ) {
                             _fileExists = GetMod(_file.FileSHA256);
                             if ( !String.IsNullOrEmpty(_fileExists) ) {
@@ -449,7 +449,7 @@ namespace SyteZa {
                                     mpParts++;
                                     // The mod counts as installed only once mpParts reaches the
                                     // part count and no part was queued.
-                                    if ( mpParts == selectedMod.ModFiles.Count && newModList == null ) {
+                                    if ( mpParts == selectedMod.ModFiles.Count && pendingParts == null ) {
                                         foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
                                             _mod.ModVersionInstalled = selectedMod.ModVersion;
                                             _mod.Action = Properties.frmModDownloader.ActionUpdated;
@@ -482,7 +482,7 @@ namespace SyteZa {
                                     }
 
                                     mpParts++;
-                                    if ( mpParts == selectedMod.ModFiles.Count && newModList == null ) {
+                                    if ( mpParts == selectedMod.ModFiles.Count && pendingParts == null ) {
                                         foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
                                             mod.ModVersionInstalled = selectedMod.ModVersion;
                                             mod.Action = Properties.frmModDownloader.ActionUpdated;
@@ -504,17 +504,17 @@ namespace SyteZa {
                                 }
                             } else {
                                 if ( selectedMod.Action.Equals(Properties.frmModDownloader.ActionInstalling) || selectedMod.Action.Equals(Properties.frmModDownloader.ActionUpdating) ) {
-                                    // The first missing part creates newModList and queues the mod
+                                    // The first missing part creates pendingParts and queues the mod
                                     // once; later parts are only appended.
-                                    if ( newModList == null ) {
-                                        newModList = new List<MultipartFile>();
+                                    if ( pendingParts == null ) {
+                                        pendingParts = new List<MultipartFile>();
                                         newListOfModsToDownload.Add(selectedMod);
                                     }
 
-                                    newModList.Add(_file);
+                                    pendingParts.Add(_file);
                                     lblStatusValueModDownloader.Text = String.Format($"{downloadedParts}/{newListOfModsToDownload.Count}");
                                     // Only the first missing part starts a transfer; the rest
-                                    // follow from the completion handler as the head of newModList
+                                    // follow from the completion handler as the head of pendingParts
                                     // is removed.
                                     if ( !downloadInProgress ) {
                                         DownloadMod(_file.FileURL);
@@ -610,13 +610,13 @@ namespace SyteZa {
                     // whole mod fall back to its pending action once its last part is through.
                     mpParts++;
                     multipartFileDownloadFailed = true;
-                    newModList.RemoveAt(0);
-                    if ( newModList.Count >= 1 ) {
-                        DownloadMod(newModList[0].FileURL);
+                    pendingParts.RemoveAt(0);
+                    if ( pendingParts.Count >= 1 ) {
+                        DownloadMod(pendingParts[0].FileURL);
                         return;
                     } else {
                         downloadedParts++;
-                        newModList = null;
+                        pendingParts = null;
                         foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode)) ) {
                             if ( !multipartFileDownloadFailed ) {
                                 mod.ModVersionInstalled = newListOfModsToDownload[currentIndex].ModVersion;
@@ -655,7 +655,7 @@ namespace SyteZa {
                 } else {
                     downloadInProgress = false;
                     newListOfModsToDownload = new List<Mod>();
-                    newModList = null;
+                    pendingParts = null;
                     downloadedParts = 0;
                     mpParts = 0;
                     currentIndex = 0;
@@ -780,7 +780,7 @@ namespace SyteZa {
                 } else {
                     // Each part is checked against its own download hash, and the unpacked part
                     // against its own file hash.
-                    if ( newModList[0].FileDownloadSHA256.Equals(HashHelper.GetSHA256(httpDownloader.FullFileName)) ) {
+                    if ( pendingParts[0].FileDownloadSHA256.Equals(HashHelper.GetSHA256(httpDownloader.FullFileName)) ) {
                         String _currentLanguageResourceKey = GetCurrentLanguageResourceKey(newListOfModsToDownload[currentIndex].Action);
                         switch ( _currentLanguageResourceKey ) {
                             case nameof(Constants.AppActionInstall):
@@ -788,12 +788,12 @@ namespace SyteZa {
 
                                 ZipUtility.UnzipFile(httpDownloader.FullFileName, modAssemblyDir);
 
-                                String _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newModList[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                String _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{pendingParts[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
 
                                 ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
-                                if ( newModList[0].FileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
+                                if ( pendingParts[0].FileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
                                     if ( truckersMPmodeCompatible && newListOfModsToDownload[currentIndex].IsTruckerMPCompatible ) {
-                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{newModList[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // Fix: the TruckersMP name has no version, so an earlier copy is replaced.
+                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{pendingParts[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // Fix: the TruckersMP name has no version, so an earlier copy is replaced.
 
                                     }
 
@@ -803,14 +803,14 @@ namespace SyteZa {
                                     // version are appended to one entry.
                                     if ( recordedModFiles != null ) {
                                         if ( recordedModFiles.Where(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion).Count() == 0 ) {
-                                            recordedModFiles.Add(new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart));
+                                            recordedModFiles.Add(new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, pendingParts[0].FileSHA256, pendingParts[0].FilePart));
                                         } else {
                                             foreach ( Mod mod in recordedModFiles.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion) ) {
-                                                mod.ModFiles.Add(new MultipartFile(newModList[0].FilePart, newModList[0].FileSHA256, _modNewPathFullName));
+                                                mod.ModFiles.Add(new MultipartFile(pendingParts[0].FilePart, pendingParts[0].FileSHA256, _modNewPathFullName));
                                             }
                                         }
                                     } else {
-                                        recordedModFiles = new List<Mod> { new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart) };
+                                        recordedModFiles = new List<Mod> { new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, pendingParts[0].FileSHA256, pendingParts[0].FilePart) };
                                     }
 
 
@@ -818,7 +818,7 @@ namespace SyteZa {
                                         // Install removes only the same part from older recorded
                                         // versions.
                                         foreach ( Mod mod in recordedModFiles.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion < newListOfModsToDownload[currentIndex].ModVersion) ) {
-                                            foreach ( MultipartFile multipartFile in mod.ModFiles.FindAll(a => a.FilePart == newModList[0].FilePart) ) {
+                                            foreach ( MultipartFile multipartFile in mod.ModFiles.FindAll(a => a.FilePart == pendingParts[0].FilePart) ) {
                                                 if ( File.Exists(multipartFile.FileLocalPath) ) {
                                                     File.Delete(multipartFile.FileLocalPath);
                                                 }
@@ -834,14 +834,14 @@ namespace SyteZa {
 
                                 ZipUtility.UnzipFile(httpDownloader.FullFileName, modAssemblyDir);
 
-                                _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newModList[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{pendingParts[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
 
-                                String _modOldPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newModList[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersionInstalled}{ConstantsNovaTask.ModExtension}"));
+                                String _modOldPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{pendingParts[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersionInstalled}{ConstantsNovaTask.ModExtension}"));
 
                                 ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
-                                if ( newModList[0].FileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
+                                if ( pendingParts[0].FileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
                                     if ( truckersMPmodeCompatible && newListOfModsToDownload[currentIndex].IsTruckerMPCompatible ) {
-                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{newModList[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // Fix: the TruckersMP name has no version, so an earlier copy is replaced.
+                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{pendingParts[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // Fix: the TruckersMP name has no version, so an earlier copy is replaced.
 
                                     }
 
@@ -853,14 +853,14 @@ namespace SyteZa {
 
                                     if ( recordedModFiles != null ) {
                                         if ( recordedModFiles.Where(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion).Count() == 0 ) {
-                                            recordedModFiles.Add(new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart));
+                                            recordedModFiles.Add(new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, pendingParts[0].FileSHA256, pendingParts[0].FilePart));
                                         } else {
                                             foreach ( Mod mod in recordedModFiles.FindAll(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion) ) {
-                                                mod.ModFiles.Add(new MultipartFile(newModList[0].FilePart, newModList[0].FileSHA256, _modNewPathFullName));
+                                                mod.ModFiles.Add(new MultipartFile(pendingParts[0].FilePart, pendingParts[0].FileSHA256, _modNewPathFullName));
                                             }
                                         }
                                     } else {
-                                        recordedModFiles = new List<Mod> { new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, newModList[0].FileSHA256, newModList[0].FilePart) };
+                                        recordedModFiles = new List<Mod> { new Mod(newListOfModsToDownload[currentIndex].ModCode, _modNewPathFullName, newListOfModsToDownload[currentIndex].ModVersion, pendingParts[0].FileSHA256, pendingParts[0].FilePart) };
                                     }
 
 
@@ -880,21 +880,21 @@ namespace SyteZa {
                                 break;
                         }
 
-                        // The head of newModList is always the part just handled, so it is removed
+                        // The head of pendingParts is always the part just handled, so it is removed
                         // whether the part passed or failed.
                         mpParts++;
-                        newModList.RemoveAt(0);
+                        pendingParts.RemoveAt(0);
                     } else {
                         MessageBox.Show(Properties.frmModDownloader.ErrorDownloadedFileCorrupt, Properties.SharedMessages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         File.Delete(httpDownloader.FullFileName);
 
                         mpParts++;
                         multipartFileDownloadFailed = true;
-                        newModList.RemoveAt(0);
+                        pendingParts.RemoveAt(0);
                     }
 
-                    if ( newModList.Count >= 1 ) {
-                        DownloadMod(newModList[0].FileURL);
+                    if ( pendingParts.Count >= 1 ) {
+                        DownloadMod(pendingParts[0].FileURL);
                         return;
                     } else {
                         // After the last part, the mod is marked updated only if no part failed;
@@ -919,7 +919,7 @@ namespace SyteZa {
                         multipartFileDownloadFailed = false;
 
                         downloadedParts++;
-                        newModList = null;
+                        pendingParts = null;
                         RefreshModsBindingSource();
                         if ( chkFilterCheckForUpdates.Checked ) {
                             FilterModInformation();
@@ -940,7 +940,7 @@ namespace SyteZa {
                 } else {
                     downloadInProgress = false;
                     newListOfModsToDownload = new List<Mod>();
-                    newModList = null;
+                    pendingParts = null;
                     downloadedParts = 0;
                     mpParts = 0;
                     currentIndex = 0;

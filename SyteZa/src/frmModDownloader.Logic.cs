@@ -33,13 +33,13 @@ namespace SyteZa {
         private SelectedGame game;
 
         /// <summary>
-        /// Download queue; currentIndex points at the mod being fetched. newModList holds the parts
+        /// Download queue; currentIndex points at the mod being fetched. pendingParts holds the parts
         /// still pending for the current multi-part mod, its head being the part in transfer, and
         /// is null between multi-part mods. recordedModFiles records files on disk by hash
         /// so GetMod can reuse them.
         /// </summary>
         private List<Mod> newListOfModsToDownload = new List<Mod>();
-        private List<MultipartFile> newModList = null;
+        private List<MultipartFile> pendingParts = null;
         private List<Mod> recordedModFiles;
 
         /// <summary>
