@@ -129,7 +129,7 @@ namespace SyteZa {
                     lblVersionValueModDownloader.Text = libraryDetails.Dlc;
                     // A new package starts with an empty queue and zeroed counters.
                     newListOfModsToDownload = new List<Mod>();
-                    downloadedParts = 0;
+                    handledMods = 0;
                     currentIndex = 0;
                     mpParts = 0;
                     Mod _library = new Mod();
@@ -399,7 +399,7 @@ namespace SyteZa {
                             // currentIndex.
                             if ( selectedMod.Action.Equals(Properties.frmModDownloader.ActionInstalling) || selectedMod.Action.Equals(Properties.frmModDownloader.ActionUpdating) ) {
                                 newListOfModsToDownload.Add(selectedMod);
-                                lblStatusValueModDownloader.Text = String.Format($"{downloadedParts}/{newListOfModsToDownload.Count}");
+                                lblStatusValueModDownloader.Text = String.Format($"{handledMods}/{newListOfModsToDownload.Count}");
                                 if ( !downloadInProgress ) {
                                     DownloadMod(selectedMod.ModURL);
                                 }
@@ -512,7 +512,7 @@ namespace SyteZa {
                                     }
 
                                     pendingParts.Add(_file);
-                                    lblStatusValueModDownloader.Text = String.Format($"{downloadedParts}/{newListOfModsToDownload.Count}");
+                                    lblStatusValueModDownloader.Text = String.Format($"{handledMods}/{newListOfModsToDownload.Count}");
                                     // Only the first missing part starts a transfer; the rest
                                     // follow from the completion handler as the head of pendingParts
                                     // is removed.
@@ -604,7 +604,7 @@ namespace SyteZa {
                         }
                     }
 
-                    downloadedParts++;
+                    handledMods++;
                 } else {
                     // The failed part is dropped and the next one started. The flag makes the
                     // whole mod fall back to its pending action once its last part is through.
@@ -615,7 +615,7 @@ namespace SyteZa {
                         DownloadMod(pendingParts[0].FileURL);
                         return;
                     } else {
-                        downloadedParts++;
+                        handledMods++;
                         pendingParts = null;
                         foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode)) ) {
                             if ( !multipartFileDownloadFailed ) {
@@ -645,7 +645,7 @@ namespace SyteZa {
 
                 // Moves to the next queued mod while some remain; with a single queued mod, or all
                 // handled, the batch ends and all queue state is reset.
-                if ( newListOfModsToDownload.Count > 1 && newListOfModsToDownload.Count > downloadedParts ) {
+                if ( newListOfModsToDownload.Count > 1 && newListOfModsToDownload.Count > handledMods ) {
                     currentIndex++;
                     if ( newListOfModsToDownload[currentIndex].IsSingleFile ) {
                         DownloadMod(newListOfModsToDownload[currentIndex].ModURL);
@@ -656,7 +656,7 @@ namespace SyteZa {
                     downloadInProgress = false;
                     newListOfModsToDownload = new List<Mod>();
                     pendingParts = null;
-                    downloadedParts = 0;
+                    handledMods = 0;
                     mpParts = 0;
                     currentIndex = 0;
                     ChangeFormControlText(Properties.frmModDownloader.StatusComplete);
@@ -704,7 +704,7 @@ namespace SyteZa {
                                         mod.Action = Properties.frmModDownloader.ActionUpdated;
                                     }
 
-                                    downloadedParts++;
+                                    handledMods++;
 
                                     RefreshModsBindingSource();
                                 } else {
@@ -714,7 +714,7 @@ namespace SyteZa {
                                         mod.Action = Properties.frmModDownloader.ActionInstall;
                                     }
 
-                                    downloadedParts++;
+                                    handledMods++;
                                 }
                                 break;
                             case nameof(Constants.AppActionUpdate):
@@ -745,7 +745,7 @@ namespace SyteZa {
                                         mod.Action = Properties.frmModDownloader.ActionUpdated;
                                     }
 
-                                    downloadedParts++;
+                                    handledMods++;
 
                                     RefreshModsBindingSource();
                                 } else {
@@ -753,7 +753,7 @@ namespace SyteZa {
                                         mod.Action = Properties.frmModDownloader.ActionUpdate;
                                     }
 
-                                    downloadedParts++;
+                                    handledMods++;
                                 }
                                 break;
                         }
@@ -775,7 +775,7 @@ namespace SyteZa {
                             }
                         }
 
-                        downloadedParts++;
+                        handledMods++;
                     }
                 } else {
                     // Each part is checked against its own download hash, and the unpacked part
@@ -918,7 +918,7 @@ namespace SyteZa {
                         }
                         multipartFileDownloadFailed = false;
 
-                        downloadedParts++;
+                        handledMods++;
                         pendingParts = null;
                         RefreshModsBindingSource();
                         if ( chkFilterCheckForUpdates.Checked ) {
@@ -928,9 +928,9 @@ namespace SyteZa {
                 }
 
                 // Shows handled mods over queued mods, e.g. "1/3".
-                ChangeLblPartsText(String.Format($"{downloadedParts}/{newListOfModsToDownload.Count}"));
+                ChangeLblPartsText(String.Format($"{handledMods}/{newListOfModsToDownload.Count}"));
 
-                if ( newListOfModsToDownload.Count > 1 && newListOfModsToDownload.Count > downloadedParts ) {
+                if ( newListOfModsToDownload.Count > 1 && newListOfModsToDownload.Count > handledMods ) {
                     currentIndex++;
                     if ( newListOfModsToDownload[currentIndex].IsSingleFile ) {
                         DownloadMod(newListOfModsToDownload[currentIndex].ModURL);
@@ -941,7 +941,7 @@ namespace SyteZa {
                     downloadInProgress = false;
                     newListOfModsToDownload = new List<Mod>();
                     pendingParts = null;
-                    downloadedParts = 0;
+                    handledMods = 0;
                     mpParts = 0;
                     currentIndex = 0;
                     ChangeFormControlText(Properties.frmModDownloader.StatusComplete);

@@ -48,7 +48,7 @@ namespace SyteZa {
         private byte currentIndex = 0;
 
         private byte mpParts = 0;
-        private byte downloadedParts = 0;
+        private byte handledMods = 0;
 
         private List<ModPackage> libraries;
         private List<Mod> allMods;
@@ -203,7 +203,7 @@ namespace SyteZa {
                         lblFilesSizeValueModDownloader.Text = $"{e.SpeedInBytes.ToHumanReadableSize()}/s";
                         // This text only feeds the error log below, so a failed update records the
                         // queue state it ran with.
-                        downloadProgressText = $"{Environment.NewLine}{newListOfModsToDownload.Count}{Environment.NewLine}{downloadedParts}{Environment.NewLine}";
+                        downloadProgressText = $"{Environment.NewLine}{newListOfModsToDownload.Count}{Environment.NewLine}{handledMods}{Environment.NewLine}";
                         if ( newListOfModsToDownload[currentIndex].IsSingleFile ) {
                             downloadProgressText += $"{(int)e.Progress}%{Environment.NewLine}";
                             pgbModDownloadModDownloader.Value = (int)e.Progress;
@@ -218,12 +218,12 @@ namespace SyteZa {
                         }
 
                         if ( newListOfModsToDownload[currentIndex].IsSingleFile ) {
-                            pgbProgressModDownloader.Value = (int)((e.Progress * (100 / newListOfModsToDownload.Count) / 100) + (100 / newListOfModsToDownload.Count) * downloadedParts);
+                            pgbProgressModDownloader.Value = (int)((e.Progress * (100 / newListOfModsToDownload.Count) / 100) + (100 / newListOfModsToDownload.Count) * handledMods);
                         } else {
                             // The mod's own percentage is scaled into this mod's share of the
                             // whole queue, plus a full share for each finished mod. With 2 queued
                             // mods and none finished, the 60% above becomes 60 * 50 / 100 = 30%.
-                            pgbProgressModDownloader.Value = (int)((e.Progress * (100 / newListOfModsToDownload[currentIndex].ModFiles.Count) / 100) + (100 / newListOfModsToDownload[currentIndex].ModFiles.Count) * mpParts) * (100 / newListOfModsToDownload.Count) / 100 + (100 / newListOfModsToDownload.Count) * downloadedParts;
+                            pgbProgressModDownloader.Value = (int)((e.Progress * (100 / newListOfModsToDownload[currentIndex].ModFiles.Count) / 100) + (100 / newListOfModsToDownload[currentIndex].ModFiles.Count) * mpParts) * (100 / newListOfModsToDownload.Count) / 100 + (100 / newListOfModsToDownload.Count) * handledMods;
                         }
                     });
                 }
