@@ -170,12 +170,12 @@ namespace SyteZa {
                     dgvModsModDownloader.DataSource = bindingSource;
 
                     // The game's mod folder is created when missing, so downloads have a target.
-                    modAssemblyDir = Path.Combine(game.GameHomeDirPath, ConstantsApi.GameModFolder);
-                    if ( !Directory.Exists(modAssemblyDir) ) {
-                        Directory.CreateDirectory(modAssemblyDir);
+                    modFolder = Path.Combine(game.GameHomeDirPath, ConstantsApi.GameModFolder);
+                    if ( !Directory.Exists(modFolder) ) {
+                        Directory.CreateDirectory(modFolder);
                     }
 
-                    if ( Directory.Exists(modAssemblyDir) ) {
+                    if ( Directory.Exists(modFolder) ) {
                         lblProgressStatusValueModDownloader.Text = Properties.frmModDownloader.StatusVerifying;
                         // One worker drives the check; the three RefreshModList overloads are told
                         // apart by their event argument types.
@@ -338,7 +338,7 @@ namespace SyteZa {
                                 // mod extension, e.g. code ABC at version 3 becomes "ABC-3" with
                                 // the extension. Another file already there is replaced; a found
                                 // file that already has the target name stays where it is.
-                                String _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{selectedMod.ModCode}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                String _modNewPathFullName = Path.Combine(modFolder, String.Format($"{selectedMod.ModCode}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
                                 if ( !_modNewPathFullName.Equals(_fileExists) ) {
                                     if ( File.Exists(_modNewPathFullName) ) {
                                         File.Delete(_modNewPathFullName);
@@ -367,7 +367,7 @@ namespace SyteZa {
 
                                 return;
                             } else {
-                                String _modExistsPathFullName = Path.Combine(modAssemblyDir, String.Format($"{selectedMod.ModCode}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                String _modExistsPathFullName = Path.Combine(modFolder, String.Format($"{selectedMod.ModCode}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
                                 if ( !_modExistsPathFullName.Equals(_fileExists) ) {
                                     if ( File.Exists(_modExistsPathFullName) ) {
                                         File.Delete(_modExistsPathFullName);
@@ -431,7 +431,7 @@ namespace SyteZa {
                                 if ( _dialogResult == DialogResult.Yes ) {
                                     // Parts are named "{code}-{part}-{version}" plus the mod
                                     // extension.
-                                    String _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{selectedMod.ModCode}-{_file.FilePart}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                    String _modNewPathFullName = Path.Combine(modFolder, String.Format($"{selectedMod.ModCode}-{_file.FilePart}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
                                     // A found file that already has the target name stays where it
                                     // is.
                                     if ( !_modNewPathFullName.Equals(_fileExists) ) {
@@ -443,7 +443,7 @@ namespace SyteZa {
                                     }
 
                                     if ( truckersMPmodeCompatible ) {
-                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{_file.FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true);
+                                        File.Copy(_modNewPathFullName, Path.Combine(modFolder, $"{_file.FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true);
                                     }
 
                                     mpParts++;
@@ -470,7 +470,7 @@ namespace SyteZa {
                                         FilterModInformation();
                                     }
                                 } else {
-                                    String _modExistsPathFullName = Path.Combine(modAssemblyDir, String.Format($"{selectedMod.ModCode}-{_file.FilePart}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                    String _modExistsPathFullName = Path.Combine(modFolder, String.Format($"{selectedMod.ModCode}-{_file.FilePart}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
                                     // A found file that already has the target name is not copied
                                     // onto itself.
                                     if ( !_modExistsPathFullName.Equals(_fileExists) ) {
@@ -478,7 +478,7 @@ namespace SyteZa {
                                     }
 
                                     if ( truckersMPmodeCompatible ) {
-                                        File.Copy(_modExistsPathFullName, Path.Combine(modAssemblyDir, $"{_file.FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true);
+                                        File.Copy(_modExistsPathFullName, Path.Combine(modFolder, $"{_file.FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true);
                                     }
 
                                     mpParts++;
@@ -685,10 +685,10 @@ namespace SyteZa {
                         switch ( _currentLanguageResourceKey ) {
                             case nameof(Constants.AppActionInstall):
                                 ChangeFormControlText(Properties.frmModDownloader.StatusUnzipping);
-                                ZipUtility.UnzipFile(httpDownloader.FullFileName, modAssemblyDir);
+                                ZipUtility.UnzipFile(httpDownloader.FullFileName, modFolder);
                                 // The archive must unpack to "{code}-{version}" plus the mod
                                 // extension; hiding and hashing use that name.
-                                String _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                String _modNewPathFullName = Path.Combine(modFolder, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
                                 if ( newListOfModsToDownload[currentIndex].IsHiddenFile ) {
                                     File.SetAttributes(_modNewPathFullName, File.GetAttributes(_modNewPathFullName) | FileAttributes.Hidden);
                                 }
@@ -719,14 +719,14 @@ namespace SyteZa {
                                 break;
                             case nameof(Constants.AppActionUpdate):
                                 ChangeFormControlText(Properties.frmModDownloader.StatusUnzipping);
-                                ZipUtility.UnzipFile(httpDownloader.FullFileName, modAssemblyDir);
+                                ZipUtility.UnzipFile(httpDownloader.FullFileName, modFolder);
 
-                                _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                _modNewPathFullName = Path.Combine(modFolder, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
 
                                 // The installed version's file is named from ModVersionInstalled
                                 // and removed only after the new version has passed its hash
                                 // check.
-                                String _modOldPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newListOfModsToDownload[currentIndex].ModVersionInstalled}{ConstantsNovaTask.ModExtension}"));
+                                String _modOldPathFullName = Path.Combine(modFolder, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{newListOfModsToDownload[currentIndex].ModVersionInstalled}{ConstantsNovaTask.ModExtension}"));
 
                                 if ( newListOfModsToDownload[currentIndex].IsHiddenFile ) {
                                     File.SetAttributes(_modNewPathFullName, File.GetAttributes(_modNewPathFullName) | FileAttributes.Hidden);
@@ -786,14 +786,14 @@ namespace SyteZa {
                             case nameof(Constants.AppActionInstall):
                                 ChangeFormControlText(Properties.frmModDownloader.StatusUnzipping);
 
-                                ZipUtility.UnzipFile(httpDownloader.FullFileName, modAssemblyDir);
+                                ZipUtility.UnzipFile(httpDownloader.FullFileName, modFolder);
 
-                                String _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{pendingParts[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                String _modNewPathFullName = Path.Combine(modFolder, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{pendingParts[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
 
                                 ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
                                 if ( pendingParts[0].FileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
                                     if ( truckersMPmodeCompatible && newListOfModsToDownload[currentIndex].IsTruckerMPCompatible ) {
-                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{pendingParts[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // Fix: the TruckersMP name has no version, so an earlier copy is replaced.
+                                        File.Copy(_modNewPathFullName, Path.Combine(modFolder, $"{pendingParts[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // Fix: the TruckersMP name has no version, so an earlier copy is replaced.
 
                                     }
 
@@ -832,16 +832,16 @@ namespace SyteZa {
                             case nameof(Constants.AppActionUpdate):
                                 ChangeFormControlText(Properties.frmModDownloader.StatusUnzipping);
 
-                                ZipUtility.UnzipFile(httpDownloader.FullFileName, modAssemblyDir);
+                                ZipUtility.UnzipFile(httpDownloader.FullFileName, modFolder);
 
-                                _modNewPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{pendingParts[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
+                                _modNewPathFullName = Path.Combine(modFolder, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{pendingParts[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersion}{ConstantsNovaTask.ModExtension}"));
 
-                                String _modOldPathFullName = Path.Combine(modAssemblyDir, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{pendingParts[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersionInstalled}{ConstantsNovaTask.ModExtension}"));
+                                String _modOldPathFullName = Path.Combine(modFolder, String.Format($"{newListOfModsToDownload[currentIndex].ModCode}-{pendingParts[0].FilePart}-{newListOfModsToDownload[currentIndex].ModVersionInstalled}{ConstantsNovaTask.ModExtension}"));
 
                                 ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
                                 if ( pendingParts[0].FileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
                                     if ( truckersMPmodeCompatible && newListOfModsToDownload[currentIndex].IsTruckerMPCompatible ) {
-                                        File.Copy(_modNewPathFullName, Path.Combine(modAssemblyDir, $"{pendingParts[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // Fix: the TruckersMP name has no version, so an earlier copy is replaced.
+                                        File.Copy(_modNewPathFullName, Path.Combine(modFolder, $"{pendingParts[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // Fix: the TruckersMP name has no version, so an earlier copy is replaced.
 
                                     }
 

@@ -15,7 +15,7 @@ namespace SyteZa {
         private DateTime modListTimeStamp;
 
         private readonly string tempDirectoryPath;
-        private string modAssemblyDir = string.Empty;
+        private string modFolder = string.Empty;
 
         private HttpDownloader httpDownloader;
         private DateTime downloadProgressTimeStamp;

@@ -77,7 +77,7 @@ namespace SyteZa {
         private bool VerifyModFiles() {
             try {
                 recordedModFiles = new List<Mod>();
-                string[] _files = Directory.GetFiles(modAssemblyDir, "*" + ConstantsNovaTask.ModExtension);
+                string[] _files = Directory.GetFiles(modFolder, "*" + ConstantsNovaTask.ModExtension);
                 for ( int i = 0; i < _files.Length; i++ ) {
                     if ( taskWorker.CancellationPending ) {
                         return false;
