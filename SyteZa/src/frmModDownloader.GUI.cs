@@ -132,31 +132,31 @@ namespace SyteZa {
                     handledMods = 0;
                     currentIndex = 0;
                     mpParts = 0;
-                    Mod _library = new Mod();
+                    Mod _catalogMod = new Mod();
 
                     // Package entries carry only the mod code; the other details come from the
                     // catalog entry with the same code.
                     foreach ( Mod _mod in libraryDetails.Mods ) {
-                        _library = allMods.Find(delegate (Mod x) { return x.ModCode.Equals(_mod.ModCode); });
-                        _mod.ModName = _library.ModName;
-                        _mod.ModVersion = _library.ModVersion;
-                        _mod.ModDownloadSHA256 = _library.ModDownloadSHA256;
-                        _mod.ModFileSHA256 = _library.ModFileSHA256;
-                        _mod.ModURL = _library.ModURL;
-                        _mod.IsSingleFile = _library.IsSingleFile;
-                        _mod.IsHiddenFile = _library.IsHiddenFile;
-                        _mod.IsTruckerMPCompatible = _library.IsTruckerMPCompatible;
-                        _mod.IsWorkshop = _library.IsWorkshop;
-                        _mod.ModCategory = _library.ModCategory;
+                        _catalogMod = allMods.Find(delegate (Mod x) { return x.ModCode.Equals(_mod.ModCode); });
+                        _mod.ModName = _catalogMod.ModName;
+                        _mod.ModVersion = _catalogMod.ModVersion;
+                        _mod.ModDownloadSHA256 = _catalogMod.ModDownloadSHA256;
+                        _mod.ModFileSHA256 = _catalogMod.ModFileSHA256;
+                        _mod.ModURL = _catalogMod.ModURL;
+                        _mod.IsSingleFile = _catalogMod.IsSingleFile;
+                        _mod.IsHiddenFile = _catalogMod.IsHiddenFile;
+                        _mod.IsTruckerMPCompatible = _catalogMod.IsTruckerMPCompatible;
+                        _mod.IsWorkshop = _catalogMod.IsWorkshop;
+                        _mod.ModCategory = _catalogMod.ModCategory;
                         // Every row starts as Verifying; rows still in that state when the worker
                         // completes get their default action there.
                         _mod.Action = Properties.frmModDownloader.StatusVerifying;
-                        _mod.PrivateMod = _library.PrivateMod;
-                        _mod.ModBlocked = _library.ModBlocked;
-                        _mod.IsOptionalMod = _library.IsOptionalMod;
+                        _mod.PrivateMod = _catalogMod.PrivateMod;
+                        _mod.ModBlocked = _catalogMod.ModBlocked;
+                        _mod.IsOptionalMod = _catalogMod.IsOptionalMod;
                         // Part lists are copied only for multi-part mods.
-                        if ( !_library.IsSingleFile ) {
-                            _mod.ModFiles = _library.ModFiles;
+                        if ( !_catalogMod.IsSingleFile ) {
+                            _mod.ModFiles = _catalogMod.ModFiles;
                         }
                     }
 
@@ -293,8 +293,8 @@ namespace SyteZa {
                         }
 
                         if ( libraryDetails.IsStandaloneMap ) {
-                            using ( frmModDownloaderStandaloneMap _frmModDownloaderCodeMap = new frmModDownloaderStandaloneMap(game.GameName, libraryDetails.ModPackageName, libraryDetails.ModPackageActivationCode, libraryDetails.StandaloneProfileUrl) ) {
-                                _frmModDownloaderCodeMap.ShowDialog();
+                            using ( frmModDownloaderStandaloneMap _frmModDownloaderStandaloneMap = new frmModDownloaderStandaloneMap(game.GameName, libraryDetails.ModPackageName, libraryDetails.ModPackageActivationCode, libraryDetails.StandaloneProfileUrl) ) {
+                                _frmModDownloaderStandaloneMap.ShowDialog();
                             }
                         }
                     }
@@ -328,8 +328,8 @@ namespace SyteZa {
                     }
                 } else {
                     if ( selectedMod.IsSingleFile ) {
-                        String _fileExists = GetMod(selectedMod.ModFileSHA256);
-                        if ( !String.IsNullOrEmpty(_fileExists) ) {
+                        String _foundFilePath = GetMod(selectedMod.ModFileSHA256);
+                        if ( !String.IsNullOrEmpty(_foundFilePath) ) {
                             // Yes moves the found file into the mod folder; No copies it and
                             // leaves the original in place.
                             DialogResult _dialogResult = MessageBox.Show(Properties.frmModDownloader.FileFound, Properties.SharedMessages.TitleInformation, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -339,12 +339,12 @@ namespace SyteZa {
                                 // the extension. Another file already there is replaced; a found
                                 // file that already has the target name stays where it is.
                                 String _modNewPathFullName = Path.Combine(modFolder, String.Format($"{selectedMod.ModCode}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
-                                if ( !_modNewPathFullName.Equals(_fileExists) ) {
+                                if ( !_modNewPathFullName.Equals(_foundFilePath) ) {
                                     if ( File.Exists(_modNewPathFullName) ) {
                                         File.Delete(_modNewPathFullName);
                                     }
 
-                                    File.Move(_fileExists, _modNewPathFullName);
+                                    File.Move(_foundFilePath, _modNewPathFullName);
                                 }
 
                                 foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
@@ -368,12 +368,12 @@ namespace SyteZa {
                                 return;
                             } else {
                                 String _modExistsPathFullName = Path.Combine(modFolder, String.Format($"{selectedMod.ModCode}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
-                                if ( !_modExistsPathFullName.Equals(_fileExists) ) {
+                                if ( !_modExistsPathFullName.Equals(_foundFilePath) ) {
                                     if ( File.Exists(_modExistsPathFullName) ) {
                                         File.Delete(_modExistsPathFullName);
                                     }
 
-                                    File.Copy(_fileExists, _modExistsPathFullName, true);
+                                    File.Copy(_foundFilePath, _modExistsPathFullName, true);
                                 }
                                 foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
                                     _mod.ModVersionInstalled = selectedMod.ModVersion;
@@ -415,7 +415,7 @@ namespace SyteZa {
                             }
                         }
 
-                        String _fileExists = String.Empty;
+                        String _foundFilePath = String.Empty;
                         // With no multi-part mod in transfer, this mod's parts are counted from
                         // zero.
                         if ( pendingParts == null ) {
@@ -425,8 +425,8 @@ namespace SyteZa {
                         // Each part is handled on its own: found parts are moved or copied,
                         // missing ones collected in pendingParts.
                         foreach ( MultipartFile _file in selectedMod.ModFiles ) {
-                            _fileExists = GetMod(_file.FileSHA256);
-                            if ( !String.IsNullOrEmpty(_fileExists) ) {
+                            _foundFilePath = GetMod(_file.FileSHA256);
+                            if ( !String.IsNullOrEmpty(_foundFilePath) ) {
                                 DialogResult _dialogResult = MessageBox.Show(Properties.frmModDownloader.FileFound, Properties.SharedMessages.TitleInformation, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                 if ( _dialogResult == DialogResult.Yes ) {
                                     // Parts are named "{code}-{part}-{version}" plus the mod
@@ -434,12 +434,12 @@ namespace SyteZa {
                                     String _modNewPathFullName = Path.Combine(modFolder, String.Format($"{selectedMod.ModCode}-{_file.FilePart}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
                                     // A found file that already has the target name stays where it
                                     // is.
-                                    if ( !_modNewPathFullName.Equals(_fileExists) ) {
+                                    if ( !_modNewPathFullName.Equals(_foundFilePath) ) {
                                         if ( File.Exists(_modNewPathFullName) ) {
                                             File.Delete(_modNewPathFullName);
                                         }
 
-                                        File.Move(_fileExists, _modNewPathFullName);
+                                        File.Move(_foundFilePath, _modNewPathFullName);
                                     }
 
                                     if ( truckersMPmodeCompatible ) {
@@ -473,8 +473,8 @@ namespace SyteZa {
                                     String _modExistsPathFullName = Path.Combine(modFolder, String.Format($"{selectedMod.ModCode}-{_file.FilePart}-{selectedMod.ModVersion}{ConstantsNovaTask.ModExtension}"));
                                     // A found file that already has the target name is not copied
                                     // onto itself.
-                                    if ( !_modExistsPathFullName.Equals(_fileExists) ) {
-                                        File.Copy(_fileExists, _modExistsPathFullName, true);
+                                    if ( !_modExistsPathFullName.Equals(_foundFilePath) ) {
+                                        File.Copy(_foundFilePath, _modExistsPathFullName, true);
                                     }
 
                                     if ( truckersMPmodeCompatible ) {
@@ -535,14 +535,14 @@ namespace SyteZa {
         /// single-file mods before the parts of multi-part mods. Null when nothing is recorded or
         /// nothing matches.
         /// </summary>
-        private String GetMod(String ModFileSHA256) {
+        private String GetMod(String fileSHA256) {
             if ( recordedModFiles != null ) {
-                foreach ( Mod _mod in recordedModFiles.FindAll(a => a.IsSingleFile && a.ModFileSHA256.Equals(ModFileSHA256)) ) {
+                foreach ( Mod _mod in recordedModFiles.FindAll(a => a.IsSingleFile && a.ModFileSHA256.Equals(fileSHA256)) ) {
                     return _mod.ModLocalPath;
                 }
 
                 foreach ( Mod _mod in recordedModFiles.FindAll(a => !a.IsSingleFile) ) {
-                    foreach ( MultipartFile _file in _mod.ModFiles.FindAll(a => a.FileSHA256.Equals(ModFileSHA256)) ) {
+                    foreach ( MultipartFile _file in _mod.ModFiles.FindAll(a => a.FileSHA256.Equals(fileSHA256)) ) {
                         return _file.FileLocalPath;
                     }
                 }
@@ -556,9 +556,9 @@ namespace SyteZa {
         /// Each file gets its own downloader writing into the temp folder, with its handlers
         /// attached before Start.
         /// </summary>
-        private void DownloadMod(string lastModUrl) {
+        private void DownloadMod(string modUrl) {
             try {
-                httpDownloader = new HttpDownloader(lastModUrl, tempDirectoryPath);
+                httpDownloader = new HttpDownloader(modUrl, tempDirectoryPath);
                 httpDownloader.DownloadInfoReceived += httpDownloader_DownloadInfoReceived;
                 httpDownloader.ProgressChanged += httpDownloader_ProgressChanged;
                 httpDownloader.DownloadCompleted += httpDownloader_DownloadCompleted;
