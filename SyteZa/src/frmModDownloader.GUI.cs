@@ -328,7 +328,7 @@ namespace SyteZa {
                     }
                 } else {
                     if ( selectedMod.IsSingleFile ) {
-                        String _foundFilePath = GetMod(selectedMod.ModFileSHA256);
+                        String _foundFilePath = GetRecordedFilePath(selectedMod.ModFileSHA256);
                         if ( !String.IsNullOrEmpty(_foundFilePath) ) {
                             // Yes moves the found file into the mod folder; No copies it and
                             // leaves the original in place.
@@ -425,7 +425,7 @@ namespace SyteZa {
                         // Each part is handled on its own: found parts are moved or copied,
                         // missing ones collected in pendingParts.
                         foreach ( MultipartFile _file in selectedMod.ModFiles ) {
-                            _foundFilePath = GetMod(_file.FileSHA256);
+                            _foundFilePath = GetRecordedFilePath(_file.FileSHA256);
                             if ( !String.IsNullOrEmpty(_foundFilePath) ) {
                                 DialogResult _dialogResult = MessageBox.Show(Properties.frmModDownloader.FileFound, Properties.SharedMessages.TitleInformation, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                 if ( _dialogResult == DialogResult.Yes ) {
@@ -535,7 +535,7 @@ namespace SyteZa {
         /// single-file mods before the parts of multi-part mods. Null when nothing is recorded or
         /// nothing matches.
         /// </summary>
-        private String GetMod(String fileSHA256) {
+        private String GetRecordedFilePath(String fileSHA256) {
             if ( recordedModFiles != null ) {
                 foreach ( Mod _mod in recordedModFiles.FindAll(a => a.IsSingleFile && a.ModFileSHA256.Equals(fileSHA256)) ) {
                     return _mod.ModLocalPath;
@@ -799,7 +799,7 @@ namespace SyteZa {
 
                                     File.Delete(httpDownloader.FullFileName);
                                     // The verified part is recorded under its mod code and version
-                                    // so GetMod can later find it by hash; parts of the same
+                                    // so GetRecordedFilePath can later find it by hash; parts of the same
                                     // version are appended to one entry.
                                     if ( recordedModFiles != null ) {
                                         if ( recordedModFiles.Where(a => a.ModCode != null && a.ModCode.Equals(newListOfModsToDownload[currentIndex].ModCode) && a.ModVersion == newListOfModsToDownload[currentIndex].ModVersion).Count() == 0 ) {

@@ -36,7 +36,7 @@ namespace SyteZa {
         /// Download queue; currentIndex points at the mod being fetched. pendingParts holds the parts
         /// still pending for the current multi-part mod, its head being the part in transfer, and
         /// is null between multi-part mods. recordedModFiles records files on disk by hash
-        /// so GetMod can reuse them.
+        /// so GetRecordedFilePath can reuse them.
         /// </summary>
         private List<Mod> newListOfModsToDownload = new List<Mod>();
         private List<MultipartFile> pendingParts = null;

@@ -71,7 +71,7 @@ namespace SyteZa {
 
         /// <summary>
         /// Runs on the worker: hashes the files of the game's mod folder, records them for reuse
-        /// (GetMod) and marks each package mod installed (Updated), older (Update) or leaves it
+        /// (GetRecordedFilePath) and marks each package mod installed (Updated), older (Update) or leaves it
         /// Verifying for the completion handler. False when cancelled or failed.
         /// </summary>
         private bool VerifyModFiles() {
