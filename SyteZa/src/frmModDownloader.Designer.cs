@@ -41,7 +41,7 @@ namespace SyteZa {
             this.lblVersionValueModDownloader = new System.Windows.Forms.Label();
             this.dgvModsModDownloader = new System.Windows.Forms.DataGridView();
             this.ModName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.ModVersion = new System.Windows.Forms.DataGridViewTextBoxColumn(); // Fix: a version is text, not a check box (DataError on every row).
+            this.ModVersion = new System.Windows.Forms.DataGridViewTextBoxColumn(); // A version is text, not a check box (DataError on every row).
             this.ModVersionInstalled = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ModAction = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ModInformation = new System.Windows.Forms.DataGridViewTextBoxColumn();

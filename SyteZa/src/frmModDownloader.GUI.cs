@@ -317,7 +317,7 @@ namespace SyteZa {
                 if ( selectedMod.IsWorkshop ) {
                     if ( selectedMod.Action.Equals(Properties.frmModDownloader.ActionSubscribe) ) {
                         Process.Start(selectedMod.ModURL);
-                        foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
+                        foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Each row of the code is set through the loop variable, not selectedMod alone.
                             _mod.Action = Properties.frmModDownloader.ActionSubscribed;
                         }
 
@@ -347,7 +347,7 @@ namespace SyteZa {
                                     File.Move(_foundFilePath, _modNewPathFullName);
                                 }
 
-                                foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
+                                foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Each row of the code is set through the loop variable, not selectedMod alone.
                                     _mod.ModVersionInstalled = selectedMod.ModVersion;
                                     _mod.Action = Properties.frmModDownloader.ActionUpdated;
                                 }
@@ -375,7 +375,7 @@ namespace SyteZa {
 
                                     File.Copy(_foundFilePath, _modExistsPathFullName, true);
                                 }
-                                foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
+                                foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Each row of the code is set through the loop variable, not selectedMod alone.
                                     _mod.ModVersionInstalled = selectedMod.ModVersion;
                                     _mod.Action = Properties.frmModDownloader.ActionUpdated;
                                 }
@@ -450,7 +450,7 @@ namespace SyteZa {
                                     // The mod counts as installed only once mpParts reaches the
                                     // part count and no part was queued.
                                     if ( mpParts == selectedMod.ModFiles.Count && pendingParts == null ) {
-                                        foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
+                                        foreach ( Mod _mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Each row of the code is set through the loop variable, not selectedMod alone.
                                             _mod.ModVersionInstalled = selectedMod.ModVersion;
                                             _mod.Action = Properties.frmModDownloader.ActionUpdated;
                                         }
@@ -483,7 +483,7 @@ namespace SyteZa {
 
                                     mpParts++;
                                     if ( mpParts == selectedMod.ModFiles.Count && pendingParts == null ) {
-                                        foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Fix: each row of the code is set through the loop variable, not selectedMod alone.
+                                        foreach ( Mod mod in libraryDetails.Mods.FindAll(a => a.ModCode.Equals(selectedMod.ModCode)) ) { // Each row of the code is set through the loop variable, not selectedMod alone.
                                             mod.ModVersionInstalled = selectedMod.ModVersion;
                                             mod.Action = Properties.frmModDownloader.ActionUpdated;
                                         }
@@ -793,7 +793,7 @@ namespace SyteZa {
                                 ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
                                 if ( pendingParts[0].FileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
                                     if ( truckersMPmodeCompatible && newListOfModsToDownload[currentIndex].IsTruckerMPCompatible ) {
-                                        File.Copy(_modNewPathFullName, Path.Combine(modFolder, $"{pendingParts[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // Fix: the TruckersMP name has no version, so an earlier copy is replaced.
+                                        File.Copy(_modNewPathFullName, Path.Combine(modFolder, $"{pendingParts[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // The TruckersMP name has no version, so an earlier copy is replaced.
 
                                     }
 
@@ -841,7 +841,7 @@ namespace SyteZa {
                                 ChangeFormControlText(Properties.frmModDownloader.StatusVerifying);
                                 if ( pendingParts[0].FileSHA256.Equals(HashHelper.GetSHA256(_modNewPathFullName)) ) {
                                     if ( truckersMPmodeCompatible && newListOfModsToDownload[currentIndex].IsTruckerMPCompatible ) {
-                                        File.Copy(_modNewPathFullName, Path.Combine(modFolder, $"{pendingParts[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // Fix: the TruckersMP name has no version, so an earlier copy is replaced.
+                                        File.Copy(_modNewPathFullName, Path.Combine(modFolder, $"{pendingParts[0].FileNameTruckerMP}{ConstantsNovaTask.ModExtension}"), true); // The TruckersMP name has no version, so an earlier copy is replaced.
 
                                     }
 
@@ -979,7 +979,7 @@ namespace SyteZa {
         /// returns the key whose value equals the given text.
         /// </summary>
         private String GetCurrentLanguageResourceKey(String UIResourcesValue) {
-            // Fix: the keys are ActionInstall/ActionUpdate, and the download handlers pass the
+            // The keys are ActionInstall/ActionUpdate, and the download handlers pass the
             // Installing/Updating texts; both forms of each map to the switches' nameof constant.
             // A text with no key gives null instead of throwing.
             String _key = Properties.frmModDownloader.ResourceManager.GetResourceSet(CultureInfo.CurrentUICulture, true, true).OfType<DictionaryEntry>().FirstOrDefault(a => a.Value.ToString() == UIResourcesValue).Key?.ToString();
