@@ -3,7 +3,8 @@ using System.Drawing;
 namespace SyteZa.Properties
 {
     // Messages of the start-up checks, updater, backup upload and account launchers
-    // (frmMainForm.3/.4/.5, frmUpdater, frmUserBanned). Partial: other areas add their own members.
+    // (frmMainForm.StartupActions, .AccountChecks and .VTLogCheckAndDecrypt, frmUpdater,
+    // frmUserBanned). Partial: other areas add their own members.
 
     static partial class frmUpdaterMessages
     {

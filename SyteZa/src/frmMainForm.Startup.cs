@@ -17,7 +17,7 @@ namespace SyteZa
     /// </summary>
     public partial class frmMainForm
     {
-        // Image and control lists made by the static constructor in frmMainForm.3.cs.
+        // Image and control lists made by the static constructor in frmMainForm.StartupActions.cs.
         private static Dictionary<string, Image> fx, fy, fz, ga, gb, gc, gd, gf, gg, gh, gi;
         private static Dictionary<byte, Image> ge;
         private static Panel[] gj, gk;
@@ -36,10 +36,10 @@ namespace SyteZa
         /// <summary>Set when the membership check of Load has ended, whatever its result.</summary>
         private readonly TaskCompletionSource<bool> membershipChecked = new TaskCompletionSource<bool>();
 
-        /// <summary>The user's state under the name frmMainForm.4.cs uses.</summary>
+        /// <summary>The user's state under the name frmMainForm.AccountChecks.cs uses.</summary>
         private static UserConfigurationData UserData => of;
 
-        /// <summary>The user's identity and service replies under the name frmMainForm.5.cs uses.</summary>
+        /// <summary>The user's identity and service replies under the name frmMainForm.VTLogCheckAndDecrypt.cs uses.</summary>
         private UserInformationJson UserInformation => of.UserInformation;
 
         // One control under the names the start-up files use.
@@ -59,10 +59,10 @@ namespace SyteZa
 
         private Button btnDecryptSaveFile => this.btnDecryptSave;
 
-        /// <summary>Status text and progress (frmMainForm.3.cs name of ReportProgress).</summary>
+        /// <summary>Status text and progress (frmMainForm.StartupActions.cs name of ReportProgress).</summary>
         private void om(int progress = 0, string message = null) => this.ReportProgress(progress, message);
 
-        /// <summary>Backup progress (frmMainForm.3.cs name of ReportBackupProgress).</summary>
+        /// <summary>Backup progress (frmMainForm.StartupActions.cs name of ReportBackupProgress).</summary>
         private void op(int progress) => this.ReportBackupProgress(progress);
 
         // The refresh steps of RefreshFormClick: game data, status, profiles, saves.
