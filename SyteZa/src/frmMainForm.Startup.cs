@@ -43,19 +43,7 @@ namespace SyteZa
         private UserInformationJson UserInformation => of.UserInformation;
 
         // One control under the names the start-up files use.
-        private ComboBox ka => this.cboProfiles;
-
-        private ComboBox kb => this.cboSaves;
-
         private ComboBox GameProfilesComboBox => this.cboProfiles;
-
-        private ComboBox GameAutoSaveFilesGroupBox => this.cboSaves;
-
-        private RadioButton js => this.rbEts2;
-
-        private RadioButton jt => this.rbAts;
-
-        private Label gr => this.lblStatus;
 
         private Button btnDecryptSaveFile => this.btnDecryptSave;
 

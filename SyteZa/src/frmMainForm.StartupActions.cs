@@ -260,7 +260,7 @@ namespace SyteZa
 
                                 // The status is reset only if it still shows the uploading text,
                                 // so a status set in the meantime is not overwritten.
-                                if (this.gr.Text.Contains(Properties.SharedStatusMessages.StatusUploadingBackup) == true)
+                                if (this.lblStatus.Text.Contains(Properties.SharedStatusMessages.StatusUploadingBackup) == true)
                                 {
                                     this.om(0, Properties.SharedStatusMessages.StatusReady);
                                 }
@@ -416,7 +416,7 @@ namespace SyteZa
                     if (string.IsNullOrEmpty(of.UserGameProfilesData.ProfileSelectedPath) == true)
                     {
                         // With no stored profile path, the value selected in the list is used.
-                        of.UserGameProfilesData.ProfileSelectedPath = this.ka.SelectedValue.ToString();
+                        of.UserGameProfilesData.ProfileSelectedPath = this.cboProfiles.SelectedValue.ToString();
                     }
 
                     this.om();
@@ -427,11 +427,11 @@ namespace SyteZa
                         List<string> _CitiesList = new List<string>();
 
                         // Itera todos los items de la lista de perfiles
-                        for (int i = 0; i < this.kb.Items.Count; i++)
+                        for (int i = 0; i < this.cboSaves.Items.Count; i++)
                         {
                             // Each item must be a DataRowView, and only its first column is passed
                             // on.
-                            DataRowView _DataRow = (DataRowView)this.kb.Items[i];
+                            DataRowView _DataRow = (DataRowView)this.cboSaves.Items[i];
                             _CitiesList.Add(_DataRow[0].ToString());
                         }
 
@@ -439,7 +439,7 @@ namespace SyteZa
                                                                                         of.UserGameProfilesData.ProfileDataBasePath,
                                                                                         of.UserGameSelected.GameName,
                                                                                         _CitiesList,
-                                                                                        this.ka.Text,
+                                                                                        this.cboProfiles.Text,
                                                                                         false))
                         {
                             _FrmDistancesRoutesData.ShowDialog();
@@ -467,8 +467,8 @@ namespace SyteZa
             try
             {
                 // Disable RadioButtons Conditioned.
-                js.Enabled = false;
-                jt.Enabled = false;
+                rbEts2.Enabled = false;
+                rbAts.Enabled = false;
 
                 // Hide Profiles Data Panel
                 containerPanel.Visible = false;
@@ -480,12 +480,12 @@ namespace SyteZa
                 if (of.UserGameProfilesData.HasProfilesInETS2 == true)
                 {
                     // Only the buttons for games that have profiles are turned back on.
-                    js.Enabled = true;
+                    rbEts2.Enabled = true;
                 }
 
                 if (of.UserGameProfilesData.HasProfilesInATS == true)
                 {
-                    jt.Enabled = true;
+                    rbAts.Enabled = true;
                 }
 
                 // A new worker is created for each overlay. CloseLoadingPanel cancels and disposes
@@ -643,13 +643,13 @@ namespace SyteZa
         /// </summary>
         private void OpenGameExecutablePathDevToolsClick()
         {
-            if (this.kb.SelectedValue != null)
+            if (this.cboSaves.SelectedValue != null)
             {
-                if (Directory.Exists(this.kb.SelectedValue.ToString()) == true)
+                if (Directory.Exists(this.cboSaves.SelectedValue.ToString()) == true)
                 {
                     // On .NET Framework, Process.Start with a folder path opens it through the
                     // shell, which means Explorer. A missing folder does nothing.
-                    Process.Start(this.kb.SelectedValue.ToString());
+                    Process.Start(this.cboSaves.SelectedValue.ToString());
                 }
             }
         }

@@ -295,13 +295,13 @@ namespace SyteZa
         {
             if(!UserGameSavesData.IsSaveFileDecrypted)
             {
-                if (GameAutoSaveFilesGroupBox.SelectedValue != null)
+                if (cboSaves.SelectedValue != null)
                 {
                     loadingAnimation(SyteZa.Properties.LoadingAnimationMessages.DecryptingSaveFile +
                         ConstantValues.LoadingAnimationSeperator +
                         GameProfilesComboBox.Text +
                         ConstantValues.LoadingAnimationLimitedWidthSpacerSeperator +
-                        GameAutoSaveFilesGroupBox.Text, btnDecryptSaveFile);
+                        cboSaves.Text, btnDecryptSaveFile);
 
                     bool decryptEntitiesSaved = false;
                     bool trucksKilled = false;
@@ -317,7 +317,7 @@ namespace SyteZa
 
                     // Both paths are assigned before the background run starts and are reset at
                     // the end unless the earlier selection existed.
-                    UserGameSavesData.SaveFileSelectedPath = GameAutoSaveFilesGroupBox.SelectedValue.ToString();
+                    UserGameSavesData.SaveFileSelectedPath = cboSaves.SelectedValue.ToString();
                     UserGameProfilesData.ProfileSelectedPath = GameProfilesComboBox.SelectedValue.ToString();
 
                     // Runs off the UI thread so the loading animation keeps updating. The result
