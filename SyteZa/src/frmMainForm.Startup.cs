@@ -47,21 +47,6 @@ namespace SyteZa
 
         private Button btnDecryptSaveFile => this.btnDecryptSave;
 
-        /// <summary>Status text and progress (frmMainForm.StartupActions.cs name of ReportProgress).</summary>
-        private void om(int progress = 0, string message = null) => this.ReportProgress(progress, message);
-
-        /// <summary>Backup progress (frmMainForm.StartupActions.cs name of ReportBackupProgress).</summary>
-        private void op(int progress) => this.ReportBackupProgress(progress);
-
-        // The refresh steps of RefreshFormClick: game data, status, profiles, saves.
-        private void qe() => this.LoadGameData();
-
-        private void qc() => this.ReportProgress(0, SharedStatusMessages.StatusReady);
-
-        private void ox(bool keepSelection) => this.LoadProfiles(keepSelection);
-
-        private void oy(bool keepSelection) => this.LoadSaveFiles(keepSelection);
-
         /// <summary>Once the membership check of Load has ended, runs the rest of the start-up.</summary>
         private async void frmMainForm_Shown(object sender, EventArgs e)
         {
@@ -77,7 +62,7 @@ namespace SyteZa
         /// <summary>Menu: look for updates now.</summary>
         private void CheckForUpdates()
         {
-            Progress<int> progress = new Progress<int>(this.op);
+            Progress<int> progress = new Progress<int>(this.ReportBackupProgress);
             Task.Run(() => this.ViewCheckForApplicationUpdate(progress, true)).ContinueWith(this.UpdateCheckFailed, TaskContinuationOptions.OnlyOnFaulted);
         }
 

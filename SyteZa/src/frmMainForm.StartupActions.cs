@@ -77,7 +77,7 @@ namespace SyteZa
                 // Progress<T> captures the synchronization context of the thread that creates it,
                 // so creating it here lets reports from the background task reach the form's
                 // thread.
-                Progress<int> progress = new Progress<int>(this.op);
+                Progress<int> progress = new Progress<int>(this.ReportBackupProgress);
                 // Exceptions thrown inside this task are not caught by the surrounding try block;
                 // UpdateCheckFailed shows and logs them.
                 Task.Run(() => { this.ViewCheckForApplicationUpdate(progress, false); }).ContinueWith(this.UpdateCheckFailed, TaskContinuationOptions.OnlyOnFaulted);
@@ -103,7 +103,7 @@ namespace SyteZa
         /// <param name="isShowUpdateForm">Indicates if show or not the update form.</param>
         private void ViewCheckForApplicationUpdate(IProgress<int> progress, bool isShowUpdateForm = false)
         {
-            this.om(0, Properties.SharedStatusMessages.StatusUpdateCheck);
+            this.ReportProgress(0, Properties.SharedStatusMessages.StatusUpdateCheck);
             using (frmUpdater updaterData = new frmUpdater(new Version(this.ProductVersion)))
             {
                 // Availability is always queried, because the version values and backup flags read
@@ -137,7 +137,7 @@ namespace SyteZa
                     }
                 }
 
-                this.om(0, Properties.SharedStatusMessages.StatusReady);
+                this.ReportProgress(0, Properties.SharedStatusMessages.StatusReady);
 
                 // The latest versions are stored whether or not an update was offered.
                 of.UserConfiguration.TmpAtsVersion = updaterData.LatestTmpAtsVersion;
@@ -175,7 +175,7 @@ namespace SyteZa
                                 Directory.CreateDirectory(backupFolder);
                             }
 
-                            this.om(0, Properties.SharedStatusMessages.StatusCreatingBackup);
+                            this.ReportProgress(0, Properties.SharedStatusMessages.StatusCreatingBackup);
 
                             using (frmSettings FrmSettings = new frmSettings())
                             {
@@ -216,13 +216,13 @@ namespace SyteZa
                                 of.UserConfiguration.IsCreatingBackup = false;
                             }
 
-                            this.om(0, Properties.SharedStatusMessages.StatusReady);
+                            this.ReportProgress(0, Properties.SharedStatusMessages.StatusReady);
 
                             if (filesToUpload.Length > 0)
                             {
                                 of.UserConfiguration.IsUploadingBackup = true;
 
-                                this.om(0, Properties.SharedStatusMessages.StatusUploadingBackup);
+                                this.ReportProgress(0, Properties.SharedStatusMessages.StatusUploadingBackup);
                                 // If the upload fails, the settings are left unchanged and the
                                 // backup folder is kept, so the next run tries again.
                                 if (AppFormMethods.WebAppUploadBackUp(progress, filesToUpload) == true)
@@ -262,7 +262,7 @@ namespace SyteZa
                                 // so a status set in the meantime is not overwritten.
                                 if (this.lblStatus.Text.Contains(Properties.SharedStatusMessages.StatusUploadingBackup) == true)
                                 {
-                                    this.om(0, Properties.SharedStatusMessages.StatusReady);
+                                    this.ReportProgress(0, Properties.SharedStatusMessages.StatusReady);
                                 }
 
                                 of.UserConfiguration.IsUploadingBackup = false;
@@ -419,7 +419,7 @@ namespace SyteZa
                         of.UserGameProfilesData.ProfileSelectedPath = this.cboProfiles.SelectedValue.ToString();
                     }
 
-                    this.om();
+                    this.ReportProgress(0);
 
                     // The routes form opens only when a database path is available.
                     if (string.IsNullOrEmpty(of.UserGameProfilesData.ProfileDataBasePath) == false)
@@ -659,10 +659,10 @@ namespace SyteZa
         /// </summary>
         private void RefreshFormClick()
         {
-            this.qe();
-            this.qc();
-            this.ox(false);
-            this.oy(false);
+            this.LoadGameData();
+            this.ReportProgress(0, Properties.SharedStatusMessages.StatusReady);
+            this.LoadProfiles(false);
+            this.LoadSaveFiles(false);
         }
 
         #endregion Form Events
