@@ -28,9 +28,9 @@ namespace SyteZa
         internal static UserConfigurationData of;
 
         /// <summary>Overlay panel, its message, its worker; splash form.</summary>
-        private Panel oh;
-        private string oi;
-        private BackgroundWorker oj;
+        private Panel processOverlayPanel;
+        private string processOverlayMessage;
+        private BackgroundWorker processOverlayWorker;
         private frmSplashScreen ol;
 
         /// <summary>Set when the membership check of Load has ended, whatever its result.</summary>

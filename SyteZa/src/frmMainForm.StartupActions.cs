@@ -474,7 +474,7 @@ namespace SyteZa
                 containerPanel.Visible = false;
 
                 // This is stored before the worker starts, because RunProcessOverlay reads it.
-                oi = message;
+                processOverlayMessage = message;
 
                 // Set Profiles Data Buttons
                 if (of.UserGameProfilesData.HasProfilesInETS2 == true)
@@ -490,9 +490,9 @@ namespace SyteZa
 
                 // A new worker is created for each overlay. CloseLoadingPanel cancels and disposes
                 // it, so the two calls must be made in pairs.
-                oj = new BackgroundWorker { WorkerSupportsCancellation = true };
-                oj.DoWork += new DoWorkEventHandler(this.RunProcessOverlay);
-                oj.RunWorkerAsync();
+                processOverlayWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
+                processOverlayWorker.DoWork += new DoWorkEventHandler(this.RunProcessOverlay);
+                processOverlayWorker.RunWorkerAsync();
             }
             catch (Exception ex)
             {
@@ -510,27 +510,27 @@ namespace SyteZa
             try
             {
                 // TopLevel must be false for a Form to be added as a child control of a panel.
-                frmLoadingForm loadingForm = new frmLoadingForm(this.oi)
+                frmLoadingForm loadingForm = new frmLoadingForm(this.processOverlayMessage)
                 {
                     Dock = DockStyle.Fill,
                     TopLevel = false,
                     TopMost = true,
                 };
 
-                this.oh = new Panel();
-                this.oh.Controls.Add(loadingForm);
-                this.oh.Dock = DockStyle.Fill;
+                this.processOverlayPanel = new Panel();
+                this.processOverlayPanel.Controls.Add(loadingForm);
+                this.processOverlayPanel.Dock = DockStyle.Fill;
 
                 if (this.gp.InvokeRequired == true)
                 {
                     // The overlay goes in column 0, row 1 and spans two columns.
-                    this.gp.Invoke((MethodInvoker)delegate { this.gp.Controls.Add(this.oh, 0, 1); });
-                    this.gp.Invoke((MethodInvoker)delegate { this.gp.SetColumnSpan(this.oh, 2); });
+                    this.gp.Invoke((MethodInvoker)delegate { this.gp.Controls.Add(this.processOverlayPanel, 0, 1); });
+                    this.gp.Invoke((MethodInvoker)delegate { this.gp.SetColumnSpan(this.processOverlayPanel, 2); });
                 }
                 else
                 {
-                    this.gp.Controls.Add(this.oh, 0, 1);
-                    this.gp.SetColumnSpan(this.oh, 2);
+                    this.gp.Controls.Add(this.processOverlayPanel, 0, 1);
+                    this.gp.SetColumnSpan(this.processOverlayPanel, 2);
                 }
 
                 if (loadingForm.InvokeRequired == true)
@@ -558,13 +558,13 @@ namespace SyteZa
             // laid out once.
             this.SuspendLayout();
             // This assumes CreateProcessOverlay has already set the overlay panel and the worker.
-            if (this.oh.InvokeRequired == true)
+            if (this.processOverlayPanel.InvokeRequired == true)
             {
-                this.oh.Invoke((MethodInvoker)delegate { this.oh.Dispose(); });
+                this.processOverlayPanel.Invoke((MethodInvoker)delegate { this.processOverlayPanel.Dispose(); });
             }
             else
             {
-                this.oh.Dispose();
+                this.processOverlayPanel.Dispose();
             }
 
             if (containerPanel.InvokeRequired == true)
@@ -576,8 +576,8 @@ namespace SyteZa
                 containerPanel.Visible = true;
             }
 
-            this.oj.CancelAsync();
-            this.oj.Dispose();
+            this.processOverlayWorker.CancelAsync();
+            this.processOverlayWorker.Dispose();
             this.ResumeLayout();
         }
 
