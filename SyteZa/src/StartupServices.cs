@@ -16,7 +16,7 @@ namespace SyteZa
     /// </summary>
     internal static class StartupWeb
     {
-        /// <summary>The program's one shared client (002's ApiSession).</summary>
+        /// <summary>The program's one shared client (ContentSync's ApiSession).</summary>
         private static HttpClient client
         {
             get
@@ -67,7 +67,7 @@ namespace Models.TruckersMP
     using ContentSync;
     using Models;
 
-    /// <summary>TruckersMP player lookup (002's ProfileService).</summary>
+    /// <summary>TruckersMP player lookup (ContentSync's ProfileService).</summary>
     public static class TruckersMppUser
     {
         /// <summary>The player with this Steam id, or null when TruckersMP has none.</summary>
@@ -89,7 +89,7 @@ namespace Models.Forms
     using ContentSync;
     using Models;
 
-    /// <summary>Donations lookup (002's SteamProfileLookup, whose records are the donations).</summary>
+    /// <summary>Donations lookup (ContentSync's SteamProfileLookup, whose records are the donations).</summary>
     public static class EvneDorHelper
     {
         /// <summary>The donation of this Steam id, or null when there is none.</summary>
