@@ -30,11 +30,11 @@ namespace SyteZa
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmAbout));
             this.lblVersion = new Label();
             this.SuspendLayout();
-            resources.ApplyResources((object)this.lblVersion, bq.bai());
+            resources.ApplyResources(this.lblVersion, bq.bai());
             this.lblVersion.Name = bq.bai();
-            resources.ApplyResources((object)this, bq.baj());
+            resources.ApplyResources(this, bq.baj());
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.lblVersion);
+            this.Controls.Add(this.lblVersion);
             this.Name = bq.bak();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -75,7 +75,7 @@ namespace SyteZa
             // PicLoading
             // 
             PicLoading.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom;
-            PicLoading.Image = (Image)SyteZa.Properties.Resources.Loading_2020;
+            PicLoading.Image = SyteZa.Properties.Resources.Loading_2020;
             PicLoading.Location = new System.Drawing.Point(150, 169);
             PicLoading.Name = "PicLoading";
             PicLoading.Size = new System.Drawing.Size(500, 278);
