@@ -11,7 +11,7 @@ namespace SyteZa
     public partial class frmErrorLogFile : Form
     {
         // Private Variables
-        String directoryPath = ConstantValues.LogFileExceptionPath;
+        String logFilePath = ConstantValues.LogFileExceptionPath;
 
         #region Functions
         public frmErrorLogFile()
@@ -36,21 +36,19 @@ namespace SyteZa
 
         private void ReadErrorLogFile()
         {
-            // directoryPath is used as a file path. When the file is missing, the box keeps its
-            // empty designer state.
-            if (System.IO.File.Exists(directoryPath))
+            // When the file is missing, the box keeps its empty designer state.
+            if (System.IO.File.Exists(logFilePath))
             {
-                String readErrorLogFile = System.IO.File.ReadAllText(directoryPath);
-                txtErrorLogFileBox.Text = readErrorLogFile;
+                txtErrorLogFileBox.Text = System.IO.File.ReadAllText(logFilePath);
             }
         }
         private void ClearErrorLogFile()
         {
-            if (System.IO.File.Exists(directoryPath))
+            if (System.IO.File.Exists(logFilePath))
             {
                 // The file is deleted rather than truncated. If the file is absent, the text box
                 // is left unchanged.
-                System.IO.File.Delete(directoryPath);
+                System.IO.File.Delete(logFilePath);
                 txtErrorLogFileBox.Text = String.Empty;
             }
         }
@@ -60,8 +58,8 @@ namespace SyteZa
             string desktop = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
             // The name is built from the current time with the date format, so a second save that
             // produces the same name replaces the earlier file.
-            string selectedPath = ConstantValues.LogFileExceptionFormatStart + DateTime.Now.ToString(ConstantBehavior.DateFileFormat) + ConstantValues.LogFileExceptionExtension;
-            using (StreamWriter writer = System.IO.File.CreateText(System.IO.Path.Combine(desktop, selectedPath)))
+            string fileName = ConstantValues.LogFileExceptionFormatStart + DateTime.Now.ToString(ConstantBehavior.DateFileFormat) + ConstantValues.LogFileExceptionExtension;
+            using (StreamWriter writer = System.IO.File.CreateText(System.IO.Path.Combine(desktop, fileName)))
             {
                 // Leading and trailing whitespace is dropped. An empty log still produces a file
                 // holding a single line break.
