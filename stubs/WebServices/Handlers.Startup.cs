@@ -1,4 +1,4 @@
-// Endpoints called by the start-up (004 frmMainForm.3/.4/.5): the update service with the server's
+// Endpoints called by the start-up (frmMainForm.StartupActions, .AccountChecks and .VTLogCheckAndDecrypt): the update service with the server's
 // backup orders, the backup and log uploads (stored under data/uploads), and the VTLog client's
 // download page and the players' avatars. The releases are data/updates.json; a test adds a newer one through test/add/updates.
 using System;
