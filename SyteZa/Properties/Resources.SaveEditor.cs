@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace SyteZa.Properties
 {
-    // Texts of the save editor (frmMainForm.cs/.2.cs and its SaveEditor parts). Partial classes:
+    // Texts of the save editor (frmMainForm.cs and its SaveEditor parts). Partial classes:
     // other areas add their own members in their own files.
 
     static partial class SharedMessages

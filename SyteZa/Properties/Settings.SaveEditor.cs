@@ -3,7 +3,7 @@ using System.Configuration;
 namespace SyteZa.Properties
 {
     /// <summary>
-    /// Settings of the save editor (frmMainForm.cs/.2.cs).
+    /// Settings of the save editor (frmMainForm.cs and its SaveEditor parts).
     /// </summary>
     internal sealed partial class Settings
     {
