@@ -20,7 +20,7 @@ namespace SyteZa
     /// </summary>
     public partial class frmMainForm
     {
-        /// <summary>The shared user state (003's UserData held in `of`) under the name frmMainForm.cs uses.</summary>
+        /// <summary>The shared user state (the Models UserData held in `of`) under the name frmMainForm.cs uses.</summary>
         internal static class Globals
         {
             public static SaveGamesData UserGameSavesData => of.UserGameSavesData;
@@ -294,7 +294,7 @@ namespace SyteZa
             ReadSaveFile();
         }
 
-        /// <summary>A text save needs nothing; any other goes to the decrypt job of frmMainForm.5.cs.</summary>
+        /// <summary>A text save needs nothing; any other goes to the decrypt job of btnDecryptSaveFile_Click.</summary>
         private void DecryptSaveFile()
         {
             string path = Path.Combine(SelectedSaveFolder(), SiiText.GameFile);
