@@ -28,8 +28,8 @@ namespace SyteZa
         /// </summary>
         private bool RestoreProfileAndSaveSelection ()
         {
-            if (!String.IsNullOrEmpty((UserGameProfilesData.ProfileSelectedPath)) &&
-                !String.IsNullOrEmpty((UserGameSavesData.SaveFileSelectedPath)))
+            if (!String.IsNullOrEmpty(UserGameProfilesData.ProfileSelectedPath) &&
+                !String.IsNullOrEmpty(UserGameSavesData.SaveFileSelectedPath))
             {
                 if (MessageBox.Show(frmMainMessages.MainFormSaveFileAlreadyRead, SharedMessages.TitleWarning,
                         MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
@@ -375,7 +375,7 @@ namespace SyteZa
             // The menu item name must hold at least two parts split by underscores. For example,
             // "xx_YY" gives "xx", the separator, then "YY". Fewer parts throw
             // IndexOutOfRangeException.
-            string[] nameParts = (sender as ToolStripItem).Name.ToString().Split('_');
+            string[] nameParts = (sender as ToolStripItem).Name.Split('_');
             string       language = nameParts[0] + Configuration.LanguageCodeSeparator() + nameParts[1];
 
             // This is saved before the resources are applied, because the culture below is read
@@ -645,7 +645,7 @@ namespace SyteZa
         }
         private void btnClearStatus_Click (Object sender, EventArgs e)
         {
-            SetStatusMessage((string) null);
+            SetStatusMessage(null);
         }
         private void cboConvoyType_SelectedIndexChanged (Object sender, EventArgs e)
         {
