@@ -877,7 +877,7 @@ namespace SyteZa
             cboGender.SelectedIndexChanged      -= cboGender_SelectedIndexChanged;
             // The upper bound of Random.Next is exclusive, so every item index can come up; an
             // empty list gives 0.
-            SelectGivenName(rdmPlayerLogo.Next(0, cboGivenName.Items.Count));
+            SelectGivenName(random.Next(0, cboGivenName.Items.Count));
             UpdateGivenName();
             UpdateFamilyName();
             UpdateGender();
@@ -1051,7 +1051,7 @@ namespace SyteZa
         private void btnRandomPlayerLogo_Click (Object sender, EventArgs e)
         {
             SuspendLayout();
-            SelectPlayerLogo(rdmPlayerLogo.Next(0, cboPlayerLogo.Items.Count));
+            SelectPlayerLogo(random.Next(0, cboPlayerLogo.Items.Count));
             ResumeLayout();
         }
         private void btnApplyPlayerName_Click (Object sender, EventArgs e)

@@ -35,7 +35,7 @@ namespace SyteZa
 
         private int previousIndex;
         private ComponentResourceManager resourceManager;
-        private readonly Random rdmPlayerLogo = new Random();
+        private readonly Random random = new Random();
         private readonly ProfileService profileService = new ProfileService();
 
         /// <summary>Line break of the save read, written back as it was.</summary>
