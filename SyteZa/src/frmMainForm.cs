@@ -167,10 +167,10 @@ namespace SyteZa
                             {
                                 // byte.Parse throws on a non-number or a value above 255, which
                                 // the outer catch reports.
-                                var quantHaulSeek = byte.Parse(gpsPoints[4]);
+                                var slavePointCount = byte.Parse(gpsPoints[4]);
                                 // There are fewer points than slave trailers, so ask before the
                                 // gap is filled with repeats.
-                                if (Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailerPlacementQuantity > quantHaulSeek)
+                                if (Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailerPlacementQuantity > slavePointCount)
                                 {
                                     if (MessageBox.Show(Properties.MainFormDataProccess.ConvoyToolsSharedGPSErrorLessGPSPoints, Properties.SharedMessages.TitleWarning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                                         return;
@@ -191,11 +191,11 @@ namespace SyteZa
 
                                 // Writes stop at the count from the code or at the last slave
                                 // trailer line, whichever comes first.
-                                if (Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailerPlacementQuantity <= quantHaulSeek)
+                                if (Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailerPlacementQuantity <= slavePointCount)
                                 {
 
                                     for (int i = 0, trailerLine = Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel];
-                                        i < quantHaulSeek && trailerLine <= Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.LastSlaveTrailerGPSLabel];
+                                        i < slavePointCount && trailerLine <= Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.LastSlaveTrailerGPSLabel];
                                         i++, trailerLine++)
                                     {
                                         Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailersPlacements[i] = slavePoints[i];
@@ -206,11 +206,11 @@ namespace SyteZa
                                 {
                                     // The code carries fewer points than there are slave trailers,
                                     // so the last point is repeated to fill the gap. With 4
-                                    // trailers and a count of 2, addCoords is 2 and quantHaulSeek
+                                    // trailers and a count of 2, addCoords is 2 and slavePointCount
                                     // becomes 4. This branch only runs when the trailer quantity
                                     // is larger, so the difference is positive.
-                                    var addCoords = Convert.ToByte(Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailerPlacementQuantity - quantHaulSeek);
-                                    quantHaulSeek += addCoords;
+                                    var addCoords = Convert.ToByte(Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailerPlacementQuantity - slavePointCount);
+                                    slavePointCount += addCoords;
 
                                     for (var i = 0; i < addCoords; i++)
                                     {
@@ -221,7 +221,7 @@ namespace SyteZa
                                     }
 
                                     for (int i = 0, trailerLine = Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel];
-                                        i < quantHaulSeek && trailerLine <= Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.LastSlaveTrailerGPSLabel];
+                                        i < slavePointCount && trailerLine <= Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.LastSlaveTrailerGPSLabel];
                                         i++, trailerLine++)
                                     {
                                         Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailersPlacements[i] = slavePoints[i];
