@@ -85,16 +85,16 @@ namespace SyteZa
                                     // The loop stops at whichever comes first, the trailer count
                                     // or the last slave trailer line, so no line past the slave
                                     // block is written.
-                                    for (int i1 = 0, trailerLine = Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel];
-                                        i1 < Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailerPlacementQuantity && trailerLine <= Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.LastSlaveTrailerGPSLabel];
-                                        i1++, trailerLine++)
+                                    for (int i = 0, trailerLine = Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel];
+                                        i < Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailerPlacementQuantity && trailerLine <= Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.LastSlaveTrailerGPSLabel];
+                                        i++, trailerLine++)
                                     {
 
-                                        Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailersPlacements[i1] = slavePoints[i1];
+                                        Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailersPlacements[i] = slavePoints[i];
                                         // Slave trailers sit on consecutive lines from the first
                                         // slave line. Trailer 2 goes to that line + 2, with its
                                         // index written inside the label text.
-                                        Globals.UserGameSavesData.SaveFile.SaveFileEditable[Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel] + i1] = StringDefinitions.SlaveTrailerGPSLabel + i1 + StringDefinitions.SlaveTrailerGPSValue + slavePoints[i1];
+                                        Globals.UserGameSavesData.SaveFile.SaveFileEditable[Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel] + i] = StringDefinitions.SlaveTrailerGPSLabel + i + StringDefinitions.SlaveTrailerGPSValue + slavePoints[i];
                                     }
                                 }
                                     
@@ -139,13 +139,13 @@ namespace SyteZa
                                         slavePoints.Add(gpsPoints[3]);
                                     }
 
-                                    for (int i1 = 0, trailerLine = Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel];
-                                        i1 < Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailerPlacementQuantity && trailerLine <= Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.LastSlaveTrailerGPSLabel];
-                                        i1++, trailerLine++)
+                                    for (int i = 0, trailerLine = Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel];
+                                        i < Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailerPlacementQuantity && trailerLine <= Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.LastSlaveTrailerGPSLabel];
+                                        i++, trailerLine++)
                                     {
 
-                                        Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailersPlacements[i1] = slavePoints[i1];
-                                        Globals.UserGameSavesData.SaveFile.SaveFileEditable[Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel] + i1] = StringDefinitions.SlaveTrailerGPSLabel + i1 + StringDefinitions.SlaveTrailerGPSValue + slavePoints[i1];
+                                        Globals.UserGameSavesData.SaveFile.SaveFileData.SlaveTrailersPlacements[i] = slavePoints[i];
+                                        Globals.UserGameSavesData.SaveFile.SaveFileEditable[Globals.UserGameSavesData.SaveFile.SaveFileData.LocationLines[StringDefinitions.FirstSlaveTrailerGPSLabel] + i] = StringDefinitions.SlaveTrailerGPSLabel + i + StringDefinitions.SlaveTrailerGPSValue + slavePoints[i];
                                     }
                                 }
                             }
