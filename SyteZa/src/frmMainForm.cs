@@ -282,16 +282,16 @@ namespace SyteZa
         /// <summary>
         /// Skill Plus, Increase the skill one level
         /// </summary>
-        /// <param name="objSender"></param>
-        private void SkillPlus(Button objSender)
+        /// <param name="button"></param>
+        private void SkillPlus(Button button)
         {
             // A level can only rise while some earned points are unspent.
             if (Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed < Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsEarned)
             {
                 // Button names must be the skill tag followed by the suffix. Without the suffix
                 // IndexOf gives -1 and Substring throws, and nothing here catches it.
-                var sufixPos = objSender.Name.IndexOf(StringDefinitions.SkillButtonSufix, StringComparison.Ordinal);
-                var buttonTag = objSender.Name.Substring(0, sufixPos);
+                var sufixPos = button.Name.IndexOf(StringDefinitions.SkillButtonSufix, StringComparison.Ordinal);
+                var buttonTag = button.Name.Substring(0, sufixPos);
 
                 switch (buttonTag)
                 {
@@ -359,12 +359,12 @@ namespace SyteZa
         /// <summary>
         /// Skill Minus, Decrease the skill one level
         /// </summary>
-        /// <param name="objSender"></param>
-        private void SkillMinus(Button objSender)
+        /// <param name="button"></param>
+        private void SkillMinus(Button button)
         {
             // Same naming rule as in SkillPlus: the tag is the part of the name before the suffix.
-            var sufixPos = objSender.Name.IndexOf(StringDefinitions.SkillButtonSufix, StringComparison.Ordinal);
-            var buttonTag = objSender.Name.Substring(0, sufixPos);
+            var sufixPos = button.Name.IndexOf(StringDefinitions.SkillButtonSufix, StringComparison.Ordinal);
+            var buttonTag = button.Name.Substring(0, sufixPos);
 
 
             switch (buttonTag)
@@ -426,16 +426,16 @@ namespace SyteZa
         /// <summary>
         /// Automatic check/uncheck the checkbox on toggle the checkbox
         /// </summary>
-        /// <param name="objSender">The checkbox</param>
+        /// <param name="checkBox">The checkbox</param>
         /// <param name="playerRefresh">Refresh the player checks</param>
-        private void SkillChecked(CheckBox objSender, bool playerRefresh = false)
+        private void SkillChecked(CheckBox checkBox, bool playerRefresh = false)
         {
-            var sender = objSender.Name;
+            var boxName = checkBox.Name;
 
-            if (objSender.Checked)
+            if (checkBox.Checked)
             {
-                objSender.BackgroundImage = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
-                objSender.Image = skillsOn[sender];
+                checkBox.BackgroundImage = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
+                checkBox.Image = skillsOn[boxName];
 
                 // With playerRefresh set, only the images follow the checkbox; points and the
                 // stored skill flag are left as they are.
@@ -446,19 +446,19 @@ namespace SyteZa
                     {
                         ++Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
                         ShowSkillPoints();
-                        Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerAdrSkills[sender] = true;
+                        Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerAdrSkills[boxName] = true;
                     }
                     else
                     {
                         // The handler is detached so that unchecking here does not re-enter this
                         // method through CheckedChanged and give back a point that was never
                         // taken.
-                        objSender.CheckedChanged -= chkAdrSkill_CheckedChanged;
-                        objSender.Checked = false;
-                        objSender.BackgroundImage = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
+                        checkBox.CheckedChanged -= chkAdrSkill_CheckedChanged;
+                        checkBox.Checked = false;
+                        checkBox.BackgroundImage = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
                         // The off image is keyed by the checkbox name plus the off suffix.
-                        objSender.Image = skillsOff[sender + StringDefinitions.OffKey];
-                        objSender.CheckedChanged += chkAdrSkill_CheckedChanged;
+                        checkBox.Image = skillsOff[boxName + StringDefinitions.OffKey];
+                        checkBox.CheckedChanged += chkAdrSkill_CheckedChanged;
 
                         MessageBox.Show(Properties.TabsProfileMessages.SkillLevelNotAllowed, Properties.SharedMessages.TitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -466,15 +466,15 @@ namespace SyteZa
             }
             else
             {
-                objSender.BackgroundImage = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
-                objSender.Image = skillsOff[sender + StringDefinitions.OffKey];
+                checkBox.BackgroundImage = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
+                checkBox.Image = skillsOff[boxName + StringDefinitions.OffKey];
 
                 if (!playerRefresh)
                 {
                     // Unchecking returns the point that checking spent.
                     --Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
                     ShowSkillPoints();
-                    Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerAdrSkills[sender] = false;
+                    Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerAdrSkills[boxName] = false;
                 }
             }
         }
