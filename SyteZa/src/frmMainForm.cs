@@ -509,11 +509,11 @@ namespace SyteZa
                     // Math.Round rounds halves to even, so 2.5 gives 2.
                     if (Globals.UserGameSelected.GameCode.Equals(StringDefinitions.GameId2))
                     {
-                        Globals.UserGameSavesData.SaveFile.SaveFileData.MoneyAccount = ((int)Math.Round(Convert.ToInt32(txtMoneyAccount.Text) / ((float)Globals.UserGameProfilesData.MeasureUnits.ProfileCurrency))).RoundTo(0);
+                        Globals.UserGameSavesData.SaveFile.SaveFileData.MoneyAccount = ((int)Math.Round(Convert.ToInt32(txtMoneyAccount.Text) / Globals.UserGameProfilesData.MeasureUnits.ProfileCurrency)).RoundTo(0);
                     }
                     else
                     {
-                        Globals.UserGameSavesData.SaveFile.SaveFileData.MoneyAccount = ((int)Math.Ceiling(Convert.ToInt32(txtMoneyAccount.Text) / ((float)Globals.UserGameProfilesData.MeasureUnits.ProfileCurrency))).RoundTo(0);
+                        Globals.UserGameSavesData.SaveFile.SaveFileData.MoneyAccount = ((int)Math.Ceiling(Convert.ToInt32(txtMoneyAccount.Text) / Globals.UserGameProfilesData.MeasureUnits.ProfileCurrency)).RoundTo(0);
                     }
                     
                 }
