@@ -26,9 +26,6 @@ namespace SyteZa
         private readonly Dictionary<string, Image> skillsOff = new Dictionary<string, Image>();
         private readonly Dictionary<string, Image> imgSkillIcons = new Dictionary<string, Image>();
 
-        /// <summary>The step boxes of the skills, under the name frmMainForm.cs uses.</summary>
-        private Dictionary<string, PictureBox> skillsButtonsOne => picSkillsPictureBoxes;
-
         /// <summary>The number typed in txtEditValue (experience to add).</summary>
         private int editValue;
 

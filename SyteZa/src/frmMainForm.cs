@@ -302,7 +302,7 @@ namespace SyteZa
                             // Button keys are the skill tag plus a zero-based step. The step lit
                             // is the level before the increase, so going from 2 to 3 lights tag +
                             // "2".
-                            skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.InteligenceNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
+                            picSkillsPictureBoxes[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.InteligenceNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
                             Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.InteligenceNameSkill] = ++Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.InteligenceNameSkill];
                             // Each step up spends one point, which keeps the check at the top of
                             // this method in step with the levels.
@@ -315,7 +315,7 @@ namespace SyteZa
 
                         if (Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill] < 6)
                         {
-                            skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
+                            picSkillsPictureBoxes[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
                             Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill] = ++Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill];
                             ++Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
                             ShowSkillPoints();
@@ -324,7 +324,7 @@ namespace SyteZa
                     case StringDefinitions.LongDistNameSkill:
                         if (Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill] < 6)
                         {
-                            skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
+                            picSkillsPictureBoxes[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
                             Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill] = ++Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill];
                             ++Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
                             ShowSkillPoints();
@@ -333,7 +333,7 @@ namespace SyteZa
                     case StringDefinitions.ForceNameSkill:
                         if (Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill] < 6)
                         {
-                            skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
+                            picSkillsPictureBoxes[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
                             Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill] = ++Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill];
                             ++Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
                             ShowSkillPoints();
@@ -342,7 +342,7 @@ namespace SyteZa
                     case StringDefinitions.UrgentNameSkill:
                         if (Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill] < 6)
                         {
-                            skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
+                            picSkillsPictureBoxes[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill]].Image = skillsActions[StringDefinitions.ImgName.PlusOnImgName()];
                             Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill] = ++Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill];
                             ++Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
                             ShowSkillPoints();
@@ -378,7 +378,7 @@ namespace SyteZa
                         // from 3 to 2 dims tag + "2", the same button lit when the level rose from
                         // 2 to 3.
                         Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.InteligenceNameSkill] = --Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.InteligenceNameSkill];
-                        skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.InteligenceNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
+                        picSkillsPictureBoxes[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.InteligenceNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
                         --Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
                         ShowSkillPoints();
                     }
@@ -388,7 +388,7 @@ namespace SyteZa
                     if (Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill] > 0)
                     {
                         Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill] = --Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill];
-                        skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
+                        picSkillsPictureBoxes[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.AdrNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
                         --Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
                         ShowSkillPoints();
                     }
@@ -397,7 +397,7 @@ namespace SyteZa
                     if (Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill] > 0)
                     {
                         Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill] = --Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill];
-                        skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
+                        picSkillsPictureBoxes[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.LongDistNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
                         --Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
                         ShowSkillPoints();
                     }
@@ -406,7 +406,7 @@ namespace SyteZa
                     if (Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill] > 0)
                     {
                         Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill] = --Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill];
-                        skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
+                        picSkillsPictureBoxes[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.ForceNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
                         --Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
                         ShowSkillPoints();
                     }
@@ -415,7 +415,7 @@ namespace SyteZa
                     if (Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill] > 0)
                     {
                         Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill] = --Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill];
-                        skillsButtonsOne[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
+                        picSkillsPictureBoxes[buttonTag + Globals.UserGameSavesData.SaveFile.SaveFileData.PlayerSkills[StringDefinitions.UrgentNameSkill]].Image = skillsActions[StringDefinitions.ImgName.MinusOnImgName()];
                         --Globals.UserGameSavesData.SaveFile.SaveFileData.SkillPointsUsed;
                         ShowSkillPoints();
                     }
