@@ -20,10 +20,10 @@ namespace SyteZa
         /// Neither argument may be null, because the constructor reads GameName and ProfileName
         /// from them.
         /// </summary>
-        public frmProfileTools(GameInstallation selectedGame, Profile sProfile)
+        public frmProfileTools(GameInstallation selectedGame, Profile profile)
         {
             this.selectedGame = selectedGame;
-            SelectedProfile = sProfile;
+            SelectedProfile = profile;
             // Must run before the labels and text box are set, because it creates them.
             InitializeComponent();
             this.lblTitleOptions.Text = selectedGame.GameName;
