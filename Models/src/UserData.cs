@@ -8,7 +8,7 @@ namespace Models
     {
         private InstallationConfig configuration = new InstallationConfig();
         private SelectedGame gameSelected = new SelectedGame();
-        private ProfileData2 gameProfilesData = new ProfileData2();
+        private GameProfilesData gameProfilesData = new GameProfilesData();
         private SaveGamesData gameSavesData = new SaveGamesData();
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace Models
             set { this.gameSelected = value; }
         }
 
-        public ProfileData2 UserGameProfilesData
+        public GameProfilesData UserGameProfilesData
         {
             get { return this.gameProfilesData; }
             set { this.gameProfilesData = value; }

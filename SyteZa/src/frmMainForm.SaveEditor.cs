@@ -24,13 +24,13 @@ namespace SyteZa
         internal static class Globals
         {
             public static SaveGamesData UserGameSavesData => of.UserGameSavesData;
-            public static ProfileData2 UserGameProfilesData => of.UserGameProfilesData;
+            public static GameProfilesData UserGameProfilesData => of.UserGameProfilesData;
             public static SelectedGame UserGameSelected => of.UserGameSelected;
         }
 
         private InstallationConfig UserConfiguration => of.UserConfiguration;
         private SaveGamesData UserGameSavesData => of.UserGameSavesData;
-        private ProfileData2 UserGameProfilesData => of.UserGameProfilesData;
+        private GameProfilesData UserGameProfilesData => of.UserGameProfilesData;
         private SelectedGame UserGameSelected => of.UserGameSelected;
 
         private int previousIndex;
@@ -607,7 +607,7 @@ namespace SyteZa
             {
                 return;
             }
-            ProfileData2 profile = new ProfileData2 { ProfileName = cboProfiles.Text, ProfileSelectedPath = selectedProfilePath };
+            GameProfilesData profile = new GameProfilesData { ProfileName = cboProfiles.Text, ProfileSelectedPath = selectedProfilePath };
             using (frmProfileTools profileTools = new frmProfileTools(UserGameSelected, profile))
             {
                 if (profileTools.ShowDialog(this) == DialogResult.OK)

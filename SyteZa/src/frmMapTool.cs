@@ -24,7 +24,7 @@ namespace SyteZa
         Dictionary<string, string> dctCitiesVerification = new Dictionary<string, string>();
 
         SelectedGame selectedCompany;
-        ProfileData2 selectedProfile;
+        GameProfilesData selectedProfile;
 
         private bool IsRunning = false;
 

@@ -19,7 +19,7 @@ namespace SyteZa
 	public partial class frmModManager
 	{
 		private SelectedGame game;
-		private ProfileData2 modMgrProfile;
+		private GameProfilesData modMgrProfile;
 		private List<ModManagerCatalog.Mod> modList;
 		private NovaLabel lblDownloaded;
 

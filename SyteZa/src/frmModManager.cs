@@ -51,7 +51,7 @@ namespace SyteZa
 		private System.Windows.Forms.DataGridViewButtonColumn downActivationCode;
 		#endregion
 
-		public frmModManager(Models.SelectedGame game, Models.ProfileData2 modMgrProfile)
+		public frmModManager(Models.SelectedGame game, Models.GameProfilesData modMgrProfile)
 		{
 			this.game = game;
 			this.modMgrProfile = modMgrProfile;

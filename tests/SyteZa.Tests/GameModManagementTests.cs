@@ -112,7 +112,7 @@ namespace SyteZa.Tests
         [Fact]
         public void SaveEntries_WritesTheProfileDatabase()
         {
-            ProfileData2 context = new ProfileData2 { ProfileName = "Driver", ProfileSelectedPath = profile, ProfileDataBasePath = Path.Combine(gameFolder, "db", "profile.db") };
+            GameProfilesData context = new GameProfilesData { ProfileName = "Driver", ProfileSelectedPath = profile, ProfileDataBasePath = Path.Combine(gameFolder, "db", "profile.db") };
             Assert.False(service.ValidateEntry(service.LoadTable(gameFolder, "db/profile.db")));
 
             Assert.True(service.SaveEntries(context, new SelectedGame { GameCode = "ETS2", GameName = "Euro Truck Simulator 2" }));
@@ -147,7 +147,7 @@ namespace SyteZa.Tests
             List<int> progress = new List<int>();
             worker.ProgressChanged += (s, e) => progress.Add(e.ProgressPercentage);
 
-            new ProfileUpdater().UpdateProfile(new ProfileSource { ProfilePath = profile }, new GameInfo { GameCode = "ETS2", GameName = "ETS 2" }, new SelectedGame { GameCode = "ETS2" }, new ProfileData2 { ProfileSelectedPath = profile, ProfileDataBasePath = dataBase }, worker, names);
+            new ProfileUpdater().UpdateProfile(new ProfileSource { ProfilePath = profile }, new GameInfo { GameCode = "ETS2", GameName = "ETS 2" }, new SelectedGame { GameCode = "ETS2" }, new GameProfilesData { ProfileSelectedPath = profile, ProfileDataBasePath = dataBase }, worker, names);
 
             Assert.False(Directory.Exists(Path.Combine(profile, "save", "2")));
             Assert.Equal(new[] { "1" }, names.Keys);

@@ -61,7 +61,7 @@ namespace SyteZa.Tests
             File.WriteAllText(Path.Combine(maps, "north.txt"), "berlin;hamburg;289\nhamburg\n");
             File.WriteAllText(Path.Combine(maps, "south.TXT"), "munich;berlin;585\n");
             File.WriteAllText(Path.Combine(maps, "notes.md"), "paris\n");
-            frmMapTool form = new frmMapTool(new SelectedGame { GameCode = "ets2", GameName = "ETS2" }, new ProfileData2 { ProfileName = "Try", ProfileDataBasePath = db });
+            frmMapTool form = new frmMapTool(new SelectedGame { GameCode = "ets2", GameName = "ETS2" }, new GameProfilesData { ProfileName = "Try", ProfileDataBasePath = db });
             form.Show();
             Get<TextBox>(form, "txtFolderRoute").Text = maps;
 
@@ -84,7 +84,7 @@ namespace SyteZa.Tests
             string db = Path.Combine(root, "bad.db");
             File.WriteAllText(db, new string('x', 200));
             File.WriteAllText(Path.Combine(root, "north.txt"), "berlin\n");
-            frmMapTool form = new frmMapTool(new SelectedGame(), new ProfileData2 { ProfileDataBasePath = db });
+            frmMapTool form = new frmMapTool(new SelectedGame(), new GameProfilesData { ProfileDataBasePath = db });
             form.Show();
             Get<TextBox>(form, "txtFolderRoute").Text = root;
             Button import = Get<Button>(form, "btnGenerateFiles");
@@ -99,7 +99,7 @@ namespace SyteZa.Tests
         [Fact]
         public void MapTool_ClosesWhenTheProfileHasNoDatabase()
         {
-            frmMapTool form = new frmMapTool(new SelectedGame(), new ProfileData2 { ProfileDataBasePath = Path.Combine(root, "none.db") });
+            frmMapTool form = new frmMapTool(new SelectedGame(), new GameProfilesData { ProfileDataBasePath = Path.Combine(root, "none.db") });
 
             List<string> boxes = Answer(DialogResult.OK, () => { form.Show(); Wait(() => form.IsDisposed); });
 
@@ -264,7 +264,7 @@ namespace SyteZa.Tests
             string profile = Directory.CreateDirectory(Path.Combine(root, "profiles", "4F6C64", "save", "1")).Parent.Parent.FullName;
             File.WriteAllText(Path.Combine(profile, "profile.sii"), "SiiNunit\n{\nuser_profile : _nameless.1 {\n profile_name: Old\n}\n}\n");
             File.WriteAllText(Path.Combine(profile, "save", "1", "game.sii"), "SiiNunit\n{\n}\n");
-            frmProfileTools form = new frmProfileTools(new SelectedGame { GameName = "ETS2" }, new ProfileData2 { ProfileName = "Old", ProfileSelectedPath = profile });
+            frmProfileTools form = new frmProfileTools(new SelectedGame { GameName = "ETS2" }, new GameProfilesData { ProfileName = "Old", ProfileSelectedPath = profile });
             form.Show();
             Get<TextBox>(form, "TxtProfileName").Text = "Nová";
 

@@ -262,7 +262,7 @@ namespace SyteZa.Tests
             profileFile = Path.Combine(profileDir, "profile.sii");
             File.WriteAllText(profileFile, "SiiNunit\n{\nuser_profile : _nameless.1 {\n profile_name: My\n active_mods: 3\n active_mods[0]: \"sample_trucks-1.0|Sample trucks\"\n active_mods[1]: \"sample_map-0-1.0|Sample map\"\n active_mods[2]: \"other_mod|Other\"\n cached_stats: 0\n}\n\n}\n");
             PostToThisThread();
-            frmModManager form = new frmModManager(new SelectedGame { GameName = Ets2, GameHomeDirPath = Path.Combine(root, Ets2) }, new ProfileData2 { ProfileName = "My", ProfileSelectedPath = profileDir });
+            frmModManager form = new frmModManager(new SelectedGame { GameName = Ets2, GameHomeDirPath = Path.Combine(root, Ets2) }, new GameProfilesData { ProfileName = "My", ProfileSelectedPath = profileDir });
             form.Show();
             Assert.True(Wait(() => Get<List<CatalogMod>>(form, "modList")?.FirstOrDefault()?.ModCode == "sample_trucks"));
             return form;

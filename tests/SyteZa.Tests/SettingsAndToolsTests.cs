@@ -235,7 +235,7 @@ namespace SyteZa.Tests
             finally { Directory.Delete(game, true); }
         }
 
-        frmDeveloperTools Tools() => new frmDeveloperTools(steam, new SelectedGame { GameName = "Euro Truck Simulator 2", GameHomeDirPath = home, GameInstallPath = install }, new ProfileData2 { ProfileName = "p1", ProfileSelectedPath = profile });
+        frmDeveloperTools Tools() => new frmDeveloperTools(steam, new SelectedGame { GameName = "Euro Truck Simulator 2", GameHomeDirPath = home, GameInstallPath = install }, new GameProfilesData { ProfileName = "p1", ProfileSelectedPath = profile });
 
         static string[] Changed(string path, string before) => File.ReadAllLines(path).Except(before.Replace("\r", "").Split('\n')).ToArray();
 
@@ -268,7 +268,7 @@ namespace SyteZa.Tests
             File.WriteAllText(Path.Combine(other, "config.cfg"), "uset g_phys_mirrors \"0\"\n");
             File.WriteAllText(Path.Combine(other, "config_local.cfg"), "uset r_steering_wheel \"1\"\n");
             var game = new SelectedGame { GameName = "Euro Truck Simulator 2", GameHomeDirPath = home, GameInstallPath = install };
-            var chosen = new ProfileData2 { ProfileName = "p1", ProfileSelectedPath = profile };
+            var chosen = new GameProfilesData { ProfileName = "p1", ProfileSelectedPath = profile };
             Drive(() => new frmDeveloperTools(steam, game, chosen), f => Assert.True(Get<ToggleSwitch>(f, "chkPhysicalMirrors").Checked));
             chosen.ProfileSelectedPath = other;
             Drive(() => new frmDeveloperTools(steam, game, chosen), f =>

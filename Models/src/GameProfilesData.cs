@@ -5,7 +5,7 @@ namespace Models
     /// <summary>
     /// Represents the user game profile data.
     /// </summary>
-    public class ProfileData2
+    public class GameProfilesData
     {
         /// <summary>
         /// Gets or sets the profile name.
