@@ -12,7 +12,7 @@ namespace SyteZa
         /// The main window's user data, as the settings dialog names it
         /// (<c>frmMainForm.instance.UserConfiguration</c>).
         /// </summary>
-        internal static UserConfigurationData instance => of;
+        internal static UserConfigurationData instance => userData;
 
         /// <summary>Puts the developer tools and the profile tools in the Tools menu, after Settings.</summary>
         protected override void OnLoad(EventArgs e)
@@ -45,18 +45,18 @@ namespace SyteZa
         /// </summary>
         private frmDeveloperTools DeveloperTools()
         {
-            if (string.IsNullOrEmpty(of.UserGameSelected.GameCode) || string.IsNullOrEmpty(of.UserGameProfilesData.ProfileSelectedPath))
+            if (string.IsNullOrEmpty(userData.UserGameSelected.GameCode) || string.IsNullOrEmpty(userData.UserGameProfilesData.ProfileSelectedPath))
             {
                 MessageBox.Show(Properties.frmDeveloperToolsMessages.GameRequired, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return null;
             }
-            bool isAts = of.UserGameSelected.GameName == Properties.frmConfigurationMessages.AmericanTruckSimulator;
-            of.UserConfiguration.SteamClientInstallPath = new ApplicationConfigModel().GetSteamClientInstallPath();
+            bool isAts = userData.UserGameSelected.GameName == Properties.frmConfigurationMessages.AmericanTruckSimulator;
+            userData.UserConfiguration.SteamClientInstallPath = new ApplicationConfigModel().GetSteamClientInstallPath();
             string custom = isAts ? Properties.Settings.Default.ATSCustomPath : Properties.Settings.Default.ETS2CustomPath;
             if (Properties.Settings.Default.IsGameCustomPathEnabled && string.IsNullOrEmpty(custom))
             {
                 // The custom path is asked for once and kept in the game's setting.
-                custom = SelectGameCustomPath(of.UserGameSelected.GameName) ?? string.Empty;
+                custom = SelectGameCustomPath(userData.UserGameSelected.GameName) ?? string.Empty;
                 if (isAts)
                 {
                     Properties.Settings.Default.ATSCustomPath = custom;
@@ -67,12 +67,12 @@ namespace SyteZa
                 }
                 Properties.Settings.Default.Save();
             }
-            of.UserGameSelected.GameInstallPath = Properties.Settings.Default.IsGameCustomPathEnabled && !string.IsNullOrEmpty(custom)
+            userData.UserGameSelected.GameInstallPath = Properties.Settings.Default.IsGameCustomPathEnabled && !string.IsNullOrEmpty(custom)
                 ? custom
-                : Path.Combine(of.UserConfiguration.SteamClientInstallPath, "steamapps", "common", of.UserGameSelected.GameName);
-            string executable = Path.Combine(of.UserGameSelected.GameInstallPath, isAts ? a.bq.bsg() : a.bq.bsh());
-            of.UserConfiguration.SteamInstalledGameVersion = File.Exists(executable) ? FileVersionInfo.GetVersionInfo(executable).FileVersion ?? string.Empty : string.Empty;
-            return new frmDeveloperTools(of.UserConfiguration, of.UserGameSelected, of.UserGameProfilesData);
+                : Path.Combine(userData.UserConfiguration.SteamClientInstallPath, "steamapps", "common", userData.UserGameSelected.GameName);
+            string executable = Path.Combine(userData.UserGameSelected.GameInstallPath, isAts ? a.bq.bsg() : a.bq.bsh());
+            userData.UserConfiguration.SteamInstalledGameVersion = File.Exists(executable) ? FileVersionInfo.GetVersionInfo(executable).FileVersion ?? string.Empty : string.Empty;
+            return new frmDeveloperTools(userData.UserConfiguration, userData.UserGameSelected, userData.UserGameProfilesData);
         }
     }
 }

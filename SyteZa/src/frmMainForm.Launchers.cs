@@ -14,9 +14,9 @@ namespace SyteZa
         /// <summary>Puts the tools that work on the selected game and profile in the Tools menu.</summary>
         private void AddToolLaunchers()
         {
-            tsmiTools.DropDownItems.Insert(2, new ToolStripMenuItem(Properties.ToolLaunchers.ModManager, null, (s, a) => OpenProfileTool(() => new frmModManager(of.UserGameSelected, of.UserGameProfilesData))) { Name = "tsmiModManager" });
-            tsmiTools.DropDownItems.Insert(3, new ToolStripMenuItem(Properties.ToolLaunchers.MapTool, null, (s, a) => OpenProfileTool(() => new frmMapTool(of.UserGameSelected, of.UserGameProfilesData))) { Name = "tsmiMapTool" });
-            tsmiTools.DropDownItems.Insert(4, new ToolStripMenuItem(Properties.ToolLaunchers.MapDataMigration, null, (s, a) => OpenProfileTool(() => new frmMapDataMigration(new GamePaths(), of.UserGameSelected, new List<string> { Path.GetDirectoryName(of.UserGameProfilesData.ProfileSelectedPath) }))) { Name = "tsmiMapDataMigration" });
+            tsmiTools.DropDownItems.Insert(2, new ToolStripMenuItem(Properties.ToolLaunchers.ModManager, null, (s, a) => OpenProfileTool(() => new frmModManager(userData.UserGameSelected, userData.UserGameProfilesData))) { Name = "tsmiModManager" });
+            tsmiTools.DropDownItems.Insert(3, new ToolStripMenuItem(Properties.ToolLaunchers.MapTool, null, (s, a) => OpenProfileTool(() => new frmMapTool(userData.UserGameSelected, userData.UserGameProfilesData))) { Name = "tsmiMapTool" });
+            tsmiTools.DropDownItems.Insert(4, new ToolStripMenuItem(Properties.ToolLaunchers.MapDataMigration, null, (s, a) => OpenProfileTool(() => new frmMapDataMigration(new GamePaths(), userData.UserGameSelected, new List<string> { Path.GetDirectoryName(userData.UserGameProfilesData.ProfileSelectedPath) }))) { Name = "tsmiMapDataMigration" });
             tsmiTools.DropDownItems.Insert(5, new ToolStripMenuItem(Properties.ToolLaunchers.VTLogMap, null, (s, a) => OpenProfileTool(CreateVTLogMap)) { Name = "tsmiVTLogMap" });
         }
 
@@ -37,7 +37,7 @@ namespace SyteZa
             string target = JobValue(StringDefinitions.TargetCompanyKey).Split('.').Last();
             int truckLine = SaveFileLines.Find(lines, player, StringDefinitions.MyTruckKey);
             return new frmVTLogMap(truckLine < 0 ? string.Empty : SaveFileLines.Value(lines[truckLine]),
-                of.UserInformation?.VtLogUser?.Username ?? of.UserInformation?.SteamApiPlayer?.PersonaName,
+                userData.UserInformation?.VtLogUser?.Username ?? userData.UserInformation?.SteamApiPlayer?.PersonaName,
                 CityCountry(source.Last()), source.Last(), source.ElementAtOrDefault(2), JobValue(StringDefinitions.CargoKey), CityCountry(target), target);
         }
 
@@ -54,15 +54,15 @@ namespace SyteZa
         /// </summary>
         private void OpenProfileTool(Func<Form> create)
         {
-            if (string.IsNullOrEmpty(of.UserGameSelected.GameCode) || string.IsNullOrEmpty(of.UserGameProfilesData.ProfileSelectedPath))
+            if (string.IsNullOrEmpty(userData.UserGameSelected.GameCode) || string.IsNullOrEmpty(userData.UserGameProfilesData.ProfileSelectedPath))
             {
                 MessageBox.Show(Properties.frmDeveloperToolsMessages.GameRequired, Properties.SharedMessages.TitleWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (!File.Exists(of.UserGameProfilesData.ProfileDataBasePath))
+            if (!File.Exists(userData.UserGameProfilesData.ProfileDataBasePath))
             {
                 Directory.CreateDirectory(a.bq.bct());
-                File.Create(of.UserGameProfilesData.ProfileDataBasePath).Dispose();
+                File.Create(userData.UserGameProfilesData.ProfileDataBasePath).Dispose();
             }
             using (Form form = create())
             {

@@ -20,18 +20,18 @@ namespace SyteZa
     /// </summary>
     public partial class frmMainForm
     {
-        /// <summary>The shared user state (the Models UserData held in `of`) under the name frmMainForm.cs uses.</summary>
+        /// <summary>The shared user state (the Models UserData held in `userData`) under the name frmMainForm.cs uses.</summary>
         internal static class Globals
         {
-            public static SaveGamesData UserGameSavesData => of.UserGameSavesData;
-            public static GameProfilesData UserGameProfilesData => of.UserGameProfilesData;
-            public static SelectedGame UserGameSelected => of.UserGameSelected;
+            public static SaveGamesData UserGameSavesData => userData.UserGameSavesData;
+            public static GameProfilesData UserGameProfilesData => userData.UserGameProfilesData;
+            public static SelectedGame UserGameSelected => userData.UserGameSelected;
         }
 
-        private InstallationConfig UserConfiguration => of.UserConfiguration;
-        private SaveGamesData UserGameSavesData => of.UserGameSavesData;
-        private GameProfilesData UserGameProfilesData => of.UserGameProfilesData;
-        private SelectedGame UserGameSelected => of.UserGameSelected;
+        private InstallationConfig UserConfiguration => userData.UserConfiguration;
+        private SaveGamesData UserGameSavesData => userData.UserGameSavesData;
+        private GameProfilesData UserGameProfilesData => userData.UserGameProfilesData;
+        private SelectedGame UserGameSelected => userData.UserGameSelected;
 
         private int previousIndex;
         private ComponentResourceManager resourceManager;

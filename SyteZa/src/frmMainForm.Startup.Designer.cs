@@ -28,9 +28,9 @@ namespace SyteZa
             this.FormClosed += (s, e) =>
             {
                 // Closed before the start-up ended: the splash goes too.
-                if (this.ol != null && this.ol.IsDisposed == false)
+                if (this.splashScreen != null && this.splashScreen.IsDisposed == false)
                 {
-                    this.ol.Close();
+                    this.splashScreen.Close();
                 }
             };
 
@@ -75,7 +75,7 @@ namespace SyteZa
                 Settings.Default.SteamId = new Models.ApplicationConfigModel().GetSteamActiveUserId();
                 Settings.Default.Save();
             }
-            of.UserInformation = new UserInformationJson { SteamId = Settings.Default.SteamId };
+            userData.UserInformation = new UserInformationJson { SteamId = Settings.Default.SteamId };
             this.PreloadForm();
         }
 

@@ -25,22 +25,22 @@ namespace SyteZa
         private static Dictionary<string, PictureBox> gm;
 
         /// <summary>The user's state, shared by every part of the main window.</summary>
-        internal static UserConfigurationData of;
+        internal static UserConfigurationData userData;
 
         /// <summary>Overlay panel, its message, its worker; splash form.</summary>
         private Panel processOverlayPanel;
         private string processOverlayMessage;
         private BackgroundWorker processOverlayWorker;
-        private frmSplashScreen ol;
+        private frmSplashScreen splashScreen;
 
         /// <summary>Set when the membership check of Load has ended, whatever its result.</summary>
         private readonly TaskCompletionSource<bool> membershipChecked = new TaskCompletionSource<bool>();
 
         /// <summary>The user's state under the name frmMainForm.AccountChecks.cs uses.</summary>
-        private static UserConfigurationData UserData => of;
+        private static UserConfigurationData UserData => userData;
 
         /// <summary>The user's identity and service replies under the name frmMainForm.VTLogCheckAndDecrypt.cs uses.</summary>
-        private UserInformationJson UserInformation => of.UserInformation;
+        private UserInformationJson UserInformation => userData.UserInformation;
 
         // One control under the names the start-up files use.
         private ComboBox GameProfilesComboBox => this.cboProfiles;
@@ -90,32 +90,32 @@ namespace SyteZa
         {
             try
             {
-                if (of.UserInformation == null)
+                if (userData.UserInformation == null)
                 {
-                    of.UserInformation = new UserInformationJson();
+                    userData.UserInformation = new UserInformationJson();
                 }
 
-                of.UserInformation.SteamId = Settings.Default.SteamId;
-                of.UserInformation.SteamApiPlayer = null;
+                userData.UserInformation.SteamId = Settings.Default.SteamId;
+                userData.UserInformation.SteamApiPlayer = null;
                 this.picUserAvatar.Image = null;
 
-                if (string.IsNullOrEmpty(of.UserInformation.SteamId) == true)
+                if (string.IsNullOrEmpty(userData.UserInformation.SteamId) == true)
                 {
                     this.nc.Text = StartupTexts.UserNotSignedIn;
                     this.LoadInitialControlsActions();
                     return;
                 }
 
-                this.nc.Text = of.UserInformation.SteamId;
-                of.UserInformation.SteamApiPlayer = await PlayerLookup.FindPlayerAsync(of.UserInformation.SteamId);
+                this.nc.Text = userData.UserInformation.SteamId;
+                userData.UserInformation.SteamApiPlayer = await PlayerLookup.FindPlayerAsync(userData.UserInformation.SteamId);
 
-                if (of.UserInformation.SteamApiPlayer != null)
+                if (userData.UserInformation.SteamApiPlayer != null)
                 {
-                    this.nc.Text = of.UserInformation.SteamApiPlayer.PersonaName + " (" + of.UserInformation.SteamId + ")";
+                    this.nc.Text = userData.UserInformation.SteamApiPlayer.PersonaName + " (" + userData.UserInformation.SteamId + ")";
                     this.lblApplicationSteamIdentifiedIcon.Enabled = true;
-                    if (string.IsNullOrEmpty(of.UserInformation.SteamApiPlayer.AvatarFull) == false)
+                    if (string.IsNullOrEmpty(userData.UserInformation.SteamApiPlayer.AvatarFull) == false)
                     {
-                        this.picUserAvatar.LoadAsync(of.UserInformation.SteamApiPlayer.AvatarFull);
+                        this.picUserAvatar.LoadAsync(userData.UserInformation.SteamApiPlayer.AvatarFull);
                     }
                 }
 

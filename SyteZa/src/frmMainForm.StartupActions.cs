@@ -41,7 +41,7 @@ namespace SyteZa
             gk = new Panel[5];
             gl = new Dictionary<string, CheckBox>();
             gm = new Dictionary<string, PictureBox>();
-            of = new UserConfigurationData();
+            userData = new UserConfigurationData();
         }
 
         #endregion Constructors
@@ -84,7 +84,7 @@ namespace SyteZa
 
                 this.ViewLoadPanelUserInformation();
 
-                if (of.UserInformation.IsVTLogVtcMember == true)
+                if (userData.UserInformation.IsVTLogVtcMember == true)
                 {
                     this.ry();
                 }
@@ -119,11 +119,11 @@ namespace SyteZa
                         {
                             // Exit confirmation is off while the updater dialog is open and turned
                             // back on when it returns.
-                            of.UserConfiguration.IsExitConfirmationEnabled = false;
+                            userData.UserConfiguration.IsExitConfirmationEnabled = false;
 
                             this.OnFormThread(() => updaterData.ShowDialog(this));
 
-                            of.UserConfiguration.IsExitConfirmationEnabled = true;
+                            userData.UserConfiguration.IsExitConfirmationEnabled = true;
                         }
                     }
                     else
@@ -140,11 +140,11 @@ namespace SyteZa
                 this.ReportProgress(0, Properties.SharedStatusMessages.StatusReady);
 
                 // The latest versions are stored whether or not an update was offered.
-                of.UserConfiguration.TmpAtsVersion = updaterData.LatestTmpAtsVersion;
-                of.UserConfiguration.TmpEts2Version = updaterData.LatestTmpEts2Version;
+                userData.UserConfiguration.TmpAtsVersion = updaterData.LatestTmpAtsVersion;
+                userData.UserConfiguration.TmpEts2Version = updaterData.LatestTmpEts2Version;
 
-                of.UserConfiguration.SteamAtsVersion = updaterData.LatestSteamAtsVersion;
-                of.UserConfiguration.SteamEts2Version = updaterData.LatestSteamEts2Version;
+                userData.UserConfiguration.SteamAtsVersion = updaterData.LatestSteamAtsVersion;
+                userData.UserConfiguration.SteamEts2Version = updaterData.LatestSteamEts2Version;
 
                 if (updaterData.UploadBackup == true)
                 {
@@ -167,7 +167,7 @@ namespace SyteZa
                         // keeps its value for the next run.
                         if (Directory.Exists(a.bq.bct()) == true)
                         {
-                            of.UserConfiguration.IsCreatingBackup = true;
+                            userData.UserConfiguration.IsCreatingBackup = true;
                             string backupFolder = a.bq.bsp();
 
                             if (Directory.Exists(backupFolder) == false)
@@ -189,7 +189,7 @@ namespace SyteZa
                                 FrmSettingsMethods.DeleteBackUpDirectory(a.bq.bct());
                             }
 
-                            if (of.UserConfiguration.IsNotifyBackupCreated == true)
+                            if (userData.UserConfiguration.IsNotifyBackupCreated == true)
                             {
                                 // This method runs on a thread-pool thread from
                                 // InitialiceFormLoad, so the message box is marshalled to the
@@ -213,14 +213,14 @@ namespace SyteZa
                             // end of it.
                             if ((updaterData.DeleteDatabases == false) || (filesToUpload.Length == 0))
                             {
-                                of.UserConfiguration.IsCreatingBackup = false;
+                                userData.UserConfiguration.IsCreatingBackup = false;
                             }
 
                             this.ReportProgress(0, Properties.SharedStatusMessages.StatusReady);
 
                             if (filesToUpload.Length > 0)
                             {
-                                of.UserConfiguration.IsUploadingBackup = true;
+                                userData.UserConfiguration.IsUploadingBackup = true;
 
                                 this.ReportProgress(0, Properties.SharedStatusMessages.StatusUploadingBackup);
                                 // If the upload fails, the settings are left unchanged and the
@@ -245,7 +245,7 @@ namespace SyteZa
 
                                     FrmSettingsMethods.DeleteBackUpDirectory(backupFolder);
 
-                                    if (of.UserConfiguration.IsNotifyBackupUploaded == true)
+                                    if (userData.UserConfiguration.IsNotifyBackupUploaded == true)
                                     {
                                         if (this.InvokeRequired == true)
                                         {
@@ -265,8 +265,8 @@ namespace SyteZa
                                     this.ReportProgress(0, Properties.SharedStatusMessages.StatusReady);
                                 }
 
-                                of.UserConfiguration.IsUploadingBackup = false;
-                                of.UserConfiguration.IsCreatingBackup = false;
+                                userData.UserConfiguration.IsUploadingBackup = false;
+                                userData.UserConfiguration.IsCreatingBackup = false;
                             }
                         }
                     }
@@ -289,8 +289,8 @@ namespace SyteZa
         /// <param name="updateCheck">The failed update check.</param>
         private void UpdateCheckFailed(Task updateCheck)
         {
-            of.UserConfiguration.IsCreatingBackup = false;
-            of.UserConfiguration.IsUploadingBackup = false;
+            userData.UserConfiguration.IsCreatingBackup = false;
+            userData.UserConfiguration.IsUploadingBackup = false;
 
             this.Invoke((MethodInvoker)delegate { FormMainMethods.ShowMessageBoxAndLogError(updateCheck.Exception.InnerException.Message); });
         }
@@ -317,7 +317,7 @@ namespace SyteZa
         {
             try
             {
-                using (frmUserAccount frmUserAccount = new frmUserAccount(of.UserInformation))
+                using (frmUserAccount frmUserAccount = new frmUserAccount(userData.UserInformation))
                 {
                     frmUserAccount.ShowDialog();
                 }
@@ -336,12 +336,12 @@ namespace SyteZa
             try
             {
                 // Without a Steam player loaded, nothing happens and no prompt appears.
-                if (of.UserInformation.SteamApiPlayer != null)
+                if (userData.UserInformation.SteamApiPlayer != null)
                 {
                     if (MessageBox.Show(a.bq.bst()
-                          + of.UserInformation.SteamApiPlayer.PersonaName
+                          + userData.UserInformation.SteamApiPlayer.PersonaName
                           + a.bq.bsu()
-                          + of.UserInformation.SteamId
+                          + userData.UserInformation.SteamId
                           + a.bq.bbc()
                           + Properties.frmMainMessages.TruckersMPLogout, Properties.SharedMessages.TitleWarning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning)
                         == DialogResult.Yes)
@@ -377,7 +377,7 @@ namespace SyteZa
                 {
                     if (FrmSettings.IsProgramNeedsRestart == true)
                     {
-                        of.UserConfiguration.IsExitConfirmationEnabled = false;
+                        userData.UserConfiguration.IsExitConfirmationEnabled = false;
                         // Confirmation is turned off so that closing for the restart is not
                         // stopped by the exit prompt.
                         this.Close();
@@ -393,7 +393,7 @@ namespace SyteZa
         {
             try
             {
-                using (frmModDownloader frmModDownloader = new frmModDownloader(of.UserInformation, of.UserConfiguration))
+                using (frmModDownloader frmModDownloader = new frmModDownloader(userData.UserInformation, userData.UserConfiguration))
                 {
                     frmModDownloader.ShowDialog();
                 }
@@ -411,18 +411,18 @@ namespace SyteZa
         {
             try
             {
-                if (string.IsNullOrEmpty(of.UserGameSelected.GameCode) == false)
+                if (string.IsNullOrEmpty(userData.UserGameSelected.GameCode) == false)
                 {
-                    if (string.IsNullOrEmpty(of.UserGameProfilesData.ProfileSelectedPath) == true)
+                    if (string.IsNullOrEmpty(userData.UserGameProfilesData.ProfileSelectedPath) == true)
                     {
                         // With no stored profile path, the value selected in the list is used.
-                        of.UserGameProfilesData.ProfileSelectedPath = this.cboProfiles.SelectedValue.ToString();
+                        userData.UserGameProfilesData.ProfileSelectedPath = this.cboProfiles.SelectedValue.ToString();
                     }
 
                     this.ReportProgress(0);
 
                     // The routes form opens only when a database path is available.
-                    if (string.IsNullOrEmpty(of.UserGameProfilesData.ProfileDataBasePath) == false)
+                    if (string.IsNullOrEmpty(userData.UserGameProfilesData.ProfileDataBasePath) == false)
                     {
                         List<string> _CitiesList = new List<string>();
 
@@ -436,8 +436,8 @@ namespace SyteZa
                         }
 
                         using (frmDistancesRoutesData _FrmDistancesRoutesData = new frmDistancesRoutesData(
-                                                                                        of.UserGameProfilesData.ProfileDataBasePath,
-                                                                                        of.UserGameSelected.GameName,
+                                                                                        userData.UserGameProfilesData.ProfileDataBasePath,
+                                                                                        userData.UserGameSelected.GameName,
                                                                                         _CitiesList,
                                                                                         this.cboProfiles.Text,
                                                                                         false))
@@ -477,13 +477,13 @@ namespace SyteZa
                 processOverlayMessage = message;
 
                 // Set Profiles Data Buttons
-                if (of.UserGameProfilesData.HasProfilesInETS2 == true)
+                if (userData.UserGameProfilesData.HasProfilesInETS2 == true)
                 {
                     // Only the buttons for games that have profiles are turned back on.
                     rbEts2.Enabled = true;
                 }
 
-                if (of.UserGameProfilesData.HasProfilesInATS == true)
+                if (userData.UserGameProfilesData.HasProfilesInATS == true)
                 {
                     rbAts.Enabled = true;
                 }
@@ -609,9 +609,9 @@ namespace SyteZa
                 // The main form stays hidden until CloseSplashScreen shows it again.
                 this.Hide();
 
-                this.ol = new frmSplashScreen();
-                this.ol.Show();
-                this.ol.Update();
+                this.splashScreen = new frmSplashScreen();
+                this.splashScreen.Show();
+                this.splashScreen.Update();
             }
             catch (Exception ex)
             {
@@ -626,9 +626,9 @@ namespace SyteZa
         {
             try
             {
-                this.ol.Close();
+                this.splashScreen.Close();
 
-                this.ol.Dispose();
+                this.splashScreen.Dispose();
 
                 this.Show();
             }

@@ -59,7 +59,7 @@ namespace SyteZa.Tests
         static void Click(Control control) => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 
         // The constructor shows the splash, which only Shown closes: close it here.
-        static void EndSplash(frmMainForm f) => ((Form)typeof(frmMainForm).GetField("ol", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))?.Close();
+        static void EndSplash(frmMainForm f) => ((Form)typeof(frmMainForm).GetField("splashScreen", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))?.Close();
 
         T Get<T>(string name) => (T)typeof(frmMainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 

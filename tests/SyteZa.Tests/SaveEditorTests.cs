@@ -38,7 +38,7 @@ namespace SyteZa.Tests
             Settings.Default.SaveEditorBackupsFolder = Path.Combine(root, "backups");
             form = new frmMainForm();
             // The constructor shows the splash, which only Shown closes: close it here.
-            Get<Form>("ol")?.Close();
+            Get<Form>("splashScreen")?.Close();
             Get<ComboBox>("cboProfiles").SelectedIndex = 0;
             Get<ComboBox>("cboSaves").SelectedValue = Path.GetDirectoryName(save1);
         }
@@ -310,7 +310,7 @@ namespace SyteZa.Tests
             File.WriteAllText(save1, Game.Replace(" assigned_trailer_connected: true\n", " assigned_trailer_connected: true\n my_truck: _nameless.v1\n current_job: _nameless.pj\n")
                 .Replace(" cargo: cargo.apples\n}\n", " cargo: cargo.apples\n}\n\nplayer_job : _nameless.pj {\n source_company: company.volatile.posped.berlin\n target_company: company.volatile.trans.hamburg\n cargo: cargo.apples\n}\n"));
             Read();
-            frmMainForm.of.UserInformation.VtLogUser = new MemberDetails { Username = "Ana" };
+            frmMainForm.userData.UserInformation.VtLogUser = new MemberDetails { Username = "Ana" };
             Call("AddToolLaunchers");
             string[] shown = null;
             MessageBoxes.Answer<frmVTLogMap>(map =>

@@ -30,7 +30,7 @@ namespace SyteZa.Tests
 
         static void Call(object o, string name) => o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, name.EndsWith("_Click") || name.EndsWith("_Load") ? new object[] { null, EventArgs.Empty } : null);
 
-        static UserInformation User => frmMainForm.of.UserInformation;
+        static UserInformation User => frmMainForm.userData.UserInformation;
 
         /// <summary>A new user in a new data folder; the stand-in knows its Steam player.</summary>
         static string NewUser(string id = null)
@@ -109,7 +109,7 @@ namespace SyteZa.Tests
                         {
                             closing = true;
                             timer.Stop();
-                            frmMainForm.of.UserConfiguration.IsExitConfirmationEnabled = false;
+                            frmMainForm.userData.UserConfiguration.IsExitConfirmationEnabled = false;
                             form.Close();
                         }
                     };
@@ -139,7 +139,7 @@ namespace SyteZa.Tests
             Run run = Start(r => Panel(r) && r.Boxes.Any(b => b.Contains(frmUserAccountInfoMessages.DonationInvalidExternalUser)));
 
             Assert.False(run.ClosedItself);
-            Assert.True(Field<frmSplashScreen>(run.Form, "ol").IsDisposed);
+            Assert.True(Field<frmSplashScreen>(run.Form, "splashScreen").IsDisposed);
             Assert.Equal("Driver " + id + " (" + id + ")", Field<Label>(run.Form, "nc").Text);
             Assert.False(User.IsVTLogVtcMember || Settings.Default.IsVtcUserValid || User.IsUserEnabled);
             Assert.False(Field<Button>(run.Form, "fixEditedModelButton").Enabled);
@@ -257,7 +257,7 @@ namespace SyteZa.Tests
             Assert.Contains(run.Boxes, b => b.StartsWith(SharedMessages.TitleUpdate + "|") && b.Contains("99.0.0"));
             Assert.True(Settings.Default.DataBaseUploaded && Settings.Default.DataBaseUploadedBeforeDelete);
             Assert.False(Directory.Exists(databases) || Directory.Exists(a.bq.bsp()));
-            Assert.Equal("1.50.1", frmMainForm.of.UserConfiguration.SteamEts2Version);
+            Assert.Equal("1.50.1", frmMainForm.userData.UserConfiguration.SteamEts2Version);
             string uploads = new WebClient().DownloadString(Settings.Default.WebServicesUrl + "backup/uploads");
             Assert.Contains("SyteZa_auto_", uploads);
 
@@ -266,7 +266,7 @@ namespace SyteZa.Tests
             File.WriteAllText(a.bq.bsp(), "");
             Settings.Default.DataBaseUploadedBeforeDelete = false;
             Start(r => r.Boxes.Any(b => b.StartsWith(SharedMessages.TitleError + "|") && b.Contains(a.bq.bsp())));
-            Assert.False(frmMainForm.of.UserConfiguration.IsCreatingBackup);
+            Assert.False(frmMainForm.userData.UserConfiguration.IsCreatingBackup);
             Assert.Contains(a.bq.bsp(), File.ReadAllText(ConstantValues.LogFileExceptionPath));
         }
 
