@@ -14,7 +14,7 @@ using Xunit;
 namespace SyteZa.Tests
 {
     /// <summary>
-    /// Map and route forms (issues 16, 17, 7 item 4): each job run through the form's own handlers
+    /// Map and route forms: each job run through the form's own handlers
     /// on try data made in a temporary folder.
     /// </summary>
     public class MapFormsTests : IDisposable

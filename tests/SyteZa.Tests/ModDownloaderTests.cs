@@ -14,7 +14,7 @@ using CatalogMod = BusinessLogic.ModManagerCatalog.Mod;
 namespace SyteZa.Tests
 {
     /// <summary>
-    /// Mod downloader, its two dialogs and the mod manager (issues 13, 14), through the forms' own
+    /// Mod downloader, its two dialogs and the mod manager, through the forms' own
     /// handlers against the stand-in's catalogue, with the game's home folder in a temporary folder.
     /// </summary>
     public class ModDownloaderTests : IDisposable

@@ -13,7 +13,7 @@ using Xunit;
 namespace SyteZa.Tests
 {
     /// <summary>
-    /// Ren'Py translation editor (issues 18-20) through frmMainForm's own handlers, on a game folder made here:
+    /// Ren'Py translation editor through frmMainForm's own handlers, on a game folder made here:
     /// game/script.rpy and game/other.rpy, and game/tl/french/script.rpy translating the first line.
     /// </summary>
     [Collection("frmMainForm")]

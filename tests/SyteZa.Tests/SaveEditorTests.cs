@@ -14,7 +14,7 @@ using Xunit;
 namespace SyteZa.Tests
 {
     /// <summary>
-    /// Save editor (issues 7-9): each job through frmMainForm's own methods, on a game folder made
+    /// Save editor: each job through frmMainForm's own methods, on a game folder made
     /// here with two profiles (Alpha: saves 1 and 2, Beta: save 1) holding a text game.sii.
     /// </summary>
     [Collection("frmMainForm")]

@@ -14,7 +14,7 @@ using Xunit;
 namespace SyteZa.Tests
 {
     /// <summary>
-    /// Start-up, checks, updater and account of the main window (issues 3, 10, 11), run through the
+    /// Start-up, checks, updater and account of the main window, run through the
     /// form's own start-up against the web-services stand-in.
     /// </summary>
     public class StartupTests
