@@ -1,4 +1,4 @@
-// The four parts name the same classes differently; these aliases join each name to the one class.
+// The libraries and the forms name the same classes differently; these aliases join each name to the one class.
 global using Mod = Models.ModInfo;
 global using MultipartFile = Models.ModFile;
 global using Package = Models.ModPackage;
