@@ -7,10 +7,10 @@ namespace SyteZa
 {
     partial class frmMainForm
     {
-        private TableLayoutPanel gp;
+        private TableLayoutPanel tlpUserStrip;
         private TableLayoutPanel tlpStartupTools;
         private PictureBox picUserAvatar;
-        private Label nc;
+        private Label lblUserName;
         private ToolStrip tsUserTools;
         private ToolStripLabel lblApplicationSteamIdentifiedIcon;
         private ToolStripButton tsbAccount, tsbLogOut, tsbModDownloader, tsbRoutesData, tsbOpenGameFolder, tsbRefresh;
@@ -34,9 +34,9 @@ namespace SyteZa
                 }
             };
 
-            this.gp = new TableLayoutPanel { Name = nameof(this.gp), Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, RowCount = 2 };
+            this.tlpUserStrip = new TableLayoutPanel { Name = nameof(this.tlpUserStrip), Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, RowCount = 2 };
             this.picUserAvatar = new PictureBox { Name = nameof(this.picUserAvatar), Size = new Size(48, 48), SizeMode = PictureBoxSizeMode.Zoom, BorderStyle = BorderStyle.FixedSingle };
-            this.nc = new Label { Name = nameof(this.nc), AutoSize = true, Anchor = AnchorStyles.Left, Font = new Font(this.Font, FontStyle.Bold), Text = StartupTexts.UserNotSignedIn };
+            this.lblUserName = new Label { Name = nameof(this.lblUserName), AutoSize = true, Anchor = AnchorStyles.Left, Font = new Font(this.Font, FontStyle.Bold), Text = StartupTexts.UserNotSignedIn };
             this.lblApplicationSteamIdentifiedIcon = new ToolStripLabel(StartupTexts.SteamIdentified) { Name = nameof(this.lblApplicationSteamIdentifiedIcon) };
             this.tsbAccount = StartupToolButton(nameof(this.tsbAccount), StartupTexts.Account, (s, e) => this.AccountSettings());
             this.tsbLogOut = StartupToolButton(nameof(this.tsbLogOut), StartupTexts.LogOut, (s, e) => this.UserAccountLogOut());
@@ -58,15 +58,15 @@ namespace SyteZa
             this.tlpStartupTools.Controls.Add(this.tsUserTools, 0, 0);
             this.tlpStartupTools.Controls.Add(this.fixEditedModelButton, 1, 0);
 
-            this.gp.Controls.Add(this.picUserAvatar, 0, 0);
-            this.gp.Controls.Add(this.nc, 1, 0);
-            this.gp.Controls.Add(this.tlpStartupTools, 0, 1);
-            this.gp.SetColumnSpan(this.tlpStartupTools, 2);
+            this.tlpUserStrip.Controls.Add(this.picUserAvatar, 0, 0);
+            this.tlpUserStrip.Controls.Add(this.lblUserName, 1, 0);
+            this.tlpUserStrip.Controls.Add(this.tlpStartupTools, 0, 1);
+            this.tlpUserStrip.SetColumnSpan(this.tlpStartupTools, 2);
 
             // Below the page's menu, above the editor: the menu keeps the top edge.
             int menuIndex = this.tbpSaveEditor.Controls.GetChildIndex(this.mnsMainMenu);
-            this.tbpSaveEditor.Controls.Add(this.gp);
-            this.tbpSaveEditor.Controls.SetChildIndex(this.gp, menuIndex);
+            this.tbpSaveEditor.Controls.Add(this.tlpUserStrip);
+            this.tbpSaveEditor.Controls.SetChildIndex(this.tlpUserStrip, menuIndex);
 
             if (string.IsNullOrEmpty(Settings.Default.SteamId))
             {

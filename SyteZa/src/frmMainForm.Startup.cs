@@ -101,17 +101,17 @@ namespace SyteZa
 
                 if (string.IsNullOrEmpty(userData.UserInformation.SteamId) == true)
                 {
-                    this.nc.Text = StartupTexts.UserNotSignedIn;
+                    this.lblUserName.Text = StartupTexts.UserNotSignedIn;
                     this.LoadInitialControlsActions();
                     return;
                 }
 
-                this.nc.Text = userData.UserInformation.SteamId;
+                this.lblUserName.Text = userData.UserInformation.SteamId;
                 userData.UserInformation.SteamApiPlayer = await PlayerLookup.FindPlayerAsync(userData.UserInformation.SteamId);
 
                 if (userData.UserInformation.SteamApiPlayer != null)
                 {
-                    this.nc.Text = userData.UserInformation.SteamApiPlayer.PersonaName + " (" + userData.UserInformation.SteamId + ")";
+                    this.lblUserName.Text = userData.UserInformation.SteamApiPlayer.PersonaName + " (" + userData.UserInformation.SteamId + ")";
                     this.lblApplicationSteamIdentifiedIcon.Enabled = true;
                     if (string.IsNullOrEmpty(userData.UserInformation.SteamApiPlayer.AvatarFull) == false)
                     {

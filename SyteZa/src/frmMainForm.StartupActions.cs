@@ -353,7 +353,7 @@ namespace SyteZa
 
                         // Only the text before the first '(' is kept, so "Name (123)" becomes
                         // "Name". Text with no '(' is only trimmed.
-                        this.nc.Text = this.nc.Text
+                        this.lblUserName.Text = this.lblUserName.Text
                                                .Split('(')[0]
                                                .Trim();
                         this.ViewLoadPanelUserInformation();
@@ -521,16 +521,16 @@ namespace SyteZa
                 this.processOverlayPanel.Controls.Add(loadingForm);
                 this.processOverlayPanel.Dock = DockStyle.Fill;
 
-                if (this.gp.InvokeRequired == true)
+                if (this.tlpUserStrip.InvokeRequired == true)
                 {
                     // The overlay goes in column 0, row 1 and spans two columns.
-                    this.gp.Invoke((MethodInvoker)delegate { this.gp.Controls.Add(this.processOverlayPanel, 0, 1); });
-                    this.gp.Invoke((MethodInvoker)delegate { this.gp.SetColumnSpan(this.processOverlayPanel, 2); });
+                    this.tlpUserStrip.Invoke((MethodInvoker)delegate { this.tlpUserStrip.Controls.Add(this.processOverlayPanel, 0, 1); });
+                    this.tlpUserStrip.Invoke((MethodInvoker)delegate { this.tlpUserStrip.SetColumnSpan(this.processOverlayPanel, 2); });
                 }
                 else
                 {
-                    this.gp.Controls.Add(this.processOverlayPanel, 0, 1);
-                    this.gp.SetColumnSpan(this.processOverlayPanel, 2);
+                    this.tlpUserStrip.Controls.Add(this.processOverlayPanel, 0, 1);
+                    this.tlpUserStrip.SetColumnSpan(this.processOverlayPanel, 2);
                 }
 
                 if (loadingForm.InvokeRequired == true)

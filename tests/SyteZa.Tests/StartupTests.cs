@@ -130,7 +130,7 @@ namespace SyteZa.Tests
             return run;
         }
 
-        static bool Panel(Run run) => User?.SteamApiPlayer != null && Field<Label>(run.Form, "nc").Text.Contains(User.SteamApiPlayer.PersonaName);
+        static bool Panel(Run run) => User?.SteamApiPlayer != null && Field<Label>(run.Form, "lblUserName").Text.Contains(User.SteamApiPlayer.PersonaName);
 
         [Fact]
         public void NewUser_StartUpRunsToTheEndAsNonMemberAndStaysOpen()
@@ -140,7 +140,7 @@ namespace SyteZa.Tests
 
             Assert.False(run.ClosedItself);
             Assert.True(Field<frmSplashScreen>(run.Form, "splashScreen").IsDisposed);
-            Assert.Equal("Driver " + id + " (" + id + ")", Field<Label>(run.Form, "nc").Text);
+            Assert.Equal("Driver " + id + " (" + id + ")", Field<Label>(run.Form, "lblUserName").Text);
             Assert.False(User.IsVTLogVtcMember || Settings.Default.IsVtcUserValid || User.IsUserEnabled);
             Assert.False(Field<Button>(run.Form, "fixEditedModelButton").Enabled);
             Assert.Contains(id, File.ReadAllText(Directory.GetFiles(ConstantValues.VTLogExceptionDirectoryPath).Single()));
@@ -158,7 +158,7 @@ namespace SyteZa.Tests
             {
                 Registry.CurrentUser.CreateSubKey(Settings.Default.SteamRegistryKey + @"\ActiveProcess").SetValue("ActiveUser", (int)account, RegistryValueKind.DWord);
                 Run run = Start(r => Panel(r) && r.Boxes.Any(b => b.Contains(frmUserAccountInfoMessages.DonationInvalidExternalUser)));
-                Assert.Equal("Driver " + id + " (" + id + ")", Field<Label>(run.Form, "nc").Text);
+                Assert.Equal("Driver " + id + " (" + id + ")", Field<Label>(run.Form, "lblUserName").Text);
             }
             finally
             {
@@ -240,7 +240,7 @@ namespace SyteZa.Tests
 
             Assert.Contains(run.Boxes, b => b.Contains("Driver " + id) && b.Contains("[picture]"));
             Assert.Equal("", Settings.Default.SteamId);
-            Assert.Equal(StartupTexts.UserNotSignedIn, Field<Label>(run.Form, "nc").Text);
+            Assert.Equal(StartupTexts.UserNotSignedIn, Field<Label>(run.Form, "lblUserName").Text);
         }
 
         [Fact]
