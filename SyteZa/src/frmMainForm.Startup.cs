@@ -42,9 +42,7 @@ namespace SyteZa
         /// <summary>The user's identity and service replies under the name frmMainForm.VTLogCheckAndDecrypt.cs uses.</summary>
         private UserInformationJson UserInformation => userData.UserInformation;
 
-        // One control under the names the start-up files use.
-        private ComboBox GameProfilesComboBox => this.cboProfiles;
-
+        // The decrypt button under the name the start-up files use.
         private Button btnDecryptSaveFile => this.btnDecryptSave;
 
         /// <summary>Once the membership check of Load has ended, runs the rest of the start-up.</summary>

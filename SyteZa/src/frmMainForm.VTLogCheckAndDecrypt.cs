@@ -299,7 +299,7 @@ namespace SyteZa
                 {
                     loadingAnimation(SyteZa.Properties.LoadingAnimationMessages.DecryptingSaveFile +
                         ConstantValues.LoadingAnimationSeperator +
-                        GameProfilesComboBox.Text +
+                        cboProfiles.Text +
                         ConstantValues.LoadingAnimationLimitedWidthSpacerSeperator +
                         cboSaves.Text, btnDecryptSaveFile);
 
@@ -318,7 +318,7 @@ namespace SyteZa
                     // Both paths are assigned before the background run starts and are reset at
                     // the end unless the earlier selection existed.
                     UserGameSavesData.SaveFileSelectedPath = cboSaves.SelectedValue.ToString();
-                    UserGameProfilesData.ProfileSelectedPath = GameProfilesComboBox.SelectedValue.ToString();
+                    UserGameProfilesData.ProfileSelectedPath = cboProfiles.SelectedValue.ToString();
 
                     // Runs off the UI thread so the loading animation keeps updating. The result
                     // flags are copied out into locals that are read after the await.
